@@ -1,0 +1,26 @@
+using Android.Content;
+using Android.Util;
+using Android.Widget;
+
+namespace aldevo.Adapters
+{
+    public class SquareImageView: ImageView
+    {
+        public SquareImageView(Context context, IAttributeSet atrs) : base(context, atrs)
+        {
+        }
+
+        public SquareImageView(Context context, IAttributeSet atrs, int defStyle) : base(context, atrs, defStyle)
+        {
+        }
+
+        /// <summary>
+        /// The measured size is reapplied exactly as the base ImageView computed it.
+        /// </summary>
+        protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+            SetMeasuredDimension(MeasuredWidth, MeasuredHeight);
+        }
+    }
+}

@@ -1,0 +1,268 @@
+using System;
+using System.IO;
+using System.Net;
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Preferences;
+using Android.Runtime;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+using Com.Airbnb.Lottie;
+using Newtonsoft.Json;
+using aldevo;
+using aldevo.Models;
+using aldevo.Sqlite;
+
+namespace aldevo.FragmentDialog
+{
+    public class AgrmntDialog : DialogFragment
+    {
+
+        static LottieAnimationView animation_view;
+        Button AgreeBtn;
+
+
+        WebView webviewMain;
+        MyWebViewClient webViewClient;
+        string Agreement_Version, MemberCode;
+
+        RepositorySqlTBConn repositorySqlTBConn;
+        CheckBox AgreedCheck;
+        ISharedPreferences prefs;
+        ISharedPreferencesEditor editor;
+
+        SignAgreementMdl Sign_AgreementMdl;
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+        }
+        public override Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            Dialog dialog = base.OnCreateDialog(savedInstanceState);
+            dialog.Window.RequestFeature(WindowFeatures.NoTitle);
+            return dialog;
+        }
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            View view = inflater.Inflate(Resource.Layout.agrmnt_dialog, container, false);
+
+
+            repositorySqlTBConn = new RepositorySqlTBConn();
+            prefs = PreferenceManager.GetDefaultSharedPreferences(Activity);
+            editor = prefs.Edit();
+
+            MdlLogin mdlLogin = repositorySqlTBConn.GetAgentProfileInfo();
+            Agreement_Version = mdlLogin.LastAgreementVersion.ToString();
+            MemberCode = mdlLogin.MemberCode;
+
+
+            AgreedCheck = view.FindViewById<CheckBox>(Resource.Id.AgreedCheck);
+            webviewMain = view.FindViewById<WebView>(Resource.Id.webview);
+            webViewClient = new MyWebViewClient(this);
+            webviewMain.SetWebViewClient(webViewClient);
+            webviewMain.Settings.JavaScriptEnabled = true;
+            webviewMain.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;
+            webviewMain.LoadUrl("https://portal.example/app/agreement.aspx");
+
+            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            {
+                // chromium, enable hardware acceleration
+                webviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
+                webviewMain.SetLayerType(Android.Views.LayerType.Hardware, null);
+
+                webviewMain.Settings.CacheMode = CacheModes.NoCache;
+
+            }
+            else
+            {
+                // older android version, disable hardware acceleration
+                webviewMain.SetLayerType(Android.Views.LayerType.Software, null);
+            }
+
+
+
+            AgreeBtn = view.FindViewById<Button>(Resource.Id.AgreeBtn);
+            AgreeBtn.Click += AgreeBtn_Click;
+
+            animation_view = view.FindViewById<LottieAnimationView>(Resource.Id.animation_import);
+            animation_view.SetAnimation("Logo/result_done_good_to_go.json");
+
+            return view;
+        }
+        class MyWebViewClient : WebViewClient
+        {
+            readonly DialogFragment context;
+
+            public MyWebViewClient(DialogFragment context)
+            {
+                this.context = context;
+            }
+
+
+            public override void OnPageStarted(WebView view, string url, Bitmap favicon)
+            {
+                base.OnPageStarted(view, url, favicon);
+
+            }
+
+            public override void OnPageFinished(WebView view, string url)
+            {
+
+                base.OnPageFinished(view, url);
+
+            }
+
+            public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
+            {
+                base.OnReceivedError(view, request, error);
+                Toast.MakeText(view.Context, "Error 001: Plese Check your internet connection", ToastLength.Long).Show();
+                view.Visibility = ViewStates.Gone;
+
+
+            }
+            public override void OnReceivedError(WebView view, [GeneratedEnum] ClientError errorCode, string description, string failingUrl)
+            {
+                base.OnReceivedError(view, errorCode, description, failingUrl);
+
+            }
+            public override void OnReceivedHttpError(WebView view, IWebResourceRequest request, WebResourceResponse errorResponse)
+            {
+                base.OnReceivedHttpError(view, request, errorResponse);
+
+            }
+        }
+
+
+
+
+        private void AgreeBtn_Click(object sender, EventArgs e)
+        {
+            if (AgreedCheck.Checked == true)
+            {
+
+                webviewMain.Visibility = ViewStates.Gone;
+                animation_view.Visibility = ViewStates.Visible;
+                animation_view.SetAnimation("Logo/result_done_good_to_go.json");
+                animation_view.Loop(false);
+                animation_view.PlayAnimation();
+
+                Handler handler = new Handler();
+                Action myAction = () =>
+                {
+                    editor.PutBoolean("MemberAgreed", true);
+                    editor.Commit();
+                    editor.Apply();
+                    this.Dismiss();
+
+                };
+
+                handler.PostDelayed(myAction, 800);
+
+                AgreementUpdate(Agreement_Version, MemberCode);
+
+
+            }
+            else
+            {
+                Toast.MakeText(this.Activity, "Please Check to Confirm", ToastLength.Short).Show();}
+
+
+
+
+
+
+        }
+
+        public override void OnResume()
+        {
+            base.OnResume();
+
+            webviewMain.Visibility = ViewStates.Visible;
+            animation_view.Visibility = ViewStates.Gone;
+        }
+
+
+        public bool AgreementUpdate(string Agreement_Version, string MemberCode)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("https://portal.example/app_ws/api/Agreement/SignAgreement?AgreementVersion=" + Agreement_Version + "&AgentCode=" + MemberCode + "");
+            request.ContentType = "text/html";
+            request.Method = "GET";
+            request.Timeout = 5000000;
+
+
+            try
+            {
+                using (var response = request.GetResponse() as HttpWebResponse)
+                {
+                    if (response.StatusCode == HttpStatusCode.OK)
+                    {
+                        var reader = new StreamReader(response.GetResponseStream());
+                        var responsetext = reader.ReadToEnd();
+                        Sign_AgreementMdl = JsonConvert.DeserializeObject<SignAgreementMdl>(responsetext);
+
+                        if (!string.IsNullOrWhiteSpace(responsetext))
+                        {
+                            if (Sign_AgreementMdl.Success == true)
+                            {
+
+                                return true;
+
+
+                            }
+                            else if (Sign_AgreementMdl.Error == true)
+
+                            {
+
+                                return false;
+                            }
+                            else
+                            {
+
+                                return true;
+                            }
+
+
+                        }
+                        else
+                        {
+
+                            Toast.MakeText(this.Activity, "failed, Please try again", ToastLength.Short).Show();
+                            return false;
+                        }
+                    }
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
+                    {
+                        Android.Widget.Toast.MakeText(this.Activity, "Connection Timeout: LG01", ToastLength.Short).Show();
+                        return false;
+                    }
+                    else
+                    {
+                        Toast.MakeText(this.Activity, "Connection Timeout: LG02" + response.StatusCode, ToastLength.Short).Show();
+                        return false;
+                    }
+                }
+
+            }
+            catch (WebException ex)
+            {
+
+                Toast.MakeText(this.Activity, "Connection Timeout LG03", ToastLength.Short).Show();
+                return false;
+            }
+
+
+        }
+    }
+
+
+
+
+
+
+
+}

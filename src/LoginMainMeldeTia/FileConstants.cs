@@ -1,0 +1,9 @@
+namespace LoginMainMeldeTia
+{
+	public class FileConstants
+	{
+		public FileConstants()
+		{
+		}
+	}
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Threading.Tasks;
+using SQLite;
+using aldevo.Models;
+
+namespace aldevo.Sqlite
+{
+    public class ConnectionText
+    {
+        readonly SQLiteAsyncConnection sqlConnection;
+
+        public ConnectionText()
+        {
+            sqlConnection = new SQLiteAsyncConnection(DatabaseFilePathRetriever.ConnectionText(), storeDateTimeAsTicks: true);
+        }
+
+        public async Task<List<MdlSerialProductTEMP>> GetToDoItems()
+        {
+            return await sqlConnection.Table<MdlSerialProductTEMP>().ToListAsync();
+        }
+
+        public async Task<MdlSerialProductTEMP> GetToDoItem(string ItemSerialNumber)
+        {
+            return await sqlConnection.Table<MdlSerialProductTEMP>().Where(SerialN => SerialN.SerialNo == ItemSerialNumber).FirstOrDefaultAsync();
+        }
+
+        public async Task UpdateToDoItem(string ItemSerialNumber)
+        {
+            try
+            {
+                await sqlConnection.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + true + "' WHERE SerialNo=?", ItemSerialNumber);
+
+            }
+            catch (SQLiteException ex)
+            {
+                ex.ToString();
+            }
+            catch (System.Exception ex)
+            {
+                ex.ToString();
+            }
+        }
+
+        public async Task<double> GetTottalPrice()
+        {
+            try
+            {
+                double res = await sqlConnection.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from AgentSerialTEMPTB");
+
+                return res;
+            }
+            catch (SQLiteException ex)
+            {
+                ex.ToString();
+                return 0.00;
+            }
+            catch (System.Exception ex)
+            {
+                ex.ToString();
+                return 0.00;
+            }
+        }
+
+        public async Task UpdateUncheckItems(string ItemSerialNumber)
+        {
+            try
+            {
+                await sqlConnection.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false + "' WHERE SerialNo=?", ItemSerialNumber);
+
+            }
+            catch (SQLiteException ex)
+            {
+                ex.ToString();
+            }
+            catch (System.Exception ex)
+            {
+                ex.ToString();
+            }
+        }
+
+        public async Task UpdateUncheckAll()
+        {
+            try
+            {
+                await sqlConnection.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false + "'");
+
+            }
+            catch (SQLiteException ex)
+            {
+                ex.ToString();
+            }
+            catch (System.Exception ex)
+            {
+                ex.ToString();
+            }
+        }
+
+        public async Task<bool> DelteCheckitemsItem()
+        {
+            try
+            {
+                await sqlConnection.ExecuteAsync("Update AgentSerialTB Set ReservedItem='" + false + "' where SerialNo in (Select SerialNo from AgentSerialTEMPTB WHERE Checked='" + true + "') ");
+
+                await sqlConnection.ExecuteAsync("DELETE FROM AgentSerialTEMPTB WHERE Checked='" + true + "'");
+
+                return true;
+            }
+            catch (SQLiteException ex)
+            {
+                ex.ToString();
+
+                return false;
+            }
+            catch (System.Exception ex)
+            {
+                ex.ToString();
+
+                return false;
+            }
+
+        }
+
+        public String UpdateRecord(String path)
+        {
+
+            try
+            {
+                var connection = new SQLiteConnection(path, storeDateTimeAsTicks: true);
+
+                int res = connection.Execute("UPDATE AgentSerialTEMPTB SET Checked= true WHERE ItemSerialNumber=?", path);
+
+                return res.ToString();
+            }
+            catch (SQLiteException ex)
+            {
+                return ex.ToString();
+            }
+
+        }
+
+        public string insertUpdateData(MdlSerialProductTEMP data, string path)
+        {
+            try
+            {
+                var db = new SQLiteConnection(path, storeDateTimeAsTicks: true);
+                if (db.Insert(data) != 0)
+                    db.Update(data);
+                return "Single data file inserted or updated";
+            }
+            catch (SQLiteException ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        public async Task AddToDoItem(MdlSerialProductTEMP todoItem)
+        {
+            await sqlConnection.InsertAsync(todoItem);
+        }
+
+        public async Task DeleteToDoItem(MdlSerialProductTEMP todoItem)
+        {
+            await sqlConnection.DeleteAsync(todoItem);
+        }
+
+        public async Task DeleteAllToDoItems(MdlSerialProductTEMP todoItem)
+        {
+            await sqlConnection.DeleteAsync(sqlConnection);
+        }
+
+        public bool deleteTablePerson(MdlSerialProductTEMP person)
+        {
+            using (var connection = new SQLiteConnection(Path.Combine(DatabaseFilePathRetriever.GetPath(), "Persons.db"), storeDateTimeAsTicks: true))
+            {
+                connection.Delete(person);
+                return true;
+            }
+        }
+
+        public bool DeleteAllData()
+        {
+            using (var connection = new SQLiteConnection(Path.Combine(DatabaseFilePathRetriever.GetPath(), "AgentSerialTEMPTB.db"), storeDateTimeAsTicks: true))
+            {
+                connection.Delete(connection);
+                return true;
+            }
+        }
+
+
+    }
+}

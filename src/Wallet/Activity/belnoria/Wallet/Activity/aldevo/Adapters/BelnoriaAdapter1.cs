@@ -1,0 +1,129 @@
+using Android.App;
+using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.OS;
+using Android.Provider;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using aldevo.functionsActivities;
+using aldevo.Helpers;
+using static aldevo.functionsActivities.WalletStepOne;
+
+namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
+{
+    /// <summary>
+    /// Grid adapter showing each plan's details as text. Tapping a plan opens WalletStepThree.
+    /// </summary>
+    public class BelnoriaAdapter1 : RecyclerView.Adapter
+    {
+        public event EventHandler<int> ItemClick;
+        List<MdlBelnoria> IEList;
+        string planType;
+        Bitmap bmp;
+        Context context;
+        public BelnoriaAdapter1(Context context, List<MdlBelnoria> item)
+        {
+            this.context = context;
+            IEList = item;
+        }
+        private WalletStepOne walletStepTwoBelnoria;
+        List<MdlBelnoria> lst;
+        /// <summary>
+        /// Sets only lst. IEList and context, used by binding and clicks, come from the first
+        /// constructor.
+        /// </summary>
+        public BelnoriaAdapter1(WalletStepOne walletStepTwoBelnoria, List<MdlBelnoria> lst)
+        {
+            this.walletStepTwoBelnoria = walletStepTwoBelnoria;
+            this.lst = lst;
+        }
+        string imgURL;
+        /// <summary>
+        /// amount and keyword share one TextView, so the keyword assignment below overwrites the
+        /// amount text.
+        /// </summary>
+        public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
+        {
+            WalletStepTwoAdpByPlanTypeHolder vh = holder as WalletStepTwoAdpByPlanTypeHolder;
+            vh.amount.Text = IEList[position].amount;
+            vh.dataMode.Text = IEList[position].dataMode;
+            vh.description.Text = IEList[position].description;
+            vh.expireDays.Text = IEList[position].expireDays;
+            vh.keyword.Text = IEList[position].keyword;
+            vh.planRenewal.Text = IEList[position].planRenewal;
+            vh.planType.Text = IEList[position].planType;
+            vh.price.Text = IEList[position].price;
+        }
+        public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
+        {
+            View itemView = LayoutInflater.From(parent.Context).
+                        Inflate(Resource.Layout.WalletStepTwoAdpByPlanType, parent, false);
+
+            return new WalletStepTwoAdpByPlanTypeHolder(itemView, OnClick);
+        }
+        /// <summary>
+        /// The count comes from lst, while binding and clicks index IEList. The two lists must have
+        /// the same length.
+        /// </summary>
+        public override int ItemCount => lst.Count();
+
+        class WalletStepTwoAdpByPlanTypeHolder : RecyclerView.ViewHolder
+        {
+            public TextView keyword;
+            public TextView planRenewal;
+            public TextView planType;
+            public TextView amount;
+            public TextView price;
+            public TextView dataMode;
+            public TextView expireDays;
+            public TextView description;
+            public WalletStepTwoAdpByPlanTypeHolder(View itemView, Action<int> listener) : base(itemView)
+            {
+                keyword = itemView.FindViewById<TextView>(Resource.Id.keyword);
+                // The planRenewal view uses the id planRenewalKHA, not planRenewal.
+                planRenewal = itemView.FindViewById<TextView>(Resource.Id.planRenewalKHA);
+                planType = itemView.FindViewById<TextView>(Resource.Id.planType);
+                // This resolves the same id as keyword, so both fields refer to one TextView.
+                amount = itemView.FindViewById<TextView>(Resource.Id.keyword);
+                price = itemView.FindViewById<TextView>(Resource.Id.price);
+                dataMode = itemView.FindViewById<TextView>(Resource.Id.dataMode);
+                expireDays = itemView.FindViewById<TextView>(Resource.Id.expireDays);
+                description = itemView.FindViewById<TextView>(Resource.Id.description);
+                this.listener = listener;
+                // LayoutPosition is read at click time, so the position matches the item's current
+                // place.
+                itemView.Click += (sender, e) => listener(base.LayoutPosition);
+            }
+            System.Action<int> listener;
+            void itemView_Click(object sender, System.EventArgs e)
+            {
+                listener(base.LayoutPosition);
+            }
+        }
+        void OnClick(int position)
+        {
+            // ItemClick is raised before the extras are added. Subscribers receive only the
+            // position.
+            Intent intent = new Intent(context, typeof(WalletStepThree));
+            ItemClick?.Invoke(this, position);
+            // ToString throws when a field is null, so every plan field must be present.
+            intent.PutExtra("amount", IEList[position].amount.ToString());
+            intent.PutExtra("dataMode", IEList[position].dataMode.ToString());
+            intent.PutExtra("description", IEList[position].description.ToString());
+            intent.PutExtra("expireDays", IEList[position].expireDays.ToString());
+            intent.PutExtra("keyword", IEList[position].keyword.ToString());
+            intent.PutExtra("planRenewal", IEList[position].planRenewal.ToString());
+            intent.PutExtra("planType", IEList[position].planType.ToString());
+            intent.PutExtra("price", IEList[position].price.ToString());
+            // This repeats the "planType" key, replacing the item's value with the adapter's
+            // planType field, which neither constructor sets.
+            intent.PutExtra("planType", planType);
+            context.StartActivity(intent);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Android.Content;
+
+namespace aldevo.functionsActivities
+{
+    public class DownloadfromURL
+    {
+        public DownloadfromURL()
+        {
+        }
+    }
+}
