@@ -540,6 +540,8 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b009f
 			public const int UserLocation_layout = 2131427487;
 			
+			public const int UserProfile = 2132002003;
+			
 			// aapt resource value: 0x7f0b00a0
 			public const int Utility_layout = 2131427488;
 			

@@ -267,6 +267,8 @@ namespace aldevo
 
 			public const int btn_refer = 2131296673;
 
+			public const int buttonLogin = 2132002000;
+
 			public const int buttonPanel = 2131296677;
 
 			public const int buttontopup = 2131296679;
@@ -1329,6 +1331,8 @@ namespace aldevo
 
 			public const int refresh = 2131297008;
 
+			public const int refreshable_webview = 2132002001;
+
 			public const int refresher = 2131297009;
 
 			public const int RegisterBtn = 2131296500;
@@ -1724,6 +1728,8 @@ namespace aldevo
 			public const int tv_message = 2131297135;
 
 			public const int tv_submessage = 2131297136;
+
+			public const int tvMemberCode = 2132002002;
 
 			public const int TxnIDTv = 2131296569;
 

@@ -99,6 +99,7 @@ namespace aldevo
             }
 
             RetryBtn.Click += RetryBtn_Click;
+            view.FindViewById<Button>(Resource.Id.btnlogout).Click += OnLogout;
 
             var signInBtn = view.FindViewById<Button>(Resource.Id.button_signin);
             signInBtn.Click += delegate
@@ -222,7 +223,7 @@ namespace aldevo
             int reuqestCode = preferences.GetInt("resultCode", 0);
             Console.WriteLine(reuqestCode);
 
-            if (requestCode == reuqestCode)
+            if (requestCode == FILECHOOSER_RESULTCODE)
             {
                 if (null == mUploadMessage)
                 {
@@ -628,7 +629,7 @@ namespace aldevo
                     {
 
                         var twitterIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("twitter://post?message=" + text));
-                        CopyToClipboard(UserFrg.WebviewMain.Url.ToString(), false);
+                        CopyToClipboard(text, false);
                         CreateAlertDialog(twitterIntent);
                     }
                     else
@@ -681,7 +682,7 @@ namespace aldevo
                         CopyToClipboard(text, false);
                         CreateAlertDialog(uri);
                     }
-                    else if (isPackageInstalled(context.Activity, "com.facebook.orca "))
+                    else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
 
                         var uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));

@@ -436,7 +436,7 @@ namespace aldevo.Fragments
                         CopyToClipboard(GetHostName(webView.Url.ToString()), false);
                         CreateAlertDialog(intent);
                     }
-                    else if (isPackageInstalled(context.Activity, "com.facebook.orca "))
+                    else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
                         CopyToClipboard(GetHostName(webView.Url.ToString()), false);

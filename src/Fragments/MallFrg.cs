@@ -303,7 +303,7 @@ namespace aldevo.Fragments
                     mid = mid.Substring(0, 6);
 
 
-                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog4_aldevo/s.aspx?id=" + MemberID + "&password=" + MemberPass+ "+&mid=" + mid + "&rid=null&rtype=null");
+                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog4_aldevo/s.aspx?id=" + MemberID + "&password=" + MemberPass+ "&mid=" + mid + "&rid=null&rtype=null");
                 }
 
                 switch (message)
@@ -469,7 +469,7 @@ namespace aldevo.Fragments
                         CopyToClipboard(GetHostName(webView.Url), false);
                         CreateAlertDialog(i);
                     }
-                    else if (isPackageInstalled(context.Activity, "com.facebook.orca "))
+                    else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
                         CopyToClipboard(GetHostName(webView.Url), false);

@@ -359,6 +359,7 @@ namespace aldevo.Fragments
                     {
 
                         view.Visibility = ViewStates.Gone;
+                        MarketFrg.ConnectionLinear.Visibility = ViewStates.Visible;
                     }
 
                 }
@@ -577,7 +578,7 @@ namespace aldevo.Fragments
                         CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
-                    else if (isPackageInstalled(context.Activity, "com.facebook.orca "))
+                    else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView,
                                              Android.Net.Uri.Parse("fb://page"));

@@ -422,7 +422,7 @@ namespace aldevo.Fragments
                         CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
                         CreateAlertDialog(i);
                     }
-                    else if (isPackageInstalled(context.Activity, "com.facebook.orca "))
+                    else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));

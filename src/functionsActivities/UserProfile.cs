@@ -214,10 +214,10 @@ namespace aldevo.functionsActivities
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             // load image from phone
-            if (requestCode == PickImageId && resultCode == Result.Ok && data != null)
+            if (requestCode == FILECHOOSER_RESULTCODE && resultCode == Result.Ok && data != null)
             {
                 Android.Net.Uri uri = data.Data;
-                receiptImg.SetImageURI(uri);
+                mUploadMessage.OnReceiveValue(new Android.Net.Uri[] { uri });
             }
         }
 
@@ -724,7 +724,7 @@ namespace aldevo.functionsActivities
                         CopyToClipboard(text, false);
                         CreateAlertDialog(intent);
                     }
-                    else if (isPackageInstalled(context, "com.facebook.orca "))
+                    else if (isPackageInstalled(context, "com.facebook.orca"))
                     {
                         var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
                         CopyToClipboard(text, false);
