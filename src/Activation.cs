@@ -291,7 +291,7 @@ namespace aldevo
             string output;
             using (var client = new HttpClient())
             {
-                var response = await client.PostAsync(URL, new StringContent(JsonConvert.SerializeObject(pairs), Encoding.UTF8, "application/json"));
+                var response = await client.PostAsync(Api(URL), new StringContent(JsonConvert.SerializeObject(pairs), Encoding.UTF8, "application/json"));
                 output = await response.Content.ReadAsStringAsync();
                 return JsonConvert.DeserializeObject<MdlActivation>(output);
             }
@@ -309,7 +309,7 @@ namespace aldevo
                + "&VerionCode=2" + "&MacAddress=123" + "&GPS_Lat=123" + "&GPS_Long=456";
                 var request = new HttpRequestMessage()
                 {
-                    RequestUri = new System.Uri(URL),
+                    RequestUri = new System.Uri(Api(URL)),
                     Method = HttpMethod.Post,
                     Content = httpContent
 
@@ -334,7 +334,7 @@ namespace aldevo
             {
                { "SerialNo",SerialNo }
             };
-            var response = await httpClient.PostAsync(URL, new FormUrlEncodedContent(requestContent));
+            var response = await httpClient.PostAsync(Api(URL), new FormUrlEncodedContent(requestContent));
             var json = await response.Content.ReadAsStringAsync();
             mdlActivation = JsonConvert.DeserializeObject<MdlActivation>(json);
             return mdlActivation;
@@ -386,7 +386,7 @@ namespace aldevo
 
         public string ActivationRequest(string AgentCode)
         {
-            HttpWebRequest request = new HttpWebRequest(new System.Uri("https://agent-portal.example/agent_ws/Api/ProductSerial/LoadAgentCurrentSerial?AgentCode=" + AgentCode));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(Api("https://agent-portal.example/agent_ws/Api/ProductSerial/LoadAgentCurrentSerial?AgentCode=" + AgentCode)));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000;

@@ -5,6 +5,22 @@ namespace aldevo {
 	
 	public partial class Resource {
 
+		public class Drawable {
+			
+			// aapt resource value: 0x7f13c215
+			public const int icon_x = 2132001301;
+			
+			// aapt resource value: 0x7f13c214
+			public const int ic_bar_ = 2132001300;
+			
+			static Drawable() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Drawable() {
+			}
+		}
+		
 		public partial class Id {
 			
 			static Id() {
@@ -309,6 +325,15 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0052
 			public const int ForgetPass_Dialog = 2131427410;
 			
+			// aapt resource value: 0x7f13c14e
+			public const int fragment_four = 2132001102;
+			
+			// aapt resource value: 0x7f13c14f
+			public const int frg_home_1 = 2132001103;
+			
+			// aapt resource value: 0x7f13c150
+			public const int frg_onebuy = 2132001104;
+			
 			// aapt resource value: 0x7f0b0053
 			public const int Functions_Fragment = 2131427411;
 			
@@ -333,11 +358,17 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b005a
 			public const int InviteMember_Page = 2131427418;
 			
+			// aapt resource value: 0x7f13c14c
+			public const int LayoutMarketFrg = 2132001100;
+			
 			// aapt resource value: 0x7f0b005b
 			public const int Login_Page = 2131427419;
 			
 			// aapt resource value: 0x7f0b005c
 			public const int Main = 2131427420;
+			
+			// aapt resource value: 0x7f13c14d
+			public const int MallFragLayout = 2132001101;
 			
 			// aapt resource value: 0x7f0b005d
 			public const int menu_dialog = 2131427421;
@@ -759,6 +790,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f100002
 			public const int Activation_note = 2131623938;
 			
+			// aapt resource value: 0x7f13c1b0
+			public const int Activation_VersionCode = 2132001200;
+			
 			// aapt resource value: 0x7f100000
 			public const int ActType_prompt = 2131623936;
 			
@@ -938,6 +972,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f10001e
 			public const int MemberCode = 2131623966;
+			
+			// aapt resource value: 0x7f13c1b1
+			public const int MyAPPVersion = 2132001201;
 			
 			// aapt resource value: 0x7f10001f
 			public const int NewAgentID = 2131623967;

@@ -185,6 +185,10 @@ namespace aldevo
 
 			public const int app_camera = 2131296639;
 
+			public const int Assloginbtn = 2132001000;
+
+			public const int AssnotloginLL = 2132001001;
+
 			public const int async = 2131296640;
 
 			public const int auto = 2131296641;
@@ -231,6 +235,8 @@ namespace aldevo
 
 			public const int btnAgentReg = 2131296661;
 
+			public const int btnBack = 2132001003;
+
 			public const int BtnClose = 2131296297;
 
 			public const int btnComplete = 2131296662;
@@ -249,9 +255,15 @@ namespace aldevo
 
 			public const int btnpurchase = 2131296675;
 
+			public const int btnReLoadBeliMium = 2132001004;
+
 			public const int btnsave = 2131296676;
 
 			public const int BtnShare = 2131296298;
+
+			public const int btnshare = 2132001007;
+
+			public const int btnShare2 = 2132001005;
 
 			public const int btnSync = 2131296668;
 
@@ -267,11 +279,17 @@ namespace aldevo
 
 			public const int btn_refer = 2131296673;
 
+			public const int btn_refresh_connection = 2132001006;
+
 			public const int buttonPanel = 2131296677;
 
 			public const int buttontopup = 2131296679;
 
 			public const int buttonZxingFlash = 2131296678;
+
+			public const int button_holo = 2132001008;
+
+			public const int button_signin = 2132001009;
 
 			public const int BuyBtn = 2131296300;
 
@@ -393,7 +411,15 @@ namespace aldevo
 
 			public const int Confirm_layout = 2131296327;
 
+			public const int conLinear = 2132001010;
+
+			public const int connas = 2132001011;
+
+			public const int connection = 2132001012;
+
 			public const int ConnectionLinear = 2131296328;
+
+			public const int Connectionlinear = 2132001002;
 
 			public const int ConnectionLinear1 = 2131296329;
 
@@ -420,6 +446,8 @@ namespace aldevo
 			public const int cpBalanceTv = 2131296719;
 
 			public const int cpBalanceTxt = 2131296720;
+
+			public const int creativeWebView = 2132001013;
 
 			public const int CTRL = 2131296301;
 
@@ -927,6 +955,10 @@ namespace aldevo
 
 			public const int Linearheader = 2131296413;
 
+			public const int linear_connection_error = 2132001014;
+
+			public const int linear_not_login = 2132001015;
+
 			public const int linesarheader = 2131296901;
 
 			public const int listMode = 2131296902;
@@ -942,6 +974,8 @@ namespace aldevo
 			public const int Loginbtn = 2131296416;
 
 			public const int Logintv = 2131296417;
+
+			public const int login_btn = 2132001016;
 
 			public const int LogoutImg = 2131296418;
 
@@ -974,6 +1008,8 @@ namespace aldevo
 			public const int MainBkLinear = 2131296423;
 
 			public const int mainLinear = 2131296912;
+
+			public const int mainRefreshLink = 2132001019;
 
 			public const int MAinRelative = 2131296421;
 
@@ -1021,7 +1057,11 @@ namespace aldevo
 
 			public const int MsgTv = 2131296428;
 
+			public const int mSwipeRLo = 2132001017;
+
 			public const int multiply = 2131296925;
+
+			public const int mWebview = 2132001018;
 
 			public const int NameT1_tv = 2131296429;
 
@@ -1062,6 +1102,8 @@ namespace aldevo
 			public const int NewAgentPhoneEdit = 2131296441;
 
 			public const int NewAgentPhone_layout = 2131296442;
+
+			public const int newbook_btn = 2132001020;
 
 			public const int newCardView = 2131296931;
 
@@ -1119,6 +1161,8 @@ namespace aldevo
 
 			public const int notifyIv = 2131296943;
 
+			public const int notify_icon = 2132001022;
+
 			public const int NotiRG = 2131296460;
 
 			public const int NotiSubtittleETxt = 2131296461;
@@ -1139,6 +1183,8 @@ namespace aldevo
 
 			public const int NotTittleTxt = 2131296453;
 
+			public const int not_login_linear = 2132001021;
+
 			public const int numbered = 2131296944;
 
 			public const int NumberItem_layout = 2131296469;
@@ -1155,7 +1201,13 @@ namespace aldevo
 
 			public const int OnemallImg = 2131296475;
 
+			public const int option = 2132001023;
+
+			public const int optionBtnIcon = 2132001024;
+
 			public const int optionIv = 2131296947;
+
+			public const int option_iv = 2132001025;
 
 			public const int orLinear = 2131296948;
 
@@ -1283,6 +1335,8 @@ namespace aldevo
 
 			public const int profilestates = 2131296989;
 
+			public const int profile_icon = 2132001026;
+
 			public const int profile_image = 2131296988;
 
 			public const int progressBar1 = 2131296990;
@@ -1330,6 +1384,12 @@ namespace aldevo
 			public const int refresh = 2131297008;
 
 			public const int refresher = 2131297009;
+
+			public const int refresher2 = 2132001029;
+
+			public const int refreshLayout = 2132001027;
+
+			public const int refresh_btn = 2132001028;
 
 			public const int RegisterBtn = 2131296500;
 
@@ -1561,6 +1621,8 @@ namespace aldevo
 
 			public const int swiperefresh = 2131297077;
 
+			public const int swipeRefreshWebView2 = 2132001030;
+
 			public const int SYM = 2131296515;
 
 			public const int t1 = 2131297078;
@@ -1715,6 +1777,8 @@ namespace aldevo
 
 			public const int tv_member_ads_refer_count = 2131297131;
 
+			public const int tv_member_code = 2132001031;
+
 			public const int tv_member_id = 2131297132;
 
 			public const int tv_member_name = 2131297133;
@@ -1724,6 +1788,8 @@ namespace aldevo
 			public const int tv_message = 2131297135;
 
 			public const int tv_submessage = 2131297136;
+
+			public const int tv_userfragementcompany = 2132001032;
 
 			public const int TxnIDTv = 2131296569;
 

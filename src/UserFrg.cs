@@ -264,7 +264,7 @@ namespace aldevo
         private string LoadAgentLevel(string id)
         {
 
-            var client = new RestClient("https://aldevo.example/aldevo_ws/api/user/getagentlevel?id=" + id);
+            var client = new RestClient(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/user/getagentlevel?id=" + id));
             client.Timeout = -1;
             var restRequest = new RestRequest(Method.GET);
             IRestResponse response = client.Execute(restRequest);

@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace aldevo.Login
+{
+    [Activity(Label = "Login", Theme = "@style/AppTheme")]
+    public class LoginMainUO : LoginMainPage
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace aldevo.Models
+{
+    public class MdlError
+    {
+        public bool Error { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace aldevo.Models
+{
+    public class MdlUser
+    {
+        public string AgentLevel { get; set; }
+    }
+}
