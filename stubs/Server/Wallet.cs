@@ -69,6 +69,7 @@ public static class Wallet
                 var rm = 0m;
                 var err = m == null || string.IsNullOrEmpty(m.AuthKey) ? "Agent is not allowed to purchase"
                     : !Store.Same(s.AuthToken, Token(m, s)) ? "Invalid AuthToken"
+                    : db.Transactions.Any(t => t.RefID == s.RefID) ? "Duplicate RefID"
                     : !decimal.TryParse(s.Amt, NumberStyles.Number, CultureInfo.InvariantCulture, out rm) || rm <= 0 ? "Invalid amount"
                     : (long)Math.Round(rm * 100) > m.Balance ? "Insufficient balance" : null;
                 if (err != null)
