@@ -91,7 +91,7 @@ public class BelnoriaPackage
     public string DataMode { get; set; }
     public string ExpireDays { get; set; }
     public string Description { get; set; }
-    public string Image { get; set; }
+    public string Image { get; set; } = "";
 }
 
 public class AirtimePackage

@@ -121,7 +121,7 @@ public static class Wallet
         lst = ps.Select(p => new
         {
             category = p.Category, subcategory = p.Subcategory, product = p.Product, prodcode = p.ProdCode, prodsubcode = p.ProdSubCode,
-            proddesc = p.ProdDesc, p.Amt, image = p.Image, billname = p.Product, cattype = p.Category
+            proddesc = p.ProdDesc, p.Amt, image = p.Image ?? "", billname = p.Product, cattype = p.Category
         }).ToList()
     };
 }
