@@ -94,7 +94,7 @@ namespace aldevo
 
             if (!string.IsNullOrEmpty(imageUrl) & isLoggedIn)
             {
-                Bitmap bitmap = GetImageBitmapFromUrl(imageUrl);
+                Bitmap bitmap = GetImageBitmapFromUrl(MainActivity_MVVM.URLSource.Api(imageUrl));
                 iv_profile.SetImageBitmap(bitmap);
             }
 

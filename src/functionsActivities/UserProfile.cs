@@ -20,7 +20,7 @@ namespace aldevo.functionsActivities
 {
 
     [Activity(Label = "UserProfile")]
-    public class UserProfile : AppCompatActivity
+    public class UserProfile : AppCompatActivity, MainActivity.IInteractWithFragment
     {
         /// <summary>
         /// The activity uses its own action bar, set up from the layout toolbar.
@@ -53,6 +53,7 @@ namespace aldevo.functionsActivities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            interactWithFragment = this;
             SetContentView(Resource.Layout.UserProfile);
 
             tv_member_name = FindViewById<TextView>(Resource.Id.tv_member_name);
@@ -195,6 +196,10 @@ namespace aldevo.functionsActivities
                 editor.Apply();
             }
         }
+
+        public void OnProfileStorage() => Android.Support.V4.App.ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage, Manifest.Permission.ReadExternalStorage }, 1);
+
+        public void OnContactUsCall(string number) => StartActivity(new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + number.Split('(')[1].Replace(")", ""))));
 
         private void RetryBtn_Click(object sender, EventArgs e)
         {
