@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -19,7 +20,6 @@ using Android.Net;
 using Android.Preferences;
 using System.Net.Http;
 using Newtonsoft.Json;
-using aldevo.DB_SQL_Lite;
 using Android.Provider;
 using Android.Graphics;
 using Android.Telephony;
@@ -30,7 +30,6 @@ using Android.Gms.Location;
 using Android.Gms.Common.Apis;
 using Android.Gms.Common;
 using Android.Locations;
-using Android.Gms.Common.Images;
 using Plugin.Connectivity;
 using static Android.Provider.Settings;
 using static aldevo.LoginMainPage.URLSource1;
@@ -39,7 +38,7 @@ using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo
 {
-    [Android.App.Activity(Label = "AldeVo", MainLauncher = false, Theme = "@style/AppTheme", NoHistory = true)]
+    [Android.App.Activity(Label = "AldeVo", MainLauncher = true, Theme = "@style/AppTheme", NoHistory = true)]
     public class Activation : AppCompatActivity, ActivityCompat.IOnRequestPermissionsResultCallback, Android.Gms.Location.ILocationListener, GoogleApiClient.IConnectionCallbacks, GoogleApiClient.IOnConnectionFailedListener
     {
         private readonly string[] PermissionsLocation =

@@ -141,6 +141,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b001a
 			public const int Activation_Page = 2131427354;
 			
+			// aapt resource value: 0x7f13bd00
+			public const int activation = 2132000000;
+			
 			// aapt resource value: 0x7f0b001b
 			public const int activity_notify = 2131427355;
 			

@@ -227,6 +227,8 @@ namespace aldevo
 
 			public const int bottom_navigation = 2131296659;
 
+			public const int Btn_ActivationCode = 2132000001;
+
 			public const int btnAgent = 2131296660;
 
 			public const int btnAgentReg = 2131296661;
@@ -984,6 +986,8 @@ namespace aldevo
 			public const int main_backdrop = 2131296914;
 
 			public const int main_collapsing = 2131296911;
+
+			public const int main_Rlayout_activation = 2132000002;
 
 			public const int masked = 2131296915;
 

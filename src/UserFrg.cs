@@ -15,7 +15,6 @@ using Android.Util;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using AppCompatDrawableManager = Android.Support.V7.Widget.AppCompatDrawableManager;
 using Debug = System.Diagnostics.Debug;
 using Exception = System.Exception;
 using Math = System.Math;

@@ -19,7 +19,6 @@ using System.Net.Http;
 using Android.App;
 using Newtonsoft.Json;
 using Android.Preferences;
-using aldevo.Helpers;
 using RestSharp;
 
 namespace aldevo.Fragments

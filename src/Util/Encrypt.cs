@@ -6,15 +6,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
-using aldevo.Activities;
-using aldevo.dashboard;
-using aldevo.functions;
-using aldevo.functionsActivities;
-using aldevo.functionsActvs;
 using aldevo.Models;
-using aldevo.pages;
-using aldevo.TabbedPage;
-using aldevo.TabbedPage.topuptab;
 using aldevo.ViewModel;
 
 namespace aldevo.Util

@@ -7,8 +7,6 @@ using Android.Views;
 using Android.Widget;
 using aldevo.Models;
 using Java.IO;
-using Android.Gms.Tasks;
-using aldevo.CustomMaps;
 using Android.Locations;
 using Android.Support.V7.App;
 

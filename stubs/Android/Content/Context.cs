@@ -1,0 +1,56 @@
+// Stands in for android.content.Context: system services, resources, files and starting activities.
+using System.IO;
+using Android.Host;
+
+namespace Android.Content
+{
+    public abstract class Context : Java.Lang.Object
+    {
+        public const string ClipboardService = "clipboard";
+
+        public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
+        public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
+        public ContentResolver ContentResolver { get; } = new ContentResolver();
+        public string PackageName => Host.Host.PackageName;
+        public Java.IO.File CacheDir => Dir("cache");
+
+        static Java.IO.File Dir(string name) => new Java.IO.File(Directory.CreateDirectory(Path.Combine(Host.Host.DataDir, name)).FullName);
+
+        public Java.Lang.Object GetSystemService(string name) => name switch
+        {
+            ClipboardService => new ClipboardManager(),
+            _ => throw new System.NotSupportedException("stand-in has no system service " + name),
+        };
+
+        public string GetString(int resId) => Resources.GetString(resId);
+
+        public virtual void StartActivity(Intent intent) => Host.Host.StartActivity(this, intent);
+
+        public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPrefs.Get(name);
+    }
+
+    public enum FileCreationMode { Private = 0 }
+
+    /// <summary>Settings.Secure reads the phone's values through it.</summary>
+    public class ContentResolver : Java.Lang.Object { }
+
+    public class ActivityNotFoundException : Java.Lang.Exception
+    {
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
+
+    public class ClipboardManager : Java.Lang.Object
+    {
+        public ClipData PrimaryClip
+        {
+            get => Host.Host.Clipboard == null ? null : ClipData.NewPlainText("text", Host.Host.Clipboard);
+            set => Host.Host.Clipboard = value?.Text;
+        }
+    }
+
+    public class ClipData : Java.Lang.Object
+    {
+        internal string Label, Text;
+        public static ClipData NewPlainText(string label, string text) => new ClipData { Label = label, Text = text };
+    }
+}

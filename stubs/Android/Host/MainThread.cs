@@ -1,0 +1,152 @@
+// Stands in for Android's main thread: one looper queue with a SynchronizationContext and a virtual clock; counts HTTP requests in flight.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Net.Http;
+using System.Threading;
+
+namespace Android.Host
+{
+    public static class MainThread
+    {
+        sealed class Msg { public long When, Seq; public Action Run; }
+        static readonly object gate = new object();
+        static readonly List<Msg> queue = new List<Msg>();
+        static long seq, lastActivity;
+        static int threadId = -1;
+        static readonly Stopwatch clock = Stopwatch.StartNew();
+
+        public static long Now { get; private set; }
+        public static readonly SynchronizationContext Context = new LooperContext();
+        public static bool IsMainThread => Environment.CurrentManagedThreadId == threadId;
+
+        public static void Reset()
+        {
+            lock (gate) { queue.Clear(); Now = 0; }
+            Http.Reset();
+        }
+
+        public static void Post(Action run, long delayMs = 0)
+        {
+            lock (gate)
+            {
+                queue.Add(new Msg { When = Now + Math.Max(0, delayMs), Seq = seq++, Run = run });
+                Touch();
+                Monitor.PulseAll(gate);
+            }
+        }
+
+        public static void Remove(Action run)
+        {
+            lock (gate) queue.RemoveAll(m => m.Run == run);
+        }
+
+        internal static void Touch() => Interlocked.Exchange(ref lastActivity, clock.ElapsedMilliseconds);
+
+        /// <summary>Runs app code on the main thread with the looper's context; an exception is reported, not thrown.</summary>
+        public static void Run(Action action)
+        {
+            var old = SynchronizationContext.Current;
+            threadId = Environment.CurrentManagedThreadId;
+            SynchronizationContext.SetSynchronizationContext(Context);
+            try { action(); }
+            catch (Exception e) { Host.ReportError(e); }
+            finally { SynchronizationContext.SetSynchronizationContext(old); }
+        }
+
+        /// <summary>Drains the queue, waits while HTTP is in flight or posts keep coming, then moves the clock to delayed messages.</summary>
+        public static void RunUntilIdle(int quietMs = 60, int capMs = 15000, int timerSteps = 50)
+        {
+            Run(() =>
+            {
+                var start = clock.ElapsedMilliseconds;
+                Touch();
+                while (true)
+                {
+                    Msg next = null;
+                    lock (gate)
+                    {
+                        foreach (var m in queue)
+                            if (m.When <= Now && (next == null || m.Seq < next.Seq)) next = m;
+                        if (next != null) queue.Remove(next);
+                    }
+                    if (next != null)
+                    {
+                        try { next.Run(); } catch (Exception e) { Host.ReportError(e); }
+                        Touch();
+                        continue;
+                    }
+                    var t = clock.ElapsedMilliseconds;
+                    if (t - start < capMs && (Http.InFlight > 0 || t - Interlocked.Read(ref lastActivity) < quietMs))
+                    {
+                        lock (gate) if (!queue.Exists(m => m.When <= Now)) Monitor.Wait(gate, 10);
+                        continue;
+                    }
+                    lock (gate)
+                    {
+                        Msg timer = null;
+                        foreach (var m in queue)
+                            if (timer == null || m.When < timer.When || (m.When == timer.When && m.Seq < timer.Seq)) timer = m;
+                        if (timer == null || timerSteps-- <= 0) return;
+                        Now = timer.When;
+                    }
+                }
+            });
+        }
+
+        sealed class LooperContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) => MainThread.Post(() => d(state));
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (IsMainThread) { d(state); return; }
+                using var done = new ManualResetEventSlim();
+                MainThread.Post(() => { try { d(state); } finally { done.Set(); } });
+                done.Wait();
+            }
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+    }
+
+    /// <summary>Counts requests of HttpClient (and HttpWebRequest, WebClient, RestSharp, which use it) and fails them while the device network is off.</summary>
+    public static class Http
+    {
+        static readonly HashSet<Guid> open = new HashSet<Guid>();
+        static IDisposable all;
+
+        public static int InFlight { get { lock (open) return open.Count; } }
+
+        internal static void Reset()
+        {
+            all ??= DiagnosticListener.AllListeners.Subscribe(new Watch());
+            lock (open) open.Clear();
+        }
+
+        static Guid Id(object payload) => (Guid)(payload.GetType().GetProperty("LoggingRequestId")?.GetValue(payload) ?? Guid.Empty);
+
+        sealed class Watch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        {
+            public void OnNext(DiagnosticListener l)
+            {
+                if (l.Name == "HttpHandlerDiagnosticListener")
+                    l.Subscribe(this, n => n == "System.Net.Http.Request" || n == "System.Net.Http.Response");
+            }
+
+            public void OnNext(KeyValuePair<string, object> e)
+            {
+                MainThread.Touch();
+                if (e.Key == "System.Net.Http.Request")
+                {
+                    if (!Host.NetworkOn) throw new HttpRequestException("Network is unreachable (device network off)");
+                    lock (open) open.Add(Id(e.Value));
+                }
+                else lock (open) open.Remove(Id(e.Value));
+            }
+
+            public void OnCompleted() { }
+            public void OnError(Exception error) { }
+        }
+    }
+}

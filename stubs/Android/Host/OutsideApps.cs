@@ -1,0 +1,41 @@
+// Stands in for the other apps of the phone (browser, dialer, messaging, mail, maps, store, file picker, camera, share sheet): which intents they take, and how the screen shows them.
+using System.Linq;
+using Android.Content;
+
+namespace Android.Host
+{
+    public static class OutsideApps
+    {
+        static readonly string[] ViewSchemes = { "http", "https", "tel", "geo", "market", "mailto", "sms", "smsto", "content", "file" };
+
+        /// <summary>True when an app the phone has takes the intent (the phone has no third-party apps).</summary>
+        public static bool Handles(Intent i)
+        {
+            if (i.Package != null && i.Package != Host.PackageName) return false;
+            var scheme = i.Data?.Scheme;
+            switch (i.Action)
+            {
+                case Intent.ActionChooser: return true;
+                case Intent.ActionView: return scheme != null && ViewSchemes.Contains(scheme);
+                case Intent.ActionDial: case Intent.ActionCall: return scheme == "tel";
+                case Intent.ActionSendto: return scheme == "sms" || scheme == "smsto" || scheme == "mailto";
+                case Intent.ActionSend: case Intent.ActionGetContent: case Intent.ActionPick: case "android.media.action.IMAGE_CAPTURE": return true;
+                default: return false;
+            }
+        }
+
+        public static string Describe(Intent i)
+        {
+            var s = i.Action?.Replace("android.intent.action.", "") ?? "(no action)";
+            if (i.Data != null) s += " " + i.Data;
+            if (i.Type != null) s += " type=" + i.Type;
+            if (i.Package != null) s += " package=" + i.Package;
+            foreach (var k in i.Extras?.KeySet() ?? Enumerable.Empty<string>())
+            {
+                var v = i.Extras.Raw(k);
+                s += $" {k}=" + (v is Intent inner ? "[" + Describe(inner) + "]" : v is string[] a ? string.Join(",", a) : v?.ToString());
+            }
+            return s;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+// Stands in for Plugin.Connectivity (CrossConnectivity follows the device's `net on|off`) and ZXing.Net.Mobile's Android PermissionsHandler (camera permission).
+using System.Threading.Tasks;
+using Android.Content;
+
+namespace Plugin.Connectivity.Abstractions
+{
+    public interface IConnectivity
+    {
+        bool IsConnected { get; }
+    }
+}
+
+namespace Plugin.Connectivity
+{
+    public static class CrossConnectivity
+    {
+        public static Abstractions.IConnectivity Current { get; } = new Device();
+
+        sealed class Device : Abstractions.IConnectivity
+        {
+            public bool IsConnected => Android.Host.Host.NetworkOn;
+        }
+    }
+}
+
+namespace ZXing.Net.Mobile.Android
+{
+    public static class PermissionsHandler
+    {
+        public static bool NeedsPermissionRequest(Context context) => !global::Android.Host.Host.Granted(global::Android.Manifest.Permission.Camera);
+
+        /// <summary>The phone answers at once from its permission switches.</summary>
+        public static Task<bool> RequestPermissionsAsync(global::Android.App.Activity activity) =>
+            Task.FromResult(global::Android.Host.Host.Granted(global::Android.Manifest.Permission.Camera));
+    }
+}

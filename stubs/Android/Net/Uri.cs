@@ -1,0 +1,13 @@
+// Stands in for android.net.Uri: a parsed uri string.
+namespace Android.Net
+{
+    public class Uri : Java.Lang.Object
+    {
+        readonly string s;
+        Uri(string s) { this.s = s; }
+
+        public static Uri Parse(string uriString) => new Uri(uriString);
+        public string Scheme => s.IndexOf(':') is var i && i > 0 ? s.Substring(0, i).ToLowerInvariant() : null;
+        public override string ToString() => s;
+    }
+}

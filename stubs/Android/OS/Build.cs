@@ -1,0 +1,20 @@
+// Stands in for android.os.Build: the phone runs Android 9 (API 28); its serial is the device id.
+namespace Android.OS
+{
+    public static class Build
+    {
+        public static string Serial => Host.Host.DeviceId;
+
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
+        }
+
+        public static class VERSION_CODES
+        {
+            public const int Lollipop = 21, LollipopMr1 = 22;
+        }
+    }
+
+    public enum BuildVersionCodes { Kitkat = 19, Lollipop = 21, LollipopMr1 = 22, M = 23, N = 24, O = 26, P = 28 }
+}

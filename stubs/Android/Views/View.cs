@@ -1,0 +1,116 @@
+// Stands in for android.view.View and ViewGroup: a view tree with ids, visibility, enabled state, clicks and the state the device prints.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+
+namespace Android.Views
+{
+    public class View : Java.Lang.Object
+    {
+        public const int NoId = -1;
+
+        public View(Context context) { Context = context; }
+
+        public Context Context { get; }
+        public int Id { get; set; } = NoId;
+        public ViewGroup Parent { get; internal set; }
+        public ViewStates Visibility { get; set; }
+        public virtual bool Enabled { get; set; } = true;
+        public bool SoundEffectsEnabled { get; set; } = true;
+        public ScrollbarStyles ScrollBarStyle { get; set; }
+        public bool ScrollbarFadingEnabled { get; set; } = true;
+        public LayerType LayerType { get; private set; }
+        public int ScrollX { get; set; }
+        public int ScrollY { get; set; }
+        public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
+
+        public event EventHandler Click;
+
+        /// <summary>A tap: clickable views raise Click (a disabled one does nothing).</summary>
+        public virtual bool PerformClick()
+        {
+            if (!Enabled || Click == null) return false;
+            Click(this, EventArgs.Empty);
+            return true;
+        }
+
+        public void PlaySoundEffect(SoundEffects soundConstant) { }
+
+        public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
+
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+
+        public View FindViewById(int id) => id == NoId ? null : Tree().FirstOrDefault(v => v.Id == id);
+
+        /// <summary>This view and all views under it, in layout order.</summary>
+        public IEnumerable<View> Tree()
+        {
+            yield return this;
+            if (this is ViewGroup g)
+                foreach (var c in g.Children.ToList())
+                    foreach (var v in c.Tree()) yield return v;
+        }
+
+        /// <summary>Shown: it and every parent are Visible.</summary>
+        public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
+
+        /// <summary>The state the device prints after the view's id and type.</summary>
+        public virtual string Describe() => Enabled ? "" : "disabled";
+
+        /// <summary>Takes one attribute of a layout element (android:id, android:visibility...).</summary>
+        internal virtual void SetAttr(string name, string value)
+        {
+            switch (name)
+            {
+                case "id": Id = Host.Res.Ref("Id", value); break;
+                case "visibility": Visibility = Enum.Parse<ViewStates>(value, true); break;
+                case "enabled": Enabled = value == "true"; break;
+            }
+        }
+    }
+
+    public class ViewGroup : View
+    {
+        internal readonly List<View> Children = new List<View>();
+
+        public ViewGroup(Context context) : base(context) { }
+
+        public int ChildCount => Children.Count;
+        public View GetChildAt(int index) => Children[index];
+
+        public void AddView(View child)
+        {
+            child.Parent?.RemoveView(child);
+            Children.Add(child);
+            child.Parent = this;
+        }
+
+        public void RemoveView(View child)
+        {
+            if (Children.Remove(child)) child.Parent = null;
+        }
+    }
+
+    public class ViewTreeObserver : Java.Lang.Object
+    {
+        internal readonly List<IOnScrollChangedListener> ScrollListeners = new List<IOnScrollChangedListener>();
+
+        public void AddOnScrollChangedListener(IOnScrollChangedListener listener) => ScrollListeners.Add(listener);
+
+        public interface IOnScrollChangedListener
+        {
+            void OnScrollChanged();
+        }
+    }
+
+    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+    public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 0x2000000 }
+    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
+    public enum SoundEffects { Click = 0 }
+
+    public class WindowManagerBadTokenException : Java.Lang.Exception
+    {
+        public WindowManagerBadTokenException(string message) : base(message) { }
+    }
+}
