@@ -30,6 +30,10 @@ namespace Android.App
         public void Dismiss() => Host.Host.Dialogs.Remove(this);
 
         internal virtual string Message => null;
+        /// <summary>The dialog's own views (a dialog with a content view).</summary>
+        internal View ContentView;
+        /// <summary>Device `date`: a date picker takes the date; false for other dialogs.</summary>
+        internal virtual bool SetDate(DateTime date) => false;
         /// <summary>The dialog's buttons as the device sees them.</summary>
         internal virtual IEnumerable<(string Text, Action Click)> Buttons => Array.Empty<(string, Action)>();
     }

@@ -28,7 +28,20 @@ namespace Android.Host
         /// <summary>An outside activity started for a result, answered by the device's `result`.</summary>
         public static (Activity Activity, int RequestCode)? PendingResult;
 
+        /// <summary>Set by the camera scanner while it is open: the device's `scan CODE` hands it the code.</summary>
+        public static Action<string> Scan;
+        /// <summary>Receivers registered by the app: a filter and what receiving does. The device's `sms` broadcasts to them.</summary>
+        public static readonly List<(Func<Intent, bool> Filter, Action<Context, Intent> OnReceive)> Receivers = new List<(Func<Intent, bool>, Action<Context, Intent>)>();
+
         public static Activity Top => Activities.Count > 0 ? Activities[^1] : null;
+
+        /// <summary>Delivers a broadcast to each matching receiver on the main thread; the number of receivers.</summary>
+        public static int SendBroadcast(Intent intent)
+        {
+            var hits = Receivers.Where(r => r.Filter(intent)).ToList();
+            foreach (var r in hits) MainThread.Post(() => r.OnReceive(Top, intent));
+            return hits.Count;
+        }
 
         public static void Reset(string dataDir, Assembly app)
         {
@@ -36,8 +49,8 @@ namespace Android.Host
             DataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(Path.Combine(DataDir, "files"));
             Environment.SetEnvironmentVariable("HOME", Path.Combine(DataDir, "files"));
-            NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null;
-            DeniedPermissions.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear();
+            NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; Scan = null;
+            DeniedPermissions.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear(); Receivers.Clear();
             Android.Content.SharedPrefs.Open.Clear();
             Res.Reset();
             MainThread.Reset();
@@ -48,7 +61,8 @@ namespace Android.Host
         public static void ReportError(Exception e)
         {
             while ((e is TargetInvocationException || e is AggregateException) && e.InnerException != null) e = e.InnerException;
-            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+            var frames = e.StackTrace?.Split('\n').Select(f => f.Trim()).Where(f => f.StartsWith("at ")).ToList();
+            var frame = frames?.FirstOrDefault(f => f.StartsWith("at " + App.GetName().Name) || f.StartsWith("at aldevo")) ?? frames?.FirstOrDefault();
             Record($"exception: {e.GetType().Name}: {e.Message}" + (frame != null ? $" ({frame})" : ""));
         }
 

@@ -58,6 +58,12 @@ namespace Android.Views
         /// <summary>The state the device prints after the view's id and type.</summary>
         public virtual string Describe() => Enabled ? "" : "disabled";
 
+        /// <summary>Lists (ListView, GridView, Spinner, RecyclerView) show their children as rows #0, #1...</summary>
+        internal virtual bool ListsRows => false;
+
+        /// <summary>Device `item ID N`: a list picks row N; false when it has none (or is no list).</summary>
+        internal virtual bool SelectItem(int position) => false;
+
         /// <summary>Takes one attribute of a layout element (android:id, android:visibility...).</summary>
         internal virtual void SetAttr(string name, string value)
         {
