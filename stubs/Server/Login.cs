@@ -1,5 +1,6 @@
 // Stands in for the backend's activation check (Service_ws Agent/Activation) and member login (agent_ws Login/test).
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 
 namespace Server;
 
@@ -26,7 +27,7 @@ public static class Login
                     ValidApk = ValidApk(r.Q("ApkVersion"), db.MinApkVersion),
                     Existed = existed,
                     AgentActive = existed && m.Active,
-                    mdl = existed ? Profile(m) : null,
+                    mdl = existed ? Profile(m, r) : null,
                     SerialData = existed ? Pos.SerialData(db, m.Code) : null
                 };
             }
@@ -41,9 +42,12 @@ public static class Login
         return m.Success ? Version.Parse(m.Value.Contains('.') ? m.Value : m.Value + ".0") : null;
     }
 
-    public static object Profile(Member m) => new
+    // The avatar is served here: its url names this server, as the app reached it.
+    static string Here(HttpRequest r, string url) => url == "" ? "" : $"{r.Scheme}://{r.Host}{new Uri(url).PathAndQuery}";
+
+    public static object Profile(Member m, HttpRequest r) => new
     {
-        MemberCode = m.Code, MemberID = m.Code, MemberName = m.Name, m.PreferedName, m.CompanyName, m.Email, m.ImageUrl,
+        MemberCode = m.Code, MemberID = m.Code, MemberName = m.Name, m.PreferedName, m.CompanyName, m.Email, ImageUrl = Here(r, m.ImageUrl),
         m.AgentLevel, m.CreatedDate, m.MemberType, AgentSellerCode = m.IsAgent ? m.Code : "", cpBalance = m.Balance,
         m.AuthKey, m.MID, m.TID, m.Channel, IC_No = m.IC, PhoneNo = m.Phone, m.Gender, m.DOB, m.Country, m.State, m.City,
         m.Address1, m.Address2, m.Address3, m.Status, CurrentAgreementVersion = m.AgreementVersion
