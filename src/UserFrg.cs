@@ -93,7 +93,7 @@ namespace aldevo
 
             if (!string.IsNullOrEmpty(imageUrl) & isLoggedIn)
             {
-                Bitmap bitmap = GetImageBitmapFromUrl(MainActivity_MVVM.URLSource.Api(imageUrl));
+                Bitmap bitmap = GetImageBitmapFromUrl(imageUrl);
                 iv_profile.SetImageBitmap(bitmap);
             }
 
