@@ -122,6 +122,7 @@ namespace Device
                     Host.Gps = (double.Parse(a[0], System.Globalization.CultureInfo.InvariantCulture), double.Parse(a[1], System.Globalization.CultureInfo.InvariantCulture));
                     break;
                 case "net": Host.NetworkOn = rest == "on"; break;
+                case "install": Host.InstalledApps.Add(rest); break;
                 case "start":
                     a = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                     var type = Host.FindActivity(a[0]) ?? throw new DeviceError("the app has no activity " + a[0]);

@@ -47,12 +47,14 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
         public virtual void OnBackPressed() => Finish();
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public void SetContentView(int layoutResID) => Content = Res.Inflate(this, layoutResID);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public View FindViewById(int id) => Content?.FindViewById(id);
 
         public void Finish() { IsFinishing = true; Host.Host.Finish(this); }
+        public void StartActivityForResult(Intent intent, int requestCode) => Host.Host.StartActivity(this, intent, requestCode);
 
         internal virtual void PerformCreate() => OnCreate(null);
         internal virtual void PerformStart() { if (!Started) { Started = true; OnStart(); } }

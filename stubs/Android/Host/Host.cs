@@ -17,6 +17,8 @@ namespace Android.Host
         public static string DeviceId => "8d4f2a61c93e07b5";
         public static bool NetworkOn = true;
         public static readonly HashSet<string> DeniedPermissions = new HashSet<string>();
+        /// <summary>Third-party apps the device has installed (`install PACKAGE`).</summary>
+        public static readonly HashSet<string> InstalledApps = new HashSet<string>();
         public static (double Lat, double Lon)? Gps;
         public static string Clipboard;
         /// <summary>The activity stack, top last.</summary>
@@ -50,7 +52,7 @@ namespace Android.Host
             Directory.CreateDirectory(Path.Combine(DataDir, "files"));
             Environment.SetEnvironmentVariable("HOME", Path.Combine(DataDir, "files"));
             NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; Scan = null;
-            DeniedPermissions.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear(); Receivers.Clear();
+            DeniedPermissions.Clear(); InstalledApps.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear(); Receivers.Clear();
             Android.Content.SharedPrefs.Open.Clear();
             Res.Reset();
             MainThread.Reset();

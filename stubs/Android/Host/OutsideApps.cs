@@ -7,16 +7,18 @@ namespace Android.Host
     public static class OutsideApps
     {
         static readonly string[] ViewSchemes = { "http", "https", "tel", "geo", "market", "mailto", "sms", "smsto", "content", "file" };
+        static readonly (string Scheme, string Package)[] AppSchemes =
+            { ("twitter", "com.twitter.android"), ("fb", "com.facebook.katana"), ("fb", "com.facebook.orca"), ("fb", "com.facebook.android"), ("weixin", "com.tencent.mm") };
 
-        /// <summary>True when an app the phone has takes the intent (the phone has no third-party apps).</summary>
+        /// <summary>True when an app the phone has takes the intent (third-party apps only once the device installs them).</summary>
         public static bool Handles(Intent i)
         {
-            if (i.Package != null && i.Package != Host.PackageName) return false;
+            if (i.Package != null && i.Package != Host.PackageName) return Host.InstalledApps.Contains(i.Package);
             var scheme = i.Data?.Scheme;
             switch (i.Action)
             {
                 case Intent.ActionChooser: return true;
-                case Intent.ActionView: return scheme != null && ViewSchemes.Contains(scheme);
+                case Intent.ActionView: return scheme != null && (ViewSchemes.Contains(scheme) || AppSchemes.Any(a => a.Scheme == scheme && Host.InstalledApps.Contains(a.Package)));
                 case Intent.ActionDial: case Intent.ActionCall: return scheme == "tel";
                 case Intent.ActionSendto: return scheme == "sms" || scheme == "smsto" || scheme == "mailto";
                 case Intent.ActionSend: case Intent.ActionGetContent: case Intent.ActionPick: case "android.media.action.IMAGE_CAPTURE": return true;

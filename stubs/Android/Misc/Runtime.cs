@@ -5,6 +5,9 @@ namespace Android.Runtime
     {
         public static void UpdateIdValues() { }
     }
+
+    [System.AttributeUsage(System.AttributeTargets.Parameter | System.AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : System.Attribute { }
 }
 
 namespace Android

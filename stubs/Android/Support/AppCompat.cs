@@ -4,7 +4,22 @@ using Android.Content.PM;
 
 namespace Android.Support.V7.App
 {
-    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity { }
+    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
+    {
+        public ActionBar SupportActionBar { get; private set; }
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => SupportActionBar = new ActionBar(this);
+    }
+
+    /// <summary>The action bar shows the activity's title (the screen prints it) and the Up arrow.</summary>
+    public class ActionBar : Java.Lang.Object
+    {
+        readonly Android.App.Activity activity;
+        public ActionBar(Android.App.Activity activity) { this.activity = activity; }
+        public string Title { get => activity.Title; set => activity.Title = value; }
+        public bool HomeAsUp { get; private set; }
+        public void SetDisplayHomeAsUpEnabled(bool show) => HomeAsUp = show;
+        public void SetDisplayShowHomeEnabled(bool show) { }
+    }
 }
 
 namespace Android.Support.V4.App

@@ -1,11 +1,11 @@
-// Stands in for android.content.pm: the package manager (the phone has no other apps) and permission results.
+// Stands in for android.content.pm: the package manager (no other apps but those the device installs) and permission results.
 namespace Android.Content.PM
 {
     public class PackageManager : Java.Lang.Object
     {
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
-            if (packageName != Host.Host.PackageName) throw new NameNotFoundException(packageName);
+            if (packageName != Host.Host.PackageName && !Host.Host.InstalledApps.Contains(packageName)) throw new NameNotFoundException(packageName);
             return new PackageInfo();
         }
 
