@@ -77,6 +77,7 @@ namespace Android.App
         internal void RequestPermissions(string[] permissions, int requestCode)
         {
             var results = permissions.Select(p => Host.Host.Granted(p) ? Permission.Granted : Permission.Denied).ToArray();
+            Host.Host.Record("permission request: " + string.Join(",", permissions) + " -> " + string.Join(",", results));
             MainThread.Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
         }
     }
