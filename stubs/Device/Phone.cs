@@ -13,7 +13,7 @@ namespace Device
 {
     public class Phone : IDisposable
     {
-        readonly string home = Environment.GetEnvironmentVariable("HOME");
+        readonly string home = Environment.GetEnvironmentVariable("HOME"), config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly TextWriter stdout = Console.Out;
 
         /// <summary>A phone whose app keeps its data (preferences, SQLite) under dataDir; all host state starts afresh.
@@ -28,6 +28,7 @@ namespace Device
         {
             Host.Reset(Host.DataDir, Host.App);
             Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
             Console.SetOut(stdout);
         }
 

@@ -47,8 +47,12 @@ namespace Android.Host
         {
             App = app;
             DataDir = Path.GetFullPath(dataDir);
+            // SpecialFolder.Personal (the app's files folder, where SQLite lives) is $XDG_DOCUMENTS_DIR on Linux: point it to DataDir/files.
             Directory.CreateDirectory(Path.Combine(DataDir, "files"));
-            Environment.SetEnvironmentVariable("HOME", Path.Combine(DataDir, "files"));
+            Directory.CreateDirectory(Path.Combine(DataDir, ".config"));
+            File.WriteAllText(Path.Combine(DataDir, ".config", "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"$HOME/files\"\n");
+            Environment.SetEnvironmentVariable("HOME", DataDir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(DataDir, ".config"));
             NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; Scan = null;
             DeniedPermissions.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear(); Receivers.Clear();
             Android.Content.SharedPrefs.Open.Clear();
