@@ -147,19 +147,23 @@ namespace Device
 
         static IEnumerable<Type> Bases(Type t) { for (var b = t.BaseType; b != null; b = b.BaseType) yield return b; }
 
-        /// <summary>Views on screen: the top dialog's first, then the top activity's.</summary>
-        static IEnumerable<View> Shown() =>
-            Host.Dialogs.AsEnumerable().Reverse().SelectMany(d => d.ContentView?.Tree() ?? Enumerable.Empty<View>())
-                .Concat(Host.Top?.Content?.Tree() ?? Enumerable.Empty<View>())
-                .Where(v => v.IsShown);
+        /// <summary>Views the user can touch: an open dialog is modal, so only its own views; else the top activity's.</summary>
+        static IEnumerable<View> Shown()
+        {
+            var dialog = Host.Dialogs.LastOrDefault();
+            var root = dialog != null ? dialog.ContentView : Host.Top?.Content;
+            return (root?.Tree() ?? Enumerable.Empty<View>()).Where(v => v.IsShown);
+        }
 
         static View Find(string idName)
         {
             var id = Res.Value("Id", idName) ?? throw new DeviceError("no Resource.Id." + idName);
-            return Shown().FirstOrDefault(v => v.Id == id) ?? throw new DeviceError(idName + " is not on screen");
+            return Shown().FirstOrDefault(v => v.Id == id)
+                ?? throw new DeviceError(idName + (Host.Dialogs.Count > 0 ? " is behind the open dialog" : " is not on screen"));
         }
 
-        static WebView Page() => Shown().OfType<WebView>().FirstOrDefault() ?? throw new DeviceError("no web page on screen");
+        static WebView Page() => (Host.Top?.Content?.Tree() ?? Enumerable.Empty<View>()).OfType<WebView>().FirstOrDefault(v => v.IsShown)
+            ?? throw new DeviceError("no web page on screen");
 
         // --- the screen ---
 
