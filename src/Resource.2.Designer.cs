@@ -5,6 +5,24 @@ namespace aldevo {
 	
 	public partial class Resource {
 
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f13c980
+			public const int bottom_up = 2132003200;
+		}
+		
+		public partial class Array {
+			
+			// aapt resource value: 0x7f13c981
+			public const int planets_array = 2132003201;
+		}
+		
+		public partial class Drawable {
+			
+			// aapt resource value: 0x7f13c982
+			public const int sk_notification_icon = 2132003202;
+		}
+		
 		public partial class Id {
 			
 			static Id() {
@@ -147,6 +165,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b001c
 			public const int activity_product = 2131427356;
 			
+			// aapt resource value: 0x7f13c8bc
+			public const int activity_rank = 2132003004;
+			
 			// aapt resource value: 0x7f0b001d
 			public const int activity_redirect = 2131427357;
 			
@@ -192,6 +213,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0030
 			public const int AgentResultDialog = 2131427376;
 			
+			// aapt resource value: 0x7f13c8b8
+			public const int AgentUserBankAccount = 2132003000;
+			
 			// aapt resource value: 0x7f0b002b
 			public const int agent_catalog_frg = 2131427371;
 			
@@ -210,8 +234,14 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0031
 			public const int Agrmnt_Dialog = 2131427377;
 			
+			// aapt resource value: 0x7f13c8bd
+			public const int agrmnt_dialog = 2132003005;
+			
 			// aapt resource value: 0x7f0b0032
 			public const int app_bar = 2131427378;
+			
+			// aapt resource value: 0x7f13c8be
+			public const int catalog = 2132003006;
 			
 			// aapt resource value: 0x7f0b0033
 			public const int catalog_activity = 2131427379;
@@ -221,6 +251,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0035
 			public const int CategoryModel = 2131427381;
+			
+			// aapt resource value: 0x7f13c8bf
+			public const int commision = 2132003007;
 			
 			// aapt resource value: 0x7f0b0036
 			public const int commission_layout = 2131427382;
@@ -327,11 +360,23 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0058
 			public const int HotlineDialog = 2131427416;
 			
+			// aapt resource value: 0x7f13c8b9
+			public const int InAppReg = 2132003001;
+			
+			// aapt resource value: 0x7f13c8c0
+			public const int inventory_activity = 2132003008;
+			
+			// aapt resource value: 0x7f13c8c1
+			public const int inventory_detail = 2132003009;
+			
 			// aapt resource value: 0x7f0b0059
 			public const int Inventory_Page = 2131427417;
 			
 			// aapt resource value: 0x7f0b005a
 			public const int InviteMember_Page = 2131427418;
+			
+			// aapt resource value: 0x7f13c8c2
+			public const int itemtxnhistory = 2132003010;
 			
 			// aapt resource value: 0x7f0b005b
 			public const int Login_Page = 2131427419;
@@ -453,6 +498,12 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0082
 			public const int RegisterSuccessful_Page = 2131427458;
 			
+			// aapt resource value: 0x7f13c8c3
+			public const int rwcountry = 2132003011;
+			
+			// aapt resource value: 0x7f13c8ba
+			public const int SalesKit = 2132003002;
+			
 			// aapt resource value: 0x7f0b0083
 			public const int sales_kit = 2131427459;
 			
@@ -513,6 +564,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0096
 			public const int tooltip = 2131427478;
 			
+			// aapt resource value: 0x7f13c8c4
+			public const int transaction_history = 2132003012;
+			
 			// aapt resource value: 0x7f0b0097
 			public const int Transaction_Page = 2131427479;
 			
@@ -521,6 +575,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0099
 			public const int TransactionHistoryDetails_Page = 2131427481;
+			
+			// aapt resource value: 0x7f13c8c5
+			public const int updateavailablescreen = 2132003013;
 			
 			// aapt resource value: 0x7f0b009a
 			public const int Update_App_ac = 2131427482;
@@ -566,6 +623,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b00a8
 			public const int WalletStepTwoPrepaid2 = 2131427496;
+			
+			// aapt resource value: 0x7f13c8bb
+			public const int Webview_Activity = 2132003003;
 			
 			// aapt resource value: 0x7f0b00a9
 			public const int ZxingOverlay = 2131427497;

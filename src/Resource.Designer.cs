@@ -173,7 +173,11 @@ namespace aldevo
 
 			public const int amttv = 2131296633;
 
+			public const int amttxt = 2132003101;
+
 			public const int animationTxtV = 2131296634;
+
+			public const int animation_import = 2132003102;
 
 			public const int animation_view = 2131296635;
 
@@ -224,6 +228,8 @@ namespace aldevo
 			public const int bodyRel = 2131296657;
 
 			public const int bottom = 2131296658;
+
+			public const int bottomNavigation = 2132003103;
 
 			public const int bottom_navigation = 2131296659;
 
@@ -287,6 +293,10 @@ namespace aldevo
 
 			public const int cancel_action = 2131296681;
 
+			public const int cardViewAgreement = 2132003104;
+
+			public const int cardViewBonus = 2132003105;
+
 			public const int cardViewCatalog = 2131296685;
 
 			public const int cardViewCommission = 2131296686;
@@ -305,7 +315,11 @@ namespace aldevo
 
 			public const int cardviewPos = 2131296693;
 
+			public const int cardViewRank = 2132003106;
+
 			public const int cardViewRegister = 2131296689;
+
+			public const int cardViewSalesKit = 2132003107;
 
 			public const int cardviewwallet = 2131296694;
 
@@ -417,13 +431,19 @@ namespace aldevo
 
 			public const int CountImageIv = 2131296333;
 
+			public const int countrytext = 2132003108;
+
 			public const int cpBalanceTv = 2131296719;
 
 			public const int cpBalanceTxt = 2131296720;
 
+			public const int created_dtTv = 2132003109;
+
 			public const int CTRL = 2131296301;
 
 			public const int currencyheader = 2131296721;
+
+			public const int currentagentcodeTv = 2132003110;
 
 			public const int Custcmageicon = 2131296336;
 
@@ -1013,7 +1033,11 @@ namespace aldevo
 
 			public const int middle = 2131296923;
 
+			public const int MinBottomBtn = 2132003100;
+
 			public const int mini = 2131296924;
+
+			public const int modified_dtTv = 2132003111;
 
 			public const int mRecylcerID = 2131296908;
 
@@ -1031,9 +1055,13 @@ namespace aldevo
 
 			public const int nameTextView = 2131296926;
 
+			public const int nameTv = 2132003112;
+
 			public const int nameTxt = 2131296927;
 
 			public const int nameTxt1 = 2131296928;
+
+			public const int navigation = 2132003113;
 
 			public const int navigation_header_container = 2131296929;
 
@@ -1099,6 +1127,8 @@ namespace aldevo
 
 			public const int NotIconImg = 2131296449;
 
+			public const int notIconImg = 2132003114;
+
 			public const int NotiDescETxt = 2131296458;
 
 			public const int NotiDescView = 2131296459;
@@ -1132,6 +1162,8 @@ namespace aldevo
 			public const int NotiTypeView = 2131296465;
 
 			public const int NotLoginLinear = 2131296450;
+
+			public const int notLoginLinear = 2132003115;
 
 			public const int NotSumTxt = 2131296451;
 
@@ -1235,7 +1267,11 @@ namespace aldevo
 
 			public const int prodcodetv = 2131296970;
 
+			public const int prodcodetxt = 2132003116;
+
 			public const int proddesctv = 2131296971;
+
+			public const int proddesctxt = 2132003117;
 
 			public const int prodname = 2131296972;
 
@@ -1244,6 +1280,8 @@ namespace aldevo
 			public const int prodsubcode = 2131296974;
 
 			public const int prodsubcodetv = 2131296975;
+
+			public const int prodsubcodetxt = 2132003118;
 
 			public const int product = 2131296976;
 
@@ -1256,6 +1294,8 @@ namespace aldevo
 			public const int productSellTv = 2131296978;
 
 			public const int producttv = 2131296979;
+
+			public const int productTxt = 2132003119;
 
 			public const int profileDobTV = 2131296980;
 
@@ -1317,9 +1357,13 @@ namespace aldevo
 
 			public const int rb_data = 2131297004;
 
+			public const int rc = 2132003120;
+
 			public const int receiptnoTxtV = 2131297005;
 
 			public const int RecyclerID = 2131296498;
+
+			public const int recyclerview = 2132003121;
 
 			public const int redirect = 2131297006;
 
@@ -1469,6 +1513,8 @@ namespace aldevo
 
 			public const int sendverifybt = 2131297050;
 
+			public const int serialnoTv = 2132003122;
+
 			public const int SHIFT = 2131296514;
 
 			public const int shortcut = 2131297051;
@@ -1496,6 +1542,8 @@ namespace aldevo
 			public const int spCity = 2131297060;
 
 			public const int spinner = 2131297062;
+
+			public const int spinner1 = 2132003123;
 
 			public const int split_action_bar = 2131297063;
 
@@ -1659,6 +1707,8 @@ namespace aldevo
 
 			public const int toolbar = 2131297112;
 
+			public const int toolbar1 = 2132003124;
+
 			public const int toolbarName = 2131297113;
 
 			public const int toolbar_title = 2131297114;
@@ -1700,6 +1750,8 @@ namespace aldevo
 			public const int transition_scene_layoutid_cache = 2131297123;
 
 			public const int transition_transform = 2131297124;
+
+			public const int tryAgainBtn1 = 2132003125;
 
 			public const int tv_badge_text = 2131297125;
 
@@ -1793,9 +1845,17 @@ namespace aldevo
 
 			public const int weak = 2131297151;
 
+			public const int web = 2132003128;
+
+			public const int webView = 2132003129;
+
+			public const int webview = 2132003131;
+
 			public const int WebviewMain = 2131296588;
 
 			public const int webviewMain = 2131297153;
+
+			public const int webViewMain = 2132003130;
 
 			public const int web_view = 2131297152;
 
@@ -1810,6 +1870,10 @@ namespace aldevo
 			public const int WtsappRelative = 2131296590;
 
 			public const int wv_web = 2131297157;
+
+			public const int w_ConnectionLinear = 2132003126;
+
+			public const int w_ConnectionLinear1 = 2132003127;
 		}
 	}
 }

@@ -20,21 +20,12 @@ using Android.Util;
 using Android.Animation;
 using Android.Support.V4.App;
 using Newtonsoft.Json;
-using aldevo.Helper;
-using aldevo.Items;
-using aldevo.Interface;
-using aldevo.Data;
 using System.Linq;
 using System.Drawing;
 using RestSharp;
 using aldevo.Models;
-using zxing;
-using zxing.common;
-using zxing.qrcode;
 using aldevo.Sqlite;
-using aldevo.Model;
 using Android.Preferences;
-using aldevo.Fragment;
 
 namespace aldevo
 {
@@ -76,6 +67,7 @@ namespace aldevo
 			SupportActionBar.SetDisplayShowHomeEnabled(true);
 			refresher = FindViewById<LinearLayout>(Resource.Id.refresher);
             WebviewMain = FindViewById<WebView>(Resource.Id.web);
+            webViewClient = new MyWebViewClient(this);
             WebviewMain.SetWebViewClient(webViewClient);
             WebviewMain.Settings.JavaScriptEnabled = true;
             WebviewMain.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;

@@ -50,6 +50,7 @@ namespace aldevo
 			prefs = PreferenceManager.GetDefaultSharedPreferences(this);
 			editor = prefs.Edit();
             WebviewMain = FindViewById<WebView>(Resource.Id.web);
+            webViewClient = new MyWebViewClient(this);
             WebviewMain.SetWebViewClient(webViewClient);
             WebviewMain.Settings.JavaScriptEnabled = true;
             WebviewMain.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;

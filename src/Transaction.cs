@@ -55,6 +55,7 @@ namespace aldevo
 
 
             WebviewMain = FindViewById<WebView>(Resource.Id.web);
+            webViewClient = new MyWebViewClient(this);
             WebviewMain.SetWebViewClient(webViewClient);
             WebviewMain.Settings.JavaScriptEnabled = true;
             ObjectAnimator objectAnimator = ObjectAnimator.OfInt(WebviewMain, "scrollY",

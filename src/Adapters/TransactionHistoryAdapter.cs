@@ -10,7 +10,7 @@ using Android.Widget;
 using Com.Bumptech.Glide.Request;
 using aldevo.functionsActivities;
 using aldevo.Wallet.Activity;
-using aldevo.Wallet.Activity.TransactionHistory;
+using static aldevo.Wallet.Activity.TransactionHistory;
 
 namespace aldevo.Adapters
 {

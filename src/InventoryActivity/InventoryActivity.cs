@@ -20,7 +20,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
-using aldevo.Helper;
 using aldevo.Sqlite;
 
 namespace aldevo.InventoryActivity

@@ -14,7 +14,6 @@ using Android.Webkit;
 using Android.Widget;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
-using aldevo.Helper;
 using aldevo.Sqlite;
 
 namespace aldevo.functionsActivities
@@ -59,6 +58,7 @@ namespace aldevo.functionsActivities
 
             WebviewMain = FindViewById<WebView>(Resource.Id.webViewMain);
 
+            webViewClient = new MyWebViewClient(this);
             WebviewMain.SetWebViewClient(webViewClient);
 
             WebviewMain.Settings.JavaScriptEnabled = true;

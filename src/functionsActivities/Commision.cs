@@ -14,7 +14,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using aldevo.functions;
 using aldevo.Sqlite;
 
 namespace aldevo.functionsActivities

@@ -17,10 +17,7 @@ using Android.Views;
 using Android.Widget;
 using Java.Util;
 using Newtonsoft.Json;
-using PayMe.Adapters;
 using RestSharp;
-using aldevo.Props;
-using aldevo.Wallet.Data;
 using Plugin.Connectivity;
 
 namespace aldevo.Wallet.Activity
