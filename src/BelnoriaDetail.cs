@@ -11,7 +11,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using aldevo.Adapter;
 using aldevo.functionsActivities;
 using aldevo.Models;
 using aldevo.Util;
@@ -74,6 +73,7 @@ namespace aldevo
             dataModetv = FindViewById<TextView>(Resource.Id.dataModetv);
             expireDaystv = FindViewById<TextView>(Resource.Id.expireDaystv);
             descriptiontv = FindViewById<TextView>(Resource.Id.descriptiontv);
+            amttv = FindViewById<TextView>(Resource.Id.amttv);
             purchase = FindViewById<Button>(Resource.Id.purchasebtn);
 
             dataModetv.Text = dataMode;

@@ -19,8 +19,23 @@ namespace aldevo {
 		
 		public partial class Drawable {
 			
+			// aapt resource value: 0x7f13cd6b
+			public const int pay_with_wallet = 2132004203;
+			
+			// aapt resource value: 0x7f13cd68
+			public const int RecyclerBoxRed = 2132004200;
+			
+			// aapt resource value: 0x7f13cd69
+			public const int RecyclerBoxWhite = 2132004201;
+			
+			// aapt resource value: 0x7f13cd6a
+			public const int RedColorButton = 2132004202;
+			
 			// aapt resource value: 0x7f13c982
 			public const int sk_notification_icon = 2132003202;
+			// aapt resource value: 0x7f13cd6c
+			public const int white = 2132004204;
+
 		}
 		
 		public partial class Id {
@@ -240,6 +255,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0032
 			public const int app_bar = 2131427378;
 			
+			// aapt resource value: 0x7f13cd0b
+			public const int cardview_payment = 2132004107;
+			
 			// aapt resource value: 0x7f13c8be
 			public const int catalog = 2132003006;
 			
@@ -345,6 +363,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0053
 			public const int Functions_Fragment = 2131427411;
 			
+			// aapt resource value: 0x7f13cd0c
+			public const int functions_walletStep3 = 2132004108;
+			
 			// aapt resource value: 0x7f0b0054
 			public const int GridViewItem = 2131427412;
 			
@@ -377,6 +398,12 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f13c8c2
 			public const int itemtxnhistory = 2132003010;
+			
+			// aapt resource value: 0x7f13cd0d
+			public const int itemwalletstep2 = 2132004109;
+			
+			// aapt resource value: 0x7f13cd0e
+			public const int layout_detail_view_v2 = 2132004110;
 			
 			// aapt resource value: 0x7f0b005b
 			public const int Login_Page = 2131427419;
@@ -492,6 +519,15 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0080
 			public const int Rank_Page = 2131427456;
 			
+			// aapt resource value: 0x7f13cd06
+			public const int Recycleview_item_with_icon = 2132004102;
+			
+			// aapt resource value: 0x7f13cd04
+			public const int RecycleView_Single_Belnoria = 2132004100;
+			
+			// aapt resource value: 0x7f13cd05
+			public const int RecycleView_Single_Product = 2132004101;
+			
 			// aapt resource value: 0x7f0b0081
 			public const int RegisterAgent_Page = 2131427457;
 			
@@ -519,6 +555,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0087
 			public const int select_dialog_singlechoice_material = 2131427463;
 			
+			// aapt resource value: 0x7f13cd0f
+			public const int selected_services_recycler_cell = 2132004111;
+			
 			// aapt resource value: 0x7f0b0088
 			public const int spinner_dropdown_item = 2131427464;
 			
@@ -527,6 +566,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b008a
 			public const int spinpool_dialog = 2131427466;
+			
+			// aapt resource value: 0x7f13cd10
+			public const int spinpool_layout = 2132004112;
 			
 			// aapt resource value: 0x7f0b008b
 			public const int splash = 2131427467;
@@ -606,11 +648,17 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b00a2
 			public const int view_tab_button = 2131427490;
 			
+			// aapt resource value: 0x7f13cd0a
+			public const int Wallets_ListItem_CashpoolView2 = 2132004106;
+			
 			// aapt resource value: 0x7f0b00a3
 			public const int WalletSelectedServices = 2131427491;
 			
 			// aapt resource value: 0x7f0b00a4
 			public const int WalletStepOne = 2131427492;
+			
+			// aapt resource value: 0x7f13cd07
+			public const int WalletStepSelectedServices = 2132004103;
 			
 			// aapt resource value: 0x7f0b00a5
 			public const int WalletStepThree = 2131427493;
@@ -621,8 +669,20 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b00a7
 			public const int WalletStepTwo = 2131427495;
 			
+			// aapt resource value: 0x7f13cd09
+			public const int WalletStepTwo_layout = 2132004105;
+			
+			// aapt resource value: 0x7f13cd08
+			public const int WalletStepTwoAdpByPlanType = 2132004104;
+			
+			// aapt resource value: 0x7f13cd11
+			public const int walletsteptwoOne = 2132004113;
+			
 			// aapt resource value: 0x7f0b00a8
 			public const int WalletStepTwoPrepaid2 = 2131427496;
+			
+			// aapt resource value: 0x7f13cd12
+			public const int walletsteptwoTwo = 2132004114;
 			
 			// aapt resource value: 0x7f13c8bb
 			public const int Webview_Activity = 2132003003;

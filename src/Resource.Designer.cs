@@ -207,6 +207,8 @@ namespace aldevo
 
 			public const int b58 = 2131296648;
 
+			public const int backdrop = 2132004004;
+
 			public const int badge = 2131296649;
 
 			public const int balancetv = 2131296650;
@@ -233,6 +235,8 @@ namespace aldevo
 
 			public const int bottom_navigation = 2131296659;
 
+			public const int bpRecycler = 2132004033;
+
 			public const int btnAgent = 2131296660;
 
 			public const int btnAgentReg = 2131296661;
@@ -255,9 +259,13 @@ namespace aldevo
 
 			public const int btnpurchase = 2131296675;
 
+			public const int btnRetry = 2132004005;
+
 			public const int btnsave = 2131296676;
 
 			public const int BtnShare = 2131296298;
+
+			public const int btnSubmit = 2132004006;
 
 			public const int btnSync = 2131296668;
 
@@ -433,6 +441,8 @@ namespace aldevo
 
 			public const int countrytext = 2132003108;
 
+			public const int cpbalance = 2132004032;
+
 			public const int cpBalanceTv = 2131296719;
 
 			public const int cpBalanceTxt = 2131296720;
@@ -603,6 +613,8 @@ namespace aldevo
 
 			public const int errorpassword = 2131296788;
 
+			public const int etAccount = 2132004007;
+
 			public const int etmsisdn = 2131296791;
 
 			public const int etpartnerDealerCode = 2131296792;
@@ -719,6 +731,8 @@ namespace aldevo
 
 			public const int hCountry = 2131296817;
 
+			public const int header = 2132004008;
+
 			public const int header1 = 2131296829;
 
 			public const int header2 = 2131296830;
@@ -797,6 +811,8 @@ namespace aldevo
 
 			public const int ImageAgent = 2131296380;
 
+			public const int imageimg = 2132004010;
+
 			public const int imagePost = 2131296851;
 
 			public const int imageView1 = 2131296852;
@@ -809,9 +825,15 @@ namespace aldevo
 
 			public const int imageview_t3 = 2131296856;
 
+			public const int imageVRC = 2132004009;
+
 			public const int img = 2131296857;
 
 			public const int imgalert = 2131296858;
+
+			public const int imge = 2132004012;
+
+			public const int imgSave = 2132004011;
 
 			public const int incomeImageicon = 2131296859;
 
@@ -1189,6 +1211,8 @@ namespace aldevo
 
 			public const int optionIv = 2131296947;
 
+			public const int oRecyclerID = 2132004035;
+
 			public const int orLinear = 2131296948;
 
 			public const int ORtxt = 2131296473;
@@ -1236,6 +1260,8 @@ namespace aldevo
 			public const int pin = 2131296960;
 
 			public const int planRenewal = 2131296961;
+
+			public const int planRenewalKHA = 2132004013;
 
 			public const int planrenewaltv = 2131296963;
 
@@ -1289,6 +1315,8 @@ namespace aldevo
 
 			public const int Productheader = 2131296491;
 
+			public const int productImage = 2132004014;
+
 			public const int ProductInfoTv = 2131296490;
 
 			public const int productSellTv = 2131296978;
@@ -1331,6 +1359,10 @@ namespace aldevo
 
 			public const int progress_horizontal = 2131296992;
 
+			public const int prRecycler = 2132004034;
+
+			public const int purchasebtn = 2132004015;
+
 			public const int r1 = 2131296993;
 
 			public const int radio = 2131296994;
@@ -1357,9 +1389,13 @@ namespace aldevo
 
 			public const int rb_data = 2131297004;
 
+			public const int rb_type = 2132004016;
+
 			public const int rc = 2132003120;
 
 			public const int receiptnoTxtV = 2131297005;
+
+			public const int recycle_box_name = 2132004017;
 
 			public const int RecyclerID = 2131296498;
 
@@ -1389,7 +1425,11 @@ namespace aldevo
 
 			public const int relativeLayout1 = 2131297011;
 
+			public const int RelativeLayout1 = 2132004000;
+
 			public const int relbene = 2131297012;
+
+			public const int relImg = 2132004018;
 
 			public const int RemarksEdit = 2131296505;
 
@@ -1505,6 +1545,8 @@ namespace aldevo
 
 			public const int select_dialog_listview = 2131297049;
 
+			public const int SelectBankRecycler = 2132004001;
+
 			public const int SellBtn = 2131296526;
 
 			public const int SellBuyTv = 2131296527;
@@ -1584,6 +1626,8 @@ namespace aldevo
 			public const int strong = 2131297070;
 
 			public const int subcategory = 2131297071;
+
+			public const int subCategory = 2132004019;
 
 			public const int subcategoryheader = 2131297072;
 
@@ -1717,6 +1761,8 @@ namespace aldevo
 
 			public const int TopBKLinear = 2131296560;
 
+			public const int TopBKLinearLayout = 2132004002;
+
 			public const int topPanel = 2131297116;
 
 			public const int topupdeno = 2131297117;
@@ -1777,7 +1823,31 @@ namespace aldevo
 
 			public const int tv_submessage = 2131297136;
 
+			public const int tvcategory = 2132004020;
+
+			public const int tvprodcode = 2132004021;
+
+			public const int tvproddesc = 2132004022;
+
+			public const int tvprodsubcode = 2132004023;
+
+			public const int tvproduct = 2132004024;
+
+			public const int tvsubcatergory = 2132004025;
+
 			public const int TxnIDTv = 2131296569;
+
+			public const int TxnTv = 2132004003;
+
+			public const int txt_recharge_interval_id = 2132004026;
+
+			public const int txt_recharge_interval_name = 2132004027;
+
+			public const int txt_recharge_kms = 2132004028;
+
+			public const int txt_recharge_validity = 2132004029;
+
+			public const int txtamount = 2132004030;
 
 			public const int txtResult = 2131297137;
 
@@ -1842,6 +1912,8 @@ namespace aldevo
 			public const int visible = 2131297150;
 
 			public const int vSep1 = 2131297145;
+
+			public const int wallet_listItemCPBalance = 2132004031;
 
 			public const int weak = 2131297151;
 

@@ -30,6 +30,7 @@ namespace aldevo.functionsActivities
 
             // One line per tile: its view id and the screen or dialog it opens.
             Tile(Resource.Id.cardViewCatalog, typeof(CatalogActivity));
+            Tile(Resource.Id.cardviewwallet, typeof(Wallet.Activity.WalletStepOne));
             Tile(Resource.Id.cardViewCommission, typeof(Commision));
             Tile(Resource.Id.cardViewIncome, typeof(achievementActivity));
             Tile(Resource.Id.cardViewBonus, typeof(BounceActivity));

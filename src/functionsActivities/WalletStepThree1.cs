@@ -13,20 +13,15 @@ using Android.Telephony;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using aldevo.Base;
-using aldevo.Berhad.PullHistory;
-using aldevo.functionsActivities.PerformanceDashboard;
 using aldevo.Models;
-using aldevo.Myinventory.Activity;
-using aldevo.Top_Up;
 using aldevo.Wallet.Activity;
 
 namespace aldevo.functionsActivities
 {
     [Activity(Label = "WalletStepThree1")]
-    public class WalletStepThree1 : AppCompatActivity
+    public class WalletStepThree : AppCompatActivity
     {
-        string MemberID, prodcode, prodsubcode, category, subcategory, product, proddesc, AgentCode, amt, prodname, balance, _prodcode, _prodsubcode, _category, _subcategory, _product, _proddesc, _prodname ,_Amt, _balance;
+        static string MemberID, prodcode, prodsubcode, category, subcategory, product, proddesc, AgentCode, amt, prodname, balance, _prodcode, _prodsubcode, _category, _subcategory, _product, _proddesc, _prodname ,_Amt, _balance;
         string MID, TID, AuthKey, Channel;
         string _MID, _TID, _Channel;
         private Android.Support.V7.Widget.Toolbar toolbar;
@@ -37,9 +32,9 @@ namespace aldevo.functionsActivities
         ISharedPreferences prefs;
         ISharedPreferencesEditor editor;
         double newamttv;
-        TextView balancetv, prodcodetv, prodsubcodetv, categorytv, subcategorytv, producttv, proddesctv, amttv1;
+        public static TextView balancetv, prodcodetv, prodsubcodetv, categorytv, subcategorytv, producttv, proddesctv, amttv1;
         string amount, dataMode, description, expireDays, planRenewal, planType, price, keyword;
-        EditText amttv;
+        public static EditText amttv;
         ProgressDialog progress;
         RelativeLayout rlBelnoria;
         Models.MdlCashpoolBalance GetBalanceData;
@@ -341,5 +336,21 @@ namespace aldevo.functionsActivities
             Finish();
             return true;
         }
+
+        /// <summary>
+        /// Takes the amount picked in a product list as the product to pay.
+        /// </summary>
+        internal static void setAmount(string product, string prodcode, string prodsubcode, string proddesc, string amt, string category, string subcategory)
+        {
+            _product = product; _prodcode = prodcode; _prodsubcode = prodsubcode; _proddesc = proddesc; _Amt = amt; _category = category; _subcategory = subcategory;
+        }
+    }
+
+    /// <summary>
+    /// The Belnoria plan and top-up payment: the same form, which reads the plan extras.
+    /// </summary>
+    [Activity(Label = "WalletStepThreeBelnoria")]
+    public class WalletStepThreeBelnoria : WalletStepThree
+    {
     }
 }

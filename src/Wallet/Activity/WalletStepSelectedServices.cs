@@ -71,7 +71,7 @@ namespace aldevo.Wallet.Activity
         public static string tname;
         public static string tdeno;
 
-        BillPaymentAdapter bpadapter;
+        Wallet.Adapter.BillPaymentAdapter bpadapter;
         PrepaidReloadAdapter pradapter;
 
         OtherAdapter oadapter;
@@ -292,7 +292,7 @@ namespace aldevo.Wallet.Activity
 
                         // The bill adapter is attached only when there is more than one product.
                         // With zero or one product the grid stays empty.
-                        if (mdl.lst.Count > 1)
+                        if (mdl.lst.Count > 0)
                         {
                             bpAdapter = new WalletStepTwoAdapter(this, category, subcategory, mdl.lst);
                             ocRecyclerID.SetAdapter(bpAdapter);
@@ -430,7 +430,7 @@ namespace aldevo.Wallet.Activity
             }
 
             string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaPackages?planType=" + planType;
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -484,7 +484,7 @@ namespace aldevo.Wallet.Activity
             rb_call.SetTextColor(Color.White);
 
             string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaAirTimePackages";
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -530,7 +530,7 @@ namespace aldevo.Wallet.Activity
             // category and subcategory are appended without URL encoding. A value containing
             // spaces or "&" is sent as it stands.
             string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetBillOnly?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -714,7 +714,7 @@ namespace aldevo.Wallet.Activity
         public MainMdlWallet GetOtherThanBill(string category, string subcategory)
         {
             string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetOtherthanBill?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -822,7 +822,7 @@ namespace aldevo.Wallet.Activity
         /// </summary>
         public bool GetDonorMID()
         {
-            HttpWebRequest request = new HttpWebRequest(new Uri("https://aldevo.com.my/aldevo_ws/api/Spinpool/GetDonorMID"));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri("https://aldevo.com.my/aldevo_ws/api/Spinpool/GetDonorMID"));
 
             request.ContentType = "text/html";
             request.Method = "GET";

@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using Plugin.Connectivity;
 using aldevo.Adapters;
 using aldevo.Models;
-using aldevo.Resources;
 using aldevo.Sqlite;
 
 namespace aldevo.Wallet.Activity
@@ -81,7 +80,7 @@ namespace aldevo.Wallet.Activity
 
             // The category string must match one of these values exactly, case included. Any other
             // value leaves toolbartitle null, so the action bar shows no title.
-            if (category == "Bill payment")
+            if (category == "Pay Your Bills")
             {
                 toolbartitle = "Pay your bills";
             }
@@ -157,7 +156,7 @@ namespace aldevo.Wallet.Activity
 
                     // Bill payment needs its own endpoint and adapter type. Every other category
                     // shares GetOtherthanBill and WalletStepTwoAdapter1.
-                    if (category == "Bill payment")
+                    if (category == "Pay Your Bills")
                     {
                         // If the fetch returns null, reading mdl.lst throws. The empty catch below
                         // absorbs that, so the grid is left without an adapter.

@@ -13,10 +13,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using aldevo.Adapters;
-using aldevo.Helpers;
 using aldevo.Models;
 using aldevo.Sqlite;
-using aldevo.WSHandler;
 
 namespace aldevo.Wallet.Activity
 {
@@ -79,6 +77,8 @@ namespace aldevo.Wallet.Activity
             base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.walletsteptwoOne);
+            category = Intent.Extras.GetString("category", "");
+            subcategory = Intent.Extras.GetString("subcategory", "");
             progress = new Android.App.ProgressDialog(this);
             progress.SetCancelable(false);
             rootView = FindViewById(Android.Resource.Id.Content);
@@ -100,6 +100,10 @@ namespace aldevo.Wallet.Activity
             if (CrossConnectivity.Current.IsConnected)
             {
                 mdl = GetOnePayProductMobilePrepaidByProdDesc();
+                rc = FindViewById<RecyclerView>(Resource.Id.rc);
+                rc.SetLayoutManager(new GridLayoutManager(this, 2));
+                adapter = new WalletStepTwoAdapter(this, category, subcategory, JsonConvert.DeserializeObject<List<MdlWallet>>(JsonConvert.SerializeObject(mdl.lst)));
+                rc.SetAdapter(adapter);
             }
         }
         /// <summary>

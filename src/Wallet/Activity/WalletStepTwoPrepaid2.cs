@@ -11,10 +11,8 @@ using Plugin.Connectivity;
 using System.IO;
 using System.Net;
 using aldevo.Adapters;
-using aldevo.Helpers;
 using aldevo.Models;
 using aldevo.Sqlite;
-using aldevo.WSHandler;
 
 namespace aldevo.Wallet.Activity
 {
@@ -66,9 +64,6 @@ namespace aldevo.Wallet.Activity
             toolbar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
             SetSupportActionBar(toolbar);
             SupportActionBar.Title = "";
-            // This runs before the extras are read further down, so the label shows the value
-            // product holds at this point.
-            FindViewById<TextView>(Resource.Id.productTxt).Text = product;
             // Set the back arrow
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
             SupportActionBar.SetDisplayShowHomeEnabled(true);
@@ -89,6 +84,7 @@ namespace aldevo.Wallet.Activity
                 category = Intent.Extras.GetString("category", "");
                 subcategory = Intent.Extras.GetString("subcategory", "");
                 product = Intent.Extras.GetString("product", "");
+                FindViewById<TextView>(Resource.Id.productTxt).Text = product;
                 // Order matters: GetOnePayByProdDesc reads the subcategory and product fields, so
                 // they must be assigned first. Both calls write mdl1, so after a successful
                 // GetAllProducts, mdl1 and mdl hold the same object.
@@ -106,6 +102,8 @@ namespace aldevo.Wallet.Activity
                         rc.SetLayoutManager(layout);
                         // Item changes must not resize the RecyclerView itself.
                         rc.HasFixedSize = true;
+                        adapter = new WalletStepTwoAdpByProdDesc(this, category, subcategory, product, mdl.lst);
+                        rc.SetAdapter(adapter);
                     }
                     catch (System.Exception)
                     {

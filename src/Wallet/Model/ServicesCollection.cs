@@ -25,19 +25,19 @@ namespace aldevo.Wallet.Model
             new Services
             {
                 image ="http://cdn.example/images/belnoria/belnoriareload.png",
-                category = "Belnoria",
+                category = "Belnoria Packages",
                 subcategory = "Belnoria Packages"
             },
             new Services
             {
                 image ="http://cdn.example/images/belnoria/mobilereload.png",
-                category = "Onepay",
+                category = "Prepaid Reload",
                 subcategory = "Belnoria Packages - PR"
             },
             new Services
             {
                 image ="http://cdn.example/images/belnoria/paybills.png",
-                category = "Onepay",
+                category = "Pay Your Bills",
                 subcategory = "Belnoria Packages - MR"
             }
         };

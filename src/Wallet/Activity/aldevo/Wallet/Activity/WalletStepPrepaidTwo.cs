@@ -13,10 +13,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using aldevo.Adapters;
-using aldevo.Helpers;
 using aldevo.Models;
 using aldevo.Sqlite;
-using aldevo.WSHandler;
 
 namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
 {
@@ -119,6 +117,7 @@ namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
                         GridLayoutManager layout = new GridLayoutManager(this, 2);
                         rc.SetLayoutManager(layout);
                         rc.HasFixedSize = true;
+                        rc.SetAdapter(new WalletStepTwoAdpByProdDesc(this, category, subcategory, product, JsonConvert.DeserializeObject<List<MdlWallet>>(JsonConvert.SerializeObject(mdl1.lst))));
                     }
                     catch (Exception)
                     {

@@ -11,8 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using aldevo.functionsActivities;
-using aldevo.Helpers;
-using static aldevo.functionsActivities.WalletStepOne;
+using static aldevo.Wallet.Activity.WalletStepOne;
 
 namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
 {

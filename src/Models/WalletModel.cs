@@ -1,0 +1,7 @@
+namespace aldevo.Models
+{
+    public class WalletModel
+    {
+        public bool resulttx { get; set; }
+    }
+}
