@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
 using aldevo.Models;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Dialogs
 {
@@ -32,7 +33,7 @@ namespace aldevo.Dialogs
             /// <summary>
             /// Endpoint that receives the wallet result posted from the text fields.
             /// </summary>
-            private string URLSpinpoolResponse = "https://api.example/ws/api/Spinpool/DoSaleReserveModelResponse";
+            private string URLSpinpoolResponse = Api("https://api.example/ws/api/Spinpool/DoSaleReserveModelResponse");
 
             /// <summary>
             /// Static, so the title from the latest NewInstance call applies to every instance and

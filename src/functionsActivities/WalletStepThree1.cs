@@ -15,6 +15,7 @@ using Android.Widget;
 using Newtonsoft.Json;
 using aldevo.Models;
 using aldevo.Wallet.Activity;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.functionsActivities
 {
@@ -258,7 +259,7 @@ namespace aldevo.functionsActivities
                 CatType = category,
                 BillName = product
             };
-            var uri = "https://wallet-api.example/ws/api/Spinpool/DoSaleReserveModel";
+            var uri = Api("https://wallet-api.example/ws/api/Spinpool/DoSaleReserveModel");
             Console.WriteLine(JsonConvert.SerializeObject(walletData));
 
             using (var client = new System.Net.Http.HttpClient())

@@ -41,6 +41,7 @@ using Android.Util;
 
 using Plugin.Connectivity;
 using Android.Gms.Tasks;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 
 namespace aldevo.Wallet.Activity
@@ -430,7 +431,7 @@ namespace aldevo.Wallet.Activity
             }
 
             string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaPackages?planType=" + planType;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -484,7 +485,7 @@ namespace aldevo.Wallet.Activity
             rb_call.SetTextColor(Color.White);
 
             string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaAirTimePackages";
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -530,7 +531,7 @@ namespace aldevo.Wallet.Activity
             // category and subcategory are appended without URL encoding. A value containing
             // spaces or "&" is sent as it stands.
             string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetBillOnly?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -714,7 +715,7 @@ namespace aldevo.Wallet.Activity
         public MainMdlWallet GetOtherThanBill(string category, string subcategory)
         {
             string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetOtherthanBill?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -822,7 +823,7 @@ namespace aldevo.Wallet.Activity
         /// </summary>
         public bool GetDonorMID()
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri("https://aldevo.com.my/aldevo_ws/api/Spinpool/GetDonorMID"));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api("https://aldevo.com.my/aldevo_ws/api/Spinpool/GetDonorMID")));
 
             request.ContentType = "text/html";
             request.Method = "GET";

@@ -14,6 +14,7 @@ using Plugin.Connectivity;
 using aldevo.Adapters;
 using aldevo.Models;
 using aldevo.Sqlite;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity
 {
@@ -189,7 +190,7 @@ namespace aldevo.Wallet.Activity
         {
             // Reads the category and subcategory fields rather than parameters, so this only
             // builds the right query after OnCreate has set them from the intent extras.
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductMobilePrepaid" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductMobilePrepaid" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             // HttpWebRequest.Timeout is in milliseconds: 50,000,000 ms is 50,000 s, about 13.9
@@ -247,7 +248,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductInternetPrepaid()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductInternetPrepaid" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductInternetPrepaid" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -291,7 +292,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductIDDSTD()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductIDDSTD" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductIDDSTD" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -335,7 +336,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductPrepaidTV()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductPrepaidTV" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductPrepaidTV" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -379,7 +380,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductEntertainment()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEntertainment" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEntertainment" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -423,7 +424,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductEwallet()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEwallet" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEwallet" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -467,7 +468,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductOthers()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductOthers" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductOthers" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -511,7 +512,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductElectricity()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductElectricity" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductElectricity" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -555,7 +556,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductWater()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductwater" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductwater" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -599,7 +600,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductBPEntertainment()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductBPEntertainment" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductBPEntertainment" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -649,7 +650,7 @@ namespace aldevo.Wallet.Activity
         {
             // This path uses "OnePayProduct" with a capital P, while the other endpoints use
             // "OnepayProduct".
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnePayProduct/GetOnePayByProduct" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnePayProduct/GetOnePayByProduct" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -694,7 +695,7 @@ namespace aldevo.Wallet.Activity
         //Utilities Service (Net TV, Water.....)
         public MainMdlWallet GetOtherthanBill(string category, string subcategory)
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOtherthanBill" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOtherthanBill" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -739,7 +740,7 @@ namespace aldevo.Wallet.Activity
         //Bill payment API
         public MainMdlWallet GetBillOnly(string category, string subcategory)
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetBillOnly" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetBillOnly" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;

@@ -15,6 +15,7 @@ using System.Net;
 using aldevo.Adapters;
 using aldevo.Models;
 using aldevo.Sqlite;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity
 {
@@ -123,7 +124,7 @@ namespace aldevo.Wallet.Activity
         {
             // Query values are joined into the URL without URL encoding, so a value containing '&'
             // or '=' changes the query.
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOnePayProductMobilePrepaid?category=" + category + "&subcategory=" + subcategory));
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(Api("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOnePayProductMobilePrepaid?category=" + category + "&subcategory=" + subcategory)));
             request.ContentType = "text/html";
             request.Method = "GET";
             // HttpWebRequest.Timeout is in milliseconds: 50000000 ms is about 13.9 hours.

@@ -13,6 +13,7 @@ using System.Net;
 using aldevo.Adapters;
 using aldevo.Models;
 using aldevo.Sqlite;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity
 {
@@ -116,7 +117,7 @@ namespace aldevo.Wallet.Activity
         /// </summary>
         private MainMdlWallet GetAllProducts(string category, string subcategory, string product)
         {
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOtherthanBillList?category=" + category + "&subcategory=" + subcategory + "&product=" + product));
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOtherthanBillList?category=" + category + "&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
             // Timeout is in milliseconds: 50000000 ms is about 13.9 hours.
@@ -167,7 +168,7 @@ namespace aldevo.Wallet.Activity
         {
             // Category is fixed to "Prepaid Reload". System.Uri escapes the space as %20 when the
             // request is sent.
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product));
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 50000000;

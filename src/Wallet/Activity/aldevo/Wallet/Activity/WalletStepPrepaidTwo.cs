@@ -15,6 +15,7 @@ using System.Net;
 using aldevo.Adapters;
 using aldevo.Models;
 using aldevo.Sqlite;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
 {
@@ -141,7 +142,7 @@ namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
         {
             // Category is fixed to "Prepaid Reload". The subcategory and product values are
             // concatenated without URL encoding.
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product));
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
             // Timeout is in milliseconds: 50000000 ms is about 13.9 hours.
