@@ -39,8 +39,8 @@ public static class Wallet
 
     public static void Map(WebApplication app, Store db)
     {
-        app.Get("OnepayProduct/GetBillOnly", r => Providers(db.Products.Where(p => p.IsBill && Match(p, "", r.Q("subcategory")))));
-        app.Get("OnepayProduct/GetOtherthanBill", r => Providers(db.Products.Where(p => !p.IsBill && Match(p, r.Q("category"), r.Q("subcategory")))));
+        app.Get("OnepayProduct/GetBillOnly", r => Providers(db.Products.Where(p => p.IsBill && Match(p, "", Sub(db, r)))));
+        app.Get("OnepayProduct/GetOtherthanBill", r => Providers(db.Products.Where(p => !p.IsBill && Match(p, r.Q("category"), Sub(db, r)))));
         app.Get("OnePayProduct/GetOnePayByProduct", r => Providers(db.Products.Where(p => Match(p, r.Q("category"), r.Q("subcategory")))));
         app.Get("OnepayProduct/GetOtherthanBillList", r => Rows(db.Products.Where(p => !p.IsBill && OfProduct(p, r))));
         app.Get("OnePayProduct/GetOnePayByProductDesc", r => Rows(db.Products.Where(p => OfProduct(p, r))));
@@ -109,6 +109,10 @@ public static class Wallet
     static bool Match(OnePayProduct p, string category, string subcategory) =>
         (category == "" || Store.Same(p.Category, category) || Store.Same(p.Subcategory, category)) &&
         (subcategory == "" || Store.Same(p.Subcategory, subcategory));
+
+    // A subcategory that no product has (a wallet tile's own label) does not narrow the list.
+    static string Sub(Store db, Microsoft.AspNetCore.Http.HttpRequest r) =>
+        db.Products.Any(p => Store.Same(p.Subcategory, r.Q("subcategory"))) ? r.Q("subcategory") : "";
 
     static bool OfProduct(OnePayProduct p, Microsoft.AspNetCore.Http.HttpRequest r) =>
         Store.Same(p.Product, r.Q("product")) && Match(p, r.Q("category"), r.Q("subcategory"));

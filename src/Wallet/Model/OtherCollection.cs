@@ -9,10 +9,9 @@ namespace aldevo.Wallet.Model
 
         static BillPayment[] listImage = new BillPayment[]
         {
+            new BillPayment { image = Resource.Drawable.pay_with_wallet, category = "Prepaid Reload", subcategory = "Mobile Prepaid" },
             new BillPayment { image = Resource.Drawable.pay_with_wallet, category = "Pay Your Bills", subcategory = "Bills" },
             new BillPayment { image = Resource.Drawable.pay_with_wallet, category = "E-Wallet", subcategory = "E-Wallet" },
-            new BillPayment { image = Resource.Drawable.pay_with_wallet, category = "Game Credit", subcategory = "Game Credit" },
-            new BillPayment { image = Resource.Drawable.pay_with_wallet, category = "Television Service", subcategory = "Television Service" },
             new BillPayment { image = Resource.Drawable.pay_with_wallet, category = "Others", subcategory = "Others" }
         };
 
