@@ -240,6 +240,7 @@ namespace aldevo
 			public const int bottom_navigation = 2131296659;
 
 			public const int bpRecycler = 2132004033;
+			public const int Btn_ActivationCode = 2132000001;
 
 			public const int btnAgent = 2131296660;
 
@@ -1059,6 +1060,8 @@ namespace aldevo
 			public const int main_backdrop = 2131296914;
 
 			public const int main_collapsing = 2131296911;
+
+			public const int main_Rlayout_activation = 2132000002;
 
 			public const int masked = 2131296915;
 
