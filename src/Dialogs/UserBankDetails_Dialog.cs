@@ -97,7 +97,7 @@ namespace aldevo.Dialogs
 
         public string CheckAgentInfo(string memberID)
         {
-            var httpWebRequest = new System.Net.HttpWebRequest(new Uri("https://api.example/ws/api/Bank/GetAgentBankDetails?AgentCode=" + Uri.EscapeDataString(memberID ?? string.Empty)));
+            var httpWebRequest = (System.Net.HttpWebRequest)WebRequest.Create(new Uri(MainActivity_MVVM.URLSource.Api("https://api.example/ws/api/Bank/GetAgentBankDetails?AgentCode=" + Uri.EscapeDataString(memberID ?? string.Empty))));
             httpWebRequest.ContentType = "text/html";
             httpWebRequest.Method = "GET";
             httpWebRequest.Timeout = 5000; //Setting the time out period to 5 seconds

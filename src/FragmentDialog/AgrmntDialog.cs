@@ -189,7 +189,7 @@ namespace aldevo.FragmentDialog
 
         public bool AgreementUpdate(string Agreement_Version, string MemberCode)
         {
-            var request = (HttpWebRequest)WebRequest.Create("https://portal.example/app_ws/api/Agreement/SignAgreement?AgreementVersion=" + Agreement_Version + "&AgentCode=" + MemberCode + "");
+            var request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://portal.example/app_ws/api/Agreement/SignAgreement?AgreementVersion=" + Agreement_Version + "&AgentCode=" + MemberCode + ""));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000000;

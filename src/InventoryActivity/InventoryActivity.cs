@@ -151,7 +151,7 @@ namespace aldevo.InventoryActivity
 
         public MainInventory GetInventory()
         {
-            var request = (HttpWebRequest)WebRequest.Create("https://portal.example/portal_ws/api/Inventory/Inventory?AgentCode=" + MemberID);
+            var request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://portal.example/portal_ws/api/Inventory/Inventory?AgentCode=" + MemberID));
 
             request.ContentType = "text/html";
             request.Method = "GET";

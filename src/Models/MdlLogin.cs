@@ -29,5 +29,6 @@ namespace aldevo.Models
         public string Address1 { get; set; }
         public string Address2 { get; set; }
         public string Address3 { get; set; }
+        public string LastAgreementVersion { get; set; }
     }
 }

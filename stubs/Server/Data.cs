@@ -141,6 +141,7 @@ public class Store
 {
     public string MinApkVersion { get; set; }
     public string DonorMID { get; set; }
+    public string AgreementVersion { get; set; }
     public List<Member> Members { get; set; } = new();
     public List<Serial> Serials { get; set; } = new();
     public List<Customer> Customers { get; set; } = new();

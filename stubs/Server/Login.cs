@@ -26,7 +26,7 @@ public static class Login
                     ValidApk = ValidApk(r.Q("ApkVersion"), db.MinApkVersion),
                     Existed = existed,
                     AgentActive = existed && m.Active,
-                    mdl = existed ? Profile(m) : null,
+                    mdl = existed ? Profile(m, db.AgreementVersion) : null,
                     SerialData = existed ? Pos.SerialData(db, m.Code) : null
                 };
             }
@@ -41,11 +41,12 @@ public static class Login
         return m.Success ? Version.Parse(m.Value.Contains('.') ? m.Value : m.Value + ".0") : null;
     }
 
-    public static object Profile(Member m) => new
+    public static object Profile(Member m, string lastAgreement) => new
     {
         MemberCode = m.Code, MemberID = m.Code, MemberName = m.Name, m.PreferedName, m.CompanyName, m.Email, m.ImageUrl,
         m.AgentLevel, m.CreatedDate, m.MemberType, AgentSellerCode = m.IsAgent ? m.Code : "", cpBalance = m.Balance,
         m.AuthKey, m.MID, m.TID, m.Channel, IC_No = m.IC, PhoneNo = m.Phone, m.Gender, m.DOB, m.Country, m.State, m.City,
-        m.Address1, m.Address2, m.Address3, m.Status, CurrentAgreementVersion = m.AgreementVersion
+        m.Address1, m.Address2, m.Address3, m.Status, CurrentAgreementVersion = m.AgreementVersion,
+        LastAgreementVersion = lastAgreement
     };
 }

@@ -136,7 +136,7 @@ namespace aldevo.Wallet.Activity
         /// </summary>
         public MainTransactionHistory GetTransactionHistory()
         {
-            var url = new Uri("https://wallet-api.example/aldevo_ws/api/OnePayProduct/TransactionHistory?AgentCode=" + MemberID);
+            var url = new Uri(MainActivity_MVVM.URLSource.Api("https://wallet-api.example/aldevo_ws/api/OnePayProduct/TransactionHistory?AgentCode=" + MemberID));
             var request = WebRequest.Create(url) as HttpWebRequest;
             request.ContentType = "text/html";
             request.Method = "GET";
