@@ -17,7 +17,7 @@ namespace aldevo {
 			public const int planets_array = 2132003201;
 		}
 		
-		public partial class Drawable {
+		public class Drawable {
 			
 			// aapt resource value: 0x7f13cd6b
 			public const int pay_with_wallet = 2132004203;

@@ -473,6 +473,7 @@ namespace aldevo
 			public const int cpBalanceTxt = 2131296720;
 
 			public const int created_dtTv = 2132003109;
+
 			public const int creativeWebView = 2132001013;
 
 			public const int CTRL = 2131296301;
