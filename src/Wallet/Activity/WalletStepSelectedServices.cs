@@ -13,7 +13,6 @@ using Android.Preferences;
 using Android.Support.Design.Widget;
 using Android.Support.V7.App;
 using Android.Text;
-using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 
@@ -33,14 +32,12 @@ using ZXing.Net.Mobile.Android;
 
 using Newtonsoft.Json;
 
-using static Android.Widget.AdapterView;
 
 using Android.Support.V7.Widget;
 
 using Android.Util;
 
 using Plugin.Connectivity;
-using Android.Gms.Tasks;
 using static aldevo.MainActivity_MVVM.URLSource;
 
 

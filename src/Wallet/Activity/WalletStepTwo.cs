@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Preferences;
 using Android.Support.Design.Widget;

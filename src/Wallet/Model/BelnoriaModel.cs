@@ -1,5 +1,4 @@
 using Android.Content;
-using Android.Graphics.Drawables;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;

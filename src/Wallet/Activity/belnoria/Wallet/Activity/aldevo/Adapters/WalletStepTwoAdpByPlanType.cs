@@ -14,7 +14,6 @@ using Com.Bumptech.Glide;
 using Com.Bumptech.Glide.Load.Resource.Bitmap;
 using Com.Bumptech.Glide.Request;
 using Com.Bumptech.Glide.Load.Engine;
-using Android.Annotation;
 using Android.Net;
 using Java.Net;
 using Java.Lang;

@@ -1,0 +1,125 @@
+using Device;
+using Xunit;
+
+namespace App.Tests;
+
+public class WalletTests : AppTest
+{
+    /// <summary>A phone logged in as the seeded agent, on the wallet's first screen.</summary>
+    static Phone Wallet(string code = "A1001", string pass = "alpha123")
+    {
+        var p = NewPhone();
+        p.Start();
+        p.Do("start LoginMainPage");
+        p.Do("type usernameEdit " + code);
+        p.Do("type passowrdEdit " + pass);
+        p.Do("tap LoginBtn");
+        p.Do("start WalletStepOne");
+        return p;
+    }
+
+    [Fact]
+    public void StepOne_ShowsBalanceAndTiles_TileOpensStepTwo()
+    {
+        using var p = Wallet();
+        var s = p.Do("screen");
+        Assert.Contains("\"RM 500.00\"", s);
+        Assert.Contains("\"Belnoria Packages - MR\"", s);
+        Assert.Contains("\"Mobile Prepaid\"", s);
+        s = p.Do("item oRecyclerID 0");
+        Assert.Contains("WalletStepTwo \"Mobile Reload\"", s);
+    }
+
+    [Fact]
+    public void StepTwo_ListsProviders_CardOpensAmounts()
+    {
+        using var p = Wallet();
+        var s = p.Do("item oRecyclerID 0");
+        Assert.Contains("digi.png", s);
+        Assert.Contains("hotlink.png", s);
+        s = p.Do("item SelectBankRecycler 0");
+        Assert.Contains("WalletStepTwoPrepaid2", s);
+        Assert.Contains("productTxt  TextView  \"Digi\"", s);
+        Assert.Contains("\"RM 5.00\"", s);
+        Assert.Contains("\"RM 30.00\"", s);
+        Assert.DoesNotContain("hotlink.png", s);
+    }
+
+    [Fact]
+    public void SelectedServices_BillsPlansAndDenominations()
+    {
+        using var p = Wallet();
+        var s = p.Do("item mRecylcerID 2");
+        Assert.Contains("\"PAY YOUR BILLS\"", s);
+        Assert.Contains("\"TNB\"", s);
+        Assert.Contains("\"Astro\"", s);
+        p.Do("back");
+        s = p.Do("item mRecylcerID 0");
+        Assert.Contains("\"BELNORIA RELOAD\"", s);
+        Assert.Contains("data15.png", s);
+        Assert.DoesNotContain("call10.png", s);
+        s = p.Do("tap rb_call");
+        Assert.Contains("\"RM 50\"", s);
+        s = p.Do("item airtimeRecyclerID 2");
+        Assert.Contains("topupdeno  EditText  \"RM 10\"", s);
+        s = p.Do("tap buttontopup");
+        Assert.Contains("WalletStepThreeBelnoria", s);
+        p.Do("back");
+        s = p.Do("tap rb_data");
+        s = p.Do("item ocRecyclerID 1");
+        Assert.Contains("WalletStepThreeBelnoria", s);
+    }
+
+    [Fact]
+    public void PlanDetail_ShowsThePlanItIsGiven()
+    {
+        using var p = Wallet();
+        var s = p.Do("start BelnoriaDetail planType=Data amount=10GB price=15.00 expireDays=7 keyword=DATA15");
+        Assert.Contains("amttv  TextView  \"15.00\"", s);
+        Assert.Contains("dataamttv  TextView  \"10GB\"", s);
+        Assert.Contains("producttv  TextView  \"Data\"", s);
+        s = p.Do("tap purchasebtn");
+        Assert.Contains("WalletStepThreeBelnoria", s);
+    }
+
+    [Fact]
+    public void Pay_Succeeds_ReturnsToStepOne_AndShowsInHistory()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 2");
+        var s = p.Do("item ocRecyclerID 0");
+        Assert.Contains("WalletStepThree", s);
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 12.34");
+        s = p.Do("tap btnSubmit");
+        Assert.Contains("Payment is successful", s);
+        s = p.Do("dialog OK");
+        Assert.Contains("WalletStepOne", s);
+        s = p.Do("start TransactionHistory");
+        Assert.Contains("\"12.34\"", s);
+    }
+
+    [Fact]
+    public void Pay_EmptyAccount_StopsWithTheFormsMessage()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type txtamount 5.00");
+        var s = p.Do("tap btnSubmit");
+        Assert.Contains("Please enter beneficiary account number", s);
+        Assert.DoesNotContain("Payment is", s);
+    }
+
+    [Fact]
+    public void Pay_AboveBalance_IsNotSuccessful()
+    {
+        using var p = Wallet("A1002", "bravo123");
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 10.01");
+        var s = p.Do("tap btnSubmit");
+        Assert.Contains("Payment is not successful", s);
+    }
+}
