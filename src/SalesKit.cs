@@ -12,7 +12,6 @@ using Android.Widget;
 using Android.Content.PM;
 using Android.Support.Design.Widget;
 using Android.Support.V7.Widget;
-using Java.Util.Concurrent;
 using Java.Lang;
 using Android;
 using Android.Net;

@@ -3,7 +3,6 @@ using Android.Animation;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Pdf;
 using Android.Net;
 using Android.OS;
 using Android.Runtime;
@@ -14,7 +13,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using Java.IO;
-using static Android.App.ActionBar;
 using aldevo.Sqlite;
 using Android.Preferences;
 

@@ -18,10 +18,8 @@ using RestSharp;
 using aldevo.Models;
 using aldevo.Sqlite;
 using SQLite;
-using Java.Util.Concurrent;
 using static Android.Resource;
 using Android.Provider;
-using Android.Database;
 using Java.IO;
 
 namespace aldevo

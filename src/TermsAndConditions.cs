@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Views.InputMethods;
 using Android.Webkit;
 using Android.Support.V7.App;
 using Android.OS;
@@ -12,7 +11,6 @@ using Android.Widget;
 using Android.Content.PM;
 using Android.Support.Design.Widget;
 using Android.Support.V7.Widget;
-using Java.Util.Concurrent;
 using Android.Preferences;
 using aldevo.Sqlite;
 

@@ -47,10 +47,32 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
         public virtual void OnBackPressed() => Finish();
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+        public MenuInflater MenuInflater => new MenuInflater();
+        public Context ApplicationContext => this;
+
+        FragmentManager fragmentManager;
+        public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager(this);
+        Menu optionsMenu;
+
+        /// <summary>The options menu the activity made (the device's `menu ID` picks an item of it).</summary>
+        internal Menu OptionsMenu
+        {
+            get
+            {
+                if (optionsMenu == null) { optionsMenu = new Menu(); if (!OnCreateOptionsMenu(optionsMenu)) optionsMenu.Items.Clear(); }
+                return optionsMenu;
+            }
+        }
+
+        /// <summary>Whether the action bar shows Up (the device's `menu up`).</summary>
+        internal virtual bool HasUp => false;
 
         public void SetContentView(int layoutResID) => Content = Res.Inflate(this, layoutResID);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
-        public View FindViewById(int id) => Content?.FindViewById(id);
+        public View FindViewById(int id) => id == Android.Resource.Id.Content ? Content : Content?.FindViewById(id);
 
         public void Finish() { IsFinishing = true; Host.Host.Finish(this); }
 
@@ -64,6 +86,7 @@ namespace Android.App
         internal virtual void PerformDestroy()
         {
             if (IsDestroyed) return;
+            fragmentManager?.RemoveAll();
             PerformPause();
             PerformStop();
             IsDestroyed = true;

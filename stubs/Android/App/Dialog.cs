@@ -27,7 +27,11 @@ namespace Android.App
         }
 
         public void Hide() => Host.Host.Dialogs.Remove(this);
-        public void Dismiss() => Host.Host.Dialogs.Remove(this);
+        public void Dismiss() { Host.Host.Dialogs.Remove(this); Dismissed?.Invoke(); }
+
+        public Window Window { get; } = new Window();
+        /// <summary>A dialog fragment's dialog takes the fragment away when dismissed.</summary>
+        internal System.Action Dismissed;
 
         internal virtual string Message => null;
         /// <summary>The dialog's own views (a dialog with a content view).</summary>

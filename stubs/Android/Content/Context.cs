@@ -6,7 +6,7 @@ namespace Android.Content
 {
     public abstract class Context : Java.Lang.Object
     {
-        public const string ClipboardService = "clipboard";
+        public const string ClipboardService = "clipboard", DownloadService = "download";
 
         public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
         public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
@@ -19,6 +19,7 @@ namespace Android.Content
         public Java.Lang.Object GetSystemService(string name) => name switch
         {
             ClipboardService => new ClipboardManager(),
+            DownloadService => new Android.App.DownloadManager(),
             _ => throw new System.NotSupportedException("stand-in has no system service " + name),
         };
 

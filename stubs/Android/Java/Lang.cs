@@ -8,6 +8,8 @@ namespace Java.Lang
         /// <summary>The .NET value an Object wraps when one is made from an array.</summary>
         internal object Value;
 
+        public Class Class => new Class(GetType());
+
         public static implicit operator Object(Object[] array) => new Object { Value = array };
         public static implicit operator Object(byte[] bytes) => new Object { Value = bytes };
         public static explicit operator byte[](Object o) => (byte[])o.Value;

@@ -1,10 +1,18 @@
-// Stands in for Android.Runtime (Xamarin's resource id fix-up, which the designer calls; no library ids to update here) and Android.Manifest.Permission.
+// Stands in for Android.Runtime (Xamarin's resource id fix-up, which the designer calls; no library ids to update here; JavaList; [GeneratedEnum]) and Android.Manifest.Permission.
 namespace Android.Runtime
 {
     public static class ResourceIdManager
     {
         public static void UpdateIdValues() { }
     }
+
+    public class JavaList<T> : System.Collections.Generic.List<T>
+    {
+        public int Size() => Count;
+    }
+
+    [System.AttributeUsage(System.AttributeTargets.Parameter | System.AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : System.Attribute { }
 }
 
 namespace Android

@@ -1,4 +1,6 @@
 // Stands in for android.net.Uri: a parsed uri string.
+using System.Linq;
+
 namespace Android.Net
 {
     public class Uri : Java.Lang.Object
@@ -8,6 +10,8 @@ namespace Android.Net
 
         public static Uri Parse(string uriString) => new Uri(uriString);
         public string Scheme => s.IndexOf(':') is var i && i > 0 ? s.Substring(0, i).ToLowerInvariant() : null;
+        public string LastPathSegment =>
+            System.Uri.TryCreate(s, System.UriKind.Absolute, out var u) ? u.Segments.Select(x => System.Uri.UnescapeDataString(x.Trim('/'))).LastOrDefault(x => x != "") : null;
         public override string ToString() => s;
     }
 }

@@ -1,10 +1,19 @@
-// Stands in for the support library's AppCompatActivity (Android.Support.V7.App), ActivityCompat and ContextCompat (permissions).
+// Stands in for the support library's AppCompatActivity (Android.Support.V7.App, with its support action bar), ActivityCompat and ContextCompat (permissions).
 using Android.Content;
 using Android.Content.PM;
 
 namespace Android.Support.V7.App
 {
-    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity { }
+    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
+    {
+        ActionBar actionBar;
+
+        public ActionBar SupportActionBar => actionBar ??= new ActionBar(this, null);
+
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = new ActionBar(this, toolbar);
+
+        internal override bool HasUp => actionBar?.HomeAsUp == true;
+    }
 }
 
 namespace Android.Support.V4.App

@@ -1,4 +1,4 @@
-// Stands in for android.view's menu items, read from the app's Resources/menu xml.
+// Stands in for android.view's menus (IMenu, IMenuItem, MenuInflater), read from the app's Resources/menu xml.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,11 +7,19 @@ namespace Android.Views
     public interface IMenuItem
     {
         int ItemId { get; }
+        bool IsChecked { get; }
+    }
+
+    public interface IMenu
+    {
+        int Size();
+        IMenuItem GetItem(int index);
     }
 
     sealed class MenuItem : Java.Lang.Object, IMenuItem
     {
         public int ItemId { get; set; }
+        public bool IsChecked { get; set; }
         public string Title;
 
         /// <summary>The items of Resources/menu/NAME.xml for a designer menu id.</summary>
@@ -25,5 +33,28 @@ namespace Android.Views
                 Title = Host.Res.Text((string)e.Attributes().FirstOrDefault(a => a.Name.LocalName == "title")),
             }).ToList();
         }
+    }
+
+    sealed class Menu : Java.Lang.Object, IMenu
+    {
+        internal readonly List<MenuItem> Items = new List<MenuItem>();
+        public int Size() => Items.Count;
+        public IMenuItem GetItem(int index) => Items[index];
+    }
+
+    public class MenuInflater : Java.Lang.Object
+    {
+        public void Inflate(int menuRes, IMenu menu) => ((Menu)menu).Items.AddRange(MenuItem.Inflate(menuRes));
+    }
+
+    public enum Keycode { Back = 4 }
+
+    public enum KeyEventActions { Down = 0, Up = 1 }
+
+    public class KeyEvent : Java.Lang.Object
+    {
+        public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
+        public KeyEventActions Action { get; }
+        public Keycode KeyCode { get; }
     }
 }

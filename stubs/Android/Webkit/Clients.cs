@@ -11,6 +11,7 @@ namespace Android.Webkit
         public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
         public virtual void OnPageFinished(WebView view, string url) { }
         public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
+        public virtual void OnReceivedHttpError(WebView view, IWebResourceRequest request, WebResourceResponse errorResponse) { }
 
         public virtual void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
         {
