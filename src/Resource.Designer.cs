@@ -287,6 +287,8 @@ namespace aldevo
 
 			public const int btn_refer = 2131296673;
 
+			public const int buttonLogin = 2132002000;
+
 			public const int btn_refresh_connection = 2132001006;
 
 			public const int buttonPanel = 2131296677;
@@ -1431,6 +1433,8 @@ namespace aldevo
 
 			public const int refresh = 2131297008;
 
+			public const int refreshable_webview = 2132002001;
+
 			public const int refresher = 2131297009;
 
 			public const int refresher2 = 2132001029;
@@ -1844,6 +1848,8 @@ namespace aldevo
 			public const int tv_message = 2131297135;
 
 			public const int tv_submessage = 2131297136;
+
+			public const int tvMemberCode = 2132002002;
 
 			public const int tv_userfragementcompany = 2132001032;
 

@@ -69,12 +69,14 @@ namespace Android.App
 
         /// <summary>Whether the action bar shows Up (the device's `menu up`).</summary>
         internal virtual bool HasUp => false;
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public void SetContentView(int layoutResID) => Content = Res.Inflate(this, layoutResID);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public View FindViewById(int id) => id == Android.Resource.Id.Content ? Content : Content?.FindViewById(id);
 
         public void Finish() { IsFinishing = true; Host.Host.Finish(this); }
+        public void StartActivityForResult(Intent intent, int requestCode) => Host.Host.StartActivity(this, intent, requestCode);
 
         internal virtual void PerformCreate() => OnCreate(null);
         internal virtual void PerformStart() { if (!Started) { Started = true; OnStart(); } }
