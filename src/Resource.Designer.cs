@@ -292,6 +292,8 @@ namespace aldevo
 
 			public const int btn_refer = 2131296673;
 
+			public const int buttonLogin = 2132002000;
+
 			public const int btn_refresh_connection = 2132001006;
 
 			public const int buttonPanel = 2131296677;
@@ -1463,6 +1465,8 @@ namespace aldevo
 
 			public const int refresh = 2131297008;
 
+			public const int refreshable_webview = 2132002001;
+
 			public const int refresher = 2131297009;
 
 			public const int refresher2 = 2132001029;
@@ -1898,6 +1902,8 @@ namespace aldevo
 			public const int tvproduct = 2132004024;
 
 			public const int tvsubcatergory = 2132004025;
+			public const int tvMemberCode = 2132002002;
+
 			public const int tv_userfragementcompany = 2132001032;
 
 			public const int TxnIDTv = 2131296569;

@@ -20,7 +20,7 @@ namespace aldevo.functionsActivities
 {
 
     [Activity(Label = "UserProfile")]
-    public class UserProfile : AppCompatActivity
+    public class UserProfile : AppCompatActivity, MainActivity.IInteractWithFragment
     {
         /// <summary>
         /// The activity uses its own action bar, set up from the layout toolbar.
@@ -53,6 +53,7 @@ namespace aldevo.functionsActivities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            interactWithFragment = this;
             SetContentView(Resource.Layout.UserProfile);
 
             tv_member_name = FindViewById<TextView>(Resource.Id.tv_member_name);
@@ -196,6 +197,10 @@ namespace aldevo.functionsActivities
             }
         }
 
+        public void OnProfileStorage() => Android.Support.V4.App.ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage, Manifest.Permission.ReadExternalStorage }, 1);
+
+        public void OnContactUsCall(string number) => StartActivity(new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + number.Split('(')[1].Replace(")", ""))));
+
         private void RetryBtn_Click(object sender, EventArgs e)
         {
             WebviewMain.Reload();
@@ -214,10 +219,10 @@ namespace aldevo.functionsActivities
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             // load image from phone
-            if (requestCode == PickImageId && resultCode == Result.Ok && data != null)
+            if (requestCode == FILECHOOSER_RESULTCODE && resultCode == Result.Ok && data != null)
             {
                 Android.Net.Uri uri = data.Data;
-                receiptImg.SetImageURI(uri);
+                mUploadMessage.OnReceiveValue(new Android.Net.Uri[] { uri });
             }
         }
 
@@ -724,7 +729,7 @@ namespace aldevo.functionsActivities
                         CopyToClipboard(text, false);
                         CreateAlertDialog(intent);
                     }
-                    else if (isPackageInstalled(context, "com.facebook.orca "))
+                    else if (isPackageInstalled(context, "com.facebook.orca"))
                     {
                         var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
                         CopyToClipboard(text, false);

@@ -1,10 +1,32 @@
-// Stands in for the support library's AppCompatActivity (Android.Support.V7.App), ActivityCompat and ContextCompat (permissions).
+// Stands in for the support library's AppCompatActivity (Android.Support.V7.App, with its support action bar), ActivityCompat and ContextCompat (permissions).
 using Android.Content;
 using Android.Content.PM;
 
 namespace Android.Support.V7.App
 {
-    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity { }
+    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
+    {
+        ActionBar actionBar;
+
+        public ActionBar SupportActionBar => actionBar ??= new ActionBar(this, null);
+
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = new ActionBar(this, toolbar);
+
+        internal override bool HasUp => actionBar?.HomeAsUp == true;
+        public ActionBar SupportActionBar { get; private set; }
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => SupportActionBar = new ActionBar(this);
+    }
+
+    /// <summary>The action bar shows the activity's title (the screen prints it) and the Up arrow.</summary>
+    public class ActionBar : Java.Lang.Object
+    {
+        readonly Android.App.Activity activity;
+        public ActionBar(Android.App.Activity activity) { this.activity = activity; }
+        public string Title { get => activity.Title; set => activity.Title = value; }
+        public bool HomeAsUp { get; private set; }
+        public void SetDisplayHomeAsUpEnabled(bool show) => HomeAsUp = show;
+        public void SetDisplayShowHomeEnabled(bool show) { }
+    }
 }
 
 namespace Android.Support.V4.App
