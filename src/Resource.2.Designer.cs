@@ -162,6 +162,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0021
 			public const int activity_walletnew = 2131427361;
 			
+			// aapt resource value: 0x7f13d475
+			public const int activity_welcome_load = 2132006005;
+			
 			// aapt resource value: 0x7f0b0022
 			public const int adapter4 = 2131427362;
 			
@@ -212,6 +215,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0032
 			public const int app_bar = 2131427378;
+			
+			// aapt resource value: 0x7f13d472
+			public const int AppUpdateAlert = 2132006002;
 			
 			// aapt resource value: 0x7f0b0033
 			public const int catalog_activity = 2131427379;
@@ -426,6 +432,18 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0079
 			public const int belnoriarow = 2131427449;
 			
+			// aapt resource value: 0x7f13d473
+			public const int latest_notification = 2132006003;
+			
+			// aapt resource value: 0x7f13d476
+			public const int location_updates = 2132006006;
+			
+			// aapt resource value: 0x7f13d471
+			public const int notificationmanagement = 2132006001;
+			
+			// aapt resource value: 0x7f13d470
+			public const int notificationviewerurl = 2132006000;
+			
 			// aapt resource value: 0x7f0b007a
 			public const int Pending_Items_Dialog = 2131427450;
 			
@@ -545,6 +563,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b00a1
 			public const int Verification_Page = 2131427489;
+			
+			// aapt resource value: 0x7f13d474
+			public const int verificationscreen = 2132006004;
 			
 			// aapt resource value: 0x7f0b00a2
 			public const int view_tab_button = 2131427490;

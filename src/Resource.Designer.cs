@@ -1735,7 +1735,21 @@ namespace aldevo
 
 			public const int aldevoheader = 2131297140;
 
+			public const int button_redirect = 2132006021;
+
+			public const int closeBtn = 2132006022;
+
+			public const int codeET = 2132006023;
+
+			public const int menu_trash = 2132006024;
+
+			public const int progressbarbluetooth = 2132006025;
+
+			public const int RetryBtn1 = 2132006020;
+
 			public const int up = 2131297141;
+
+			public const int updateBtn = 2132006026;
 
 			public const int UploadBtn = 2131296570;
 

@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using System.IO;
 using System.Net.Http;
 using RestSharp;
-using Com.Google.ZXing.Client.Android;
 using static Android.Support.V7.Widget.RecyclerView;
 using Android.Support.Design.Widget;
 using ZXing.Mobile;
@@ -90,7 +89,7 @@ namespace aldevo
             ContactEmail = intent.GetStringExtra("ContactEmail");
 
             sendverifybt = FindViewById<FloatingActionButton>(Resource.Id.sendverifybt);
-            sendverifybt.Click += Sendverifybt_Click1;
+            sendverifybt.Click += Sendverifybt_Click;
             
 
         }

@@ -12,7 +12,6 @@ using global::Android.Util;
 using Android.Views;
 using Android.Widget;
 using WindowsAzure.Messaging;
-using aldevo.CatalogueActivities;
 using Newtonsoft.Json;
 using aldevo.Sqlite;
 using aldevo.Models;

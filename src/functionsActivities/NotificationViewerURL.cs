@@ -253,7 +253,7 @@ namespace aldevo.functionsActivities
             {
                 // The member code and id are concatenated into the query unescaped.
                 var serviceURL = "https://members.example/member_ws/api/NotificationHistory/DeleteNotification?MemberCode=" + USerCodeStr + "&NotificationID=" + NSCodeInt;
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new System.Uri(serviceURL));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(serviceURL));
                 httpWebRequest.ContentType = "text/html";
                 httpWebRequest.Method = "GET";
                 // Timeout is in milliseconds: 5,000,000 ms is about 83 minutes.

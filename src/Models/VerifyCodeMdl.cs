@@ -1,0 +1,7 @@
+namespace aldevo.Models
+{
+    public class VerifyCodeMdl : MdlError
+    {
+        public string Status { get; set; }
+    }
+}
