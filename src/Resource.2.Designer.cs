@@ -7,6 +7,12 @@ namespace aldevo {
 
 		public class Drawable {
 			
+			// aapt resource value: 0x7f13d498
+			public const int aldevogt3 = 2132006040;
+			
+			// aapt resource value: 0x7f13d499
+			public const int aldevologo = 2132006041;
+			
 			// aapt resource value: 0x7f13c215
 			public const int icon_x = 2132001301;
 			

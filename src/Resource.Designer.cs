@@ -1813,6 +1813,8 @@ namespace aldevo
 
 			public const int RetryBtn1 = 2132006020;
 
+			public const int toolbar1 = 2132006028;
+
 			public const int up = 2131297141;
 
 			public const int updateBtn = 2132006026;
@@ -1878,6 +1880,8 @@ namespace aldevo
 			public const int webviewMain = 2131297153;
 
 			public const int web_view = 2131297152;
+
+			public const int Webview = 2132006027;
 
 			public const int wide = 2131297154;
 

@@ -255,7 +255,7 @@ namespace aldevo
             };
 
             HttpClient client = new HttpClient();
-            var uri = new Uri("https://members.example/aldevo_ws/api/Registeration/VerifyCode");
+            var uri = new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/aldevo_ws/api/Registeration/VerifyCode"));
             var SlotListJson = JsonConvert.SerializeObject(MemberRegister);
             var responsePost = await client.PostAsync(uri, new StringContent(SlotListJson, System.Text.Encoding.UTF8, "application/json"));
             var json = Newtonsoft.Json.JsonConvert.DeserializeObject<VerifyCodeMdl>(await responsePost.Content.ReadAsStringAsync());
@@ -303,7 +303,7 @@ namespace aldevo
             };
 
             HttpClient client = new HttpClient();
-            var uri = new Uri("https://members.example/aldevo_ws/api/Registeration/RegisterAgent");
+            var uri = new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/aldevo_ws/api/Registeration/RegisterAgent"));
             var SlotListJson = JsonConvert.SerializeObject(registerAgent);
             var responsePost = await client.PostAsync(uri, new StringContent(SlotListJson, System.Text.Encoding.UTF8, "application/json"));
             var json = Newtonsoft.Json.JsonConvert.DeserializeObject<RegisterAgent>(await responsePost.Content.ReadAsStringAsync());

@@ -125,7 +125,7 @@ namespace aldevo.PushNotification
         public bool LoginRequest(string MemberID, string Password)
         {
             APKNumber = Resources.GetString(Resource.String.MyAPPVersion);
-            var request = (HttpWebRequest)WebRequest.Create(new Uri("https://members.example/agent_ws/api/Login/test?MemberCode=" + Uri.EscapeDataString(MemberID ?? "") + "&Password=" + Uri.EscapeDataString(Password ?? "") + "&ApkVersion=" + APKNumber));
+            var request = (HttpWebRequest)WebRequest.Create(new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/agent_ws/api/Login/test?MemberCode=" + Uri.EscapeDataString(MemberID ?? "") + "&Password=" + Uri.EscapeDataString(Password ?? "") + "&ApkVersion=" + APKNumber)));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000;

@@ -116,7 +116,7 @@ namespace aldevo.functionsActivities
         /// </summary>
         public async Task<string> UploadAgentItems()
         {
-            string url = "http://notifications.example/notify_ws/api/SendNotification/SendTemplateNotificationToAllUserAsync";
+            string url = MainActivity_MVVM.URLSource.Api("http://notifications.example/notify_ws/api/SendNotification/SendTemplateNotificationToAllUserAsync");
             // A new HttpClient is created per call and never disposed.
             HttpClient client = new HttpClient();
 

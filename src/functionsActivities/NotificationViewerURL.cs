@@ -252,7 +252,7 @@ namespace aldevo.functionsActivities
             try
             {
                 // The member code and id are concatenated into the query unescaped.
-                var serviceURL = "https://members.example/member_ws/api/NotificationHistory/DeleteNotification?MemberCode=" + USerCodeStr + "&NotificationID=" + NSCodeInt;
+                var serviceURL = MainActivity_MVVM.URLSource.Api("https://members.example/member_ws/api/NotificationHistory/DeleteNotification?MemberCode=" + USerCodeStr + "&NotificationID=" + NSCodeInt);
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(serviceURL));
                 httpWebRequest.ContentType = "text/html";
                 httpWebRequest.Method = "GET";

@@ -105,7 +105,7 @@ namespace aldevo.functionsActivities
                 transaction_no = "",
             };
 
-            string url = "https://members.example/member_ws/api/Registeration/RegisterAgent";
+            string url = MainActivity_MVVM.URLSource.Api("https://members.example/member_ws/api/Registeration/RegisterAgent");
             HttpClient client = new HttpClient();
 
             string jsonAgent = JsonConvert.SerializeObject(Membersreg);
