@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using Android.App;
 using Android.Content;
-using Android.Media;
 using Android.Preferences;
 using Android.Support.V7.App;
 using Firebase.Messaging;

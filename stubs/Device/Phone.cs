@@ -115,6 +115,9 @@ namespace Device
                     sms.Extras.Put("pdus", new Java.Lang.Object[] { Encoding.UTF8.GetBytes(a[0] + "\n" + (a.Length > 1 ? a[1] : "")) });
                     if (Host.SendBroadcast(sms) == 0) throw new DeviceError("no SMS receiver registered");
                     break;
+                case "notification":
+                    (NotificationManager.Last?.ContentIntent ?? throw new DeviceError("no notification to open")).Send();
+                    break;
                 case "push": CallService("FirebaseMessagingService", "OnMessageReceived", rest); break;
                 case "token": CallService("FirebaseInstanceIdService", "OnTokenRefresh", null); break;
                 case "gps":

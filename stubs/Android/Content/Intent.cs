@@ -43,6 +43,13 @@ namespace Android.Content
 
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
         public string GetStringExtra(string name) => Extras?.GetString(name);
+        /// <summary>A number given as text (the device's `start KEY=N`, like the shell's --ei) reads as that int.</summary>
+        public int GetIntExtra(string name, int defaultValue) => Extras?.Raw(name) switch
+        {
+            int i => i,
+            string s when int.TryParse(s, out var i) => i,
+            _ => defaultValue,
+        };
 
         public static Intent CreateChooser(Intent target, string title) =>
             new Intent(ActionChooser).PutExtra(ExtraIntent, target).PutExtra(ExtraTitle, title);

@@ -52,6 +52,8 @@ namespace Android.Host
             NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; Scan = null;
             DeniedPermissions.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear(); Receivers.Clear();
             Android.Content.SharedPrefs.Open.Clear();
+            Android.App.NotificationManager.Reset();
+            Android.Content.BroadcastReceiver.RegisterDeclared();
             Res.Reset();
             MainThread.Reset();
         }

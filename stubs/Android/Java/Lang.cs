@@ -11,6 +11,7 @@ namespace Java.Lang
         public static implicit operator Object(Object[] array) => new Object { Value = array };
         public static implicit operator Object(byte[] bytes) => new Object { Value = bytes };
         public static explicit operator byte[](Object o) => (byte[])o.Value;
+        public static explicit operator Object[](Object o) => (Object[])o.Value;
     }
 
     public sealed class String : Object

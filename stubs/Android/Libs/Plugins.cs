@@ -1,4 +1,4 @@
-// Stands in for Plugin.Connectivity (CrossConnectivity follows the device's `net on|off`) and ZXing.Net.Mobile's Android PermissionsHandler (camera permission).
+// Stands in for Plugin.Connectivity (CrossConnectivity follows the device's `net on|off`), Plugin.Permissions' PermissionsImplementation and ZXing.Net.Mobile's Android PermissionsHandler (camera permission).
 using System.Threading.Tasks;
 using Android.Content;
 
@@ -32,5 +32,18 @@ namespace ZXing.Net.Mobile.Android
         /// <summary>The phone answers at once from its permission switches.</summary>
         public static Task<bool> RequestPermissionsAsync(global::Android.App.Activity activity) =>
             Task.FromResult(global::Android.Host.Host.Granted(global::Android.Manifest.Permission.Camera));
+    }
+}
+
+namespace Plugin.Permissions
+{
+    /// <summary>The plugin's pending permission requests complete when the activity hands it the phone's answer.</summary>
+    public class PermissionsImplementation
+    {
+        public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
+        public event System.Action<int, string[], global::Android.Content.PM.Permission[]> Answered;
+
+        public void OnRequestPermissionsResult(int requestCode, string[] permissions, global::Android.Content.PM.Permission[] grantResults) =>
+            Answered?.Invoke(requestCode, permissions, grantResults);
     }
 }

@@ -5,6 +5,10 @@ namespace Android.Runtime
     {
         public static void UpdateIdValues() { }
     }
+
+    /// <summary>Xamarin's marker on enum parameters bound from Java ints.</summary>
+    [System.AttributeUsage(System.AttributeTargets.Parameter | System.AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : System.Attribute { }
 }
 
 namespace Android
@@ -14,7 +18,8 @@ namespace Android
         public static class Permission
         {
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE",
-                ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE", Camera = "android.permission.CAMERA";
+                ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE", Camera = "android.permission.CAMERA",
+                AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION", AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
         }
     }
 }
