@@ -11,6 +11,7 @@ namespace Android.Runtime
         public int Size() => Count;
     }
 
+    /// <summary>Xamarin's marker on enum parameters bound from Java ints.</summary>
     [System.AttributeUsage(System.AttributeTargets.Parameter | System.AttributeTargets.ReturnValue)]
     public sealed class GeneratedEnumAttribute : System.Attribute { }
 }
@@ -22,7 +23,8 @@ namespace Android
         public static class Permission
         {
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE",
-                ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE", Camera = "android.permission.CAMERA";
+                ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE", Camera = "android.permission.CAMERA",
+                AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION", AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
         }
     }
 }
