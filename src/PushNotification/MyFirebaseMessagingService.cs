@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using Android.App;
 using Android.Content;
-using Android.Media;
 using Android.Preferences;
 using Android.Support.V7.App;
 using Firebase.Messaging;
@@ -12,7 +11,6 @@ using global::Android.Util;
 using Android.Views;
 using Android.Widget;
 using WindowsAzure.Messaging;
-using aldevo.CatalogueActivities;
 using Newtonsoft.Json;
 using aldevo.Sqlite;
 using aldevo.Models;
@@ -126,7 +124,7 @@ namespace aldevo.PushNotification
         public bool LoginRequest(string MemberID, string Password)
         {
             APKNumber = Resources.GetString(Resource.String.MyAPPVersion);
-            var request = (HttpWebRequest)WebRequest.Create(new Uri("https://members.example/agent_ws/api/Login/test?MemberCode=" + Uri.EscapeDataString(MemberID ?? "") + "&Password=" + Uri.EscapeDataString(Password ?? "") + "&ApkVersion=" + APKNumber));
+            var request = (HttpWebRequest)WebRequest.Create(new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/agent_ws/api/Login/test?MemberCode=" + Uri.EscapeDataString(MemberID ?? "") + "&Password=" + Uri.EscapeDataString(Password ?? "") + "&ApkVersion=" + APKNumber)));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000;

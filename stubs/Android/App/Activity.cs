@@ -69,7 +69,6 @@ namespace Android.App
 
         /// <summary>Whether the action bar shows Up (the device's `menu up`).</summary>
         internal virtual bool HasUp => false;
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public void SetContentView(int layoutResID) => Content = Res.Inflate(this, layoutResID);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);

@@ -33,13 +33,5 @@ namespace Android.Support.V7.App
 
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => HomeAsUp = showHomeAsUp;
         public void SetDisplayShowHomeEnabled(bool showHome) => ShowHome = showHome;
-// Stands in for the support library's Toolbar (Android.Support.V7.Widget): the bar an AppCompatActivity takes as its action bar.
-using Android.Content;
-
-namespace Android.Support.V7.Widget
-{
-    public class Toolbar : Android.Views.ViewGroup
-    {
-        public Toolbar(Context context) : base(context) { }
     }
 }
