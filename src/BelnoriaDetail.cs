@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using aldevo.functionsActivities;
 using aldevo.Models;
 using aldevo.Util;
-using static Android.Support.V7.Widget.SearchView;
 
 namespace aldevo
 {
