@@ -32,6 +32,7 @@ namespace Android.App
         internal bool Started, Resumed;
 
         public Intent Intent { get; set; }
+        public Window Window { get; } = new Window();
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
         public string Title { get => title ??= GetType().GetCustomAttribute<ActivityAttribute>()?.Label ?? GetType().Name; set => title = value; }

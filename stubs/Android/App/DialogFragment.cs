@@ -14,6 +14,8 @@ namespace Android.App
         public Context Context => Activity;
         public string Tag { get; internal set; }
         public View View { get; internal set; }
+        public Bundle Arguments { get; set; }
+        public FragmentManager FragmentManager => Activity?.FragmentManager;
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }

@@ -9,6 +9,7 @@ namespace Android.Content
         public const string ClipboardService = "clipboard", DownloadService = "download";
 
         public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
+        public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
         public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
         public ContentResolver ContentResolver { get; } = new ContentResolver();
         public string PackageName => Host.Host.PackageName;

@@ -5,7 +5,14 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        internal int Argb;
+        internal int Value;
+
+        public static Color Black => Rgb(0, 0, 0);
+        public static Color White => Rgb(255, 255, 255);
+        public static Color Red => Rgb(255, 0, 0);
+        public static Color LightGray => Rgb(211, 211, 211);
+        public static Color Rgb(int red, int green, int blue) => Argb(255, red, green, blue);
+        public static Color Argb(int alpha, int red, int green, int blue) => new Color { Value = alpha << 24 | red << 16 | green << 8 | blue };
 
         /// <summary>"#RRGGBB" or "#AARRGGBB".</summary>
         public static Color ParseColor(string colorString)
@@ -13,7 +20,7 @@ namespace Android.Graphics
             var hex = colorString.TrimStart('#');
             if (!colorString.StartsWith("#") || (hex.Length != 6 && hex.Length != 8)) throw new ArgumentException("Unknown color " + colorString);
             var v = Convert.ToUInt32(hex, 16);
-            return new Color { Argb = (int)(hex.Length == 6 ? v | 0xff000000 : v) };
+            return new Color { Value = (int)(hex.Length == 6 ? v | 0xff000000 : v) };
         }
     }
 
@@ -50,5 +57,12 @@ namespace Android.Graphics
                 : d.StartsWith("GIF8"u8) ? "gif" : d.Length > 12 && d.Slice(8, 4).SequenceEqual("WEBP"u8) ? "webp" : null;
             return f == null ? null : new Bitmap { Format = f, Bytes = length };
         }
+    }
+
+    /// <summary>A font read from the app's assets; the stand-ins draw nothing, so only its path is kept.</summary>
+    public class Typeface : Java.Lang.Object
+    {
+        internal string Path;
+        public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) => new Typeface { Path = path };
     }
 }

@@ -13,6 +13,7 @@ namespace Android.OS
         public bool ContainsKey(string key) => map.ContainsKey(key);
         public ICollection<string> KeySet() => map.Keys;
         public string GetString(string key) => Raw(key) as string;
+        public string GetString(string key, string defaultValue) => Raw(key) as string ?? defaultValue;
         public void PutString(string key, string value) => Put(key, value);
     }
 }

@@ -26,6 +26,7 @@ namespace Android.Support.V7.Widget
         }
 
         public Adapter GetAdapter() => adapter;
+        public bool HasFixedSize { get; set; }
 
         /// <summary>The layout pass: one holder per position, bound in order (nothing is laid out without a layout manager).</summary>
         internal void Build()
@@ -69,6 +70,7 @@ namespace Android.Support.V7.Widget
             public View ItemView { get; }
             public int LayoutPosition { get; internal set; } = -1;
             public int AdapterPosition => LayoutPosition;
+            public int Position => LayoutPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object { }
@@ -79,6 +81,12 @@ namespace Android.Support.V7.Widget
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
         public LinearLayoutManager(Context context) { }
+    }
+
+    public class GridLayoutManager : LinearLayoutManager
+    {
+        public GridLayoutManager(Context context, int spanCount) : base(context) { SpanCount = spanCount; }
+        public int SpanCount { get; }
     }
 
     public class DefaultItemAnimator : RecyclerView.ItemAnimator { }

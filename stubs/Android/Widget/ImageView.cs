@@ -10,7 +10,14 @@ namespace Android.Widget
 
         public ImageView(Context context) : base(context) { }
 
+        public enum ScaleType { CenterCrop = 6 }
+        public ScaleType Scale { get; private set; }
+        public void SetScaleType(ScaleType scaleType) => Scale = scaleType;
+
         public void SetImageBitmap(Android.Graphics.Bitmap bm) => image = bm?.ToString();
+        public void SetImageResource(int resId) => image = Host.Res.Name("Drawable", resId);
+        /// <summary>What the view shows: an image url (Glide) or a drawable's name.</summary>
+        internal string Image { set => image = value; }
 
         public override string Describe() => ((image != null ? "image=" + image : "") + " " + base.Describe()).Trim();
     }

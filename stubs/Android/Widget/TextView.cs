@@ -24,6 +24,9 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
+        public Android.Graphics.Typeface Typeface { get; set; }
+        public Android.Graphics.Color TextColor { get; private set; }
+        public void SetTextColor(Android.Graphics.Color color) => TextColor = color;
         public string Error { get; set; }
 
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;

@@ -11,7 +11,6 @@ using aldevo.functionsActivities;
 using Android.Graphics;
 using Android.Provider;
 using Com.Bumptech.Glide;
-using Com.Bumptech.Glide.Load.Resource.Bitmap;
 using Com.Bumptech.Glide.Request;
 using Com.Bumptech.Glide.Load.Engine;
 using Android.Net;
