@@ -33,9 +33,10 @@ namespace aldevo.functionsActivities
         ISharedPreferences prefs;
         ISharedPreferencesEditor editor;
         double newamttv;
-        public static TextView balancetv, prodcodetv, prodsubcodetv, categorytv, subcategorytv, producttv, proddesctv, amttv1;
+        // The product lists write the picked amount here, also before the form is first shown.
+        public static TextView balancetv, prodcodetv = new TextView(Application.Context), prodsubcodetv = new TextView(Application.Context), categorytv, subcategorytv, producttv = new TextView(Application.Context), proddesctv = new TextView(Application.Context), amttv1;
         string amount, dataMode, description, expireDays, planRenewal, planType, price, keyword;
-        public static EditText amttv;
+        public static EditText amttv = new EditText(Application.Context);
         ProgressDialog progress;
         RelativeLayout rlBelnoria;
         Models.MdlCashpoolBalance GetBalanceData;
