@@ -49,6 +49,7 @@ namespace Android.App
         public virtual void OnBackPressed() => Finish();
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public MenuInflater MenuInflater => new MenuInflater();
         public Context ApplicationContext => this;
@@ -63,6 +64,7 @@ namespace Android.App
             get
             {
                 if (optionsMenu == null) { optionsMenu = new Menu(); if (!OnCreateOptionsMenu(optionsMenu)) optionsMenu.Items.Clear(); }
+                if (!OnPrepareOptionsMenu(optionsMenu)) return new Menu();
                 return optionsMenu;
             }
         }

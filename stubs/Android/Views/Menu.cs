@@ -14,6 +14,7 @@ namespace Android.Views
     {
         int Size();
         IMenuItem GetItem(int index);
+        void Clear();
     }
 
     sealed class MenuItem : Java.Lang.Object, IMenuItem
@@ -40,6 +41,7 @@ namespace Android.Views
         internal readonly List<MenuItem> Items = new List<MenuItem>();
         public int Size() => Items.Count;
         public IMenuItem GetItem(int index) => Items[index];
+        public void Clear() => Items.Clear();
     }
 
     public class MenuInflater : Java.Lang.Object
