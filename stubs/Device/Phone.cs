@@ -82,9 +82,10 @@ namespace Device
                     if (!Find(a[0]).SelectItem(int.Parse(a[1]))) throw new DeviceError(a[0] + " has no row " + a[1]);
                     break;
                 case "menu":
-                    var id = Res.Value("Id", rest) ?? throw new DeviceError("no Resource.Id." + rest);
-                    var nav = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => n.HasItem(id)) ?? throw new DeviceError("no menu item " + rest + " on screen");
-                    nav.Select(id);
+                    var id = rest == "home" ? Android.Resource.Id.Home : Res.Value("Id", rest) ?? throw new DeviceError("no Resource.Id." + rest);
+                    var nav = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => n.HasItem(id));
+                    if (nav != null) nav.Select(id);
+                    else if (!(Host.Top ?? throw new DeviceError("no activity")).SelectOptionsItem(id)) throw new DeviceError("no menu item " + rest + " on screen");
                     break;
                 case "dialog":
                     var button = Host.Dialogs.AsEnumerable().Reverse().SelectMany(d => d.Buttons)
@@ -95,7 +96,8 @@ namespace Device
                 case "back":
                     var top = Host.Dialogs.LastOrDefault();
                     if (top != null) { if (top.Cancelable) top.Dismiss(); }
-                    else (Host.Top ?? throw new DeviceError("no activity")).OnBackPressed();
+                    else if (Host.Top == null) throw new DeviceError("no activity");
+                    else if (!Host.Top.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back))) Host.Top.OnBackPressed();
                     break;
                 case "date":
                     var date = DateTime.ParseExact(rest, "yyyy-MM-dd", null);

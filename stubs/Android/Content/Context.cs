@@ -25,6 +25,7 @@ namespace Android.Content
         public string GetString(int resId) => Resources.GetString(resId);
 
         public virtual void StartActivity(Intent intent) => Host.Host.StartActivity(this, intent);
+        public void SendBroadcast(Intent intent) => Host.Host.SendBroadcast(intent);
 
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPrefs.Get(name);
     }

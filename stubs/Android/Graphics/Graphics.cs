@@ -6,6 +6,9 @@ namespace Android.Graphics
     public struct Color
     {
         internal int Argb;
+        public static Color Red => new Color { Argb = unchecked((int)0xffff0000) };
+        public static Color Black => new Color { Argb = unchecked((int)0xff000000) };
+        public override string ToString() => Argb switch { unchecked((int)0xffff0000) => "red", unchecked((int)0xff000000) => "black", _ => "#" + Argb.ToString("x8") };
 
         /// <summary>"#RRGGBB" or "#AARRGGBB".</summary>
         public static Color ParseColor(string colorString)

@@ -4,7 +4,13 @@ using Android.Content.PM;
 
 namespace Android.Support.V7.App
 {
-    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity { }
+    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
+    {
+        ActionBar actionBar;
+        /// <summary>The toolbar becomes the action bar: its title is the screen's title.</summary>
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = new ActionBar(this);
+        public ActionBar SupportActionBar => actionBar;
+    }
 }
 
 namespace Android.Support.V4.App

@@ -1,4 +1,4 @@
-// Stands in for android.view's menu items, read from the app's Resources/menu xml.
+// Stands in for android.view's menus (IMenu, IMenuItem read from the app's Resources/menu xml) and android.R.id.home.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,6 +7,18 @@ namespace Android.Views
     public interface IMenuItem
     {
         int ItemId { get; }
+    }
+
+    public interface IMenu
+    {
+        void Clear();
+    }
+
+    /// <summary>An activity's options menu: the items its OnCreateOptionsMenu / OnPrepareOptionsMenu leave.</summary>
+    sealed class Menu : Java.Lang.Object, IMenu
+    {
+        internal readonly List<MenuItem> Items = new List<MenuItem>();
+        public void Clear() => Items.Clear();
     }
 
     sealed class MenuItem : Java.Lang.Object, IMenuItem
@@ -24,6 +36,18 @@ namespace Android.Views
                 ItemId = Host.Res.Ref("Id", (string)e.Attributes().First(a => a.Name.LocalName == "id")),
                 Title = Host.Res.Text((string)e.Attributes().FirstOrDefault(a => a.Name.LocalName == "title")),
             }).ToList();
+        }
+    }
+}
+
+namespace Android
+{
+    /// <summary>Android's own ids: the action bar's Up (home) item.</summary>
+    public static class Resource
+    {
+        public static class Id
+        {
+            public const int Home = 16908332;
         }
     }
 }

@@ -37,6 +37,9 @@ namespace Android.Views
 
         public void PlaySoundEffect(SoundEffects soundConstant) { }
 
+        internal Android.Graphics.Color? Background;
+        public void SetBackgroundColor(Android.Graphics.Color color) => Background = color;
+
         public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
@@ -56,7 +59,7 @@ namespace Android.Views
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
         /// <summary>The state the device prints after the view's id and type.</summary>
-        public virtual string Describe() => Enabled ? "" : "disabled";
+        public virtual string Describe() => ((Enabled ? "" : "disabled") + (Background is { } c ? " bg=" + c : "")).Trim();
 
         /// <summary>Lists (ListView, GridView, Spinner, RecyclerView) show their children as rows #0, #1...</summary>
         internal virtual bool ListsRows => false;
