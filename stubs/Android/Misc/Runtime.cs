@@ -1,9 +1,14 @@
-// Stands in for Android.Runtime (Xamarin's resource id fix-up, which the designer calls; no library ids to update here) and Android.Manifest.Permission.
+// Stands in for Android.Runtime (Xamarin's resource id fix-up, which the designer calls; no library ids to update here; JavaList; [GeneratedEnum]) and Android.Manifest.Permission.
 namespace Android.Runtime
 {
     public static class ResourceIdManager
     {
         public static void UpdateIdValues() { }
+    }
+
+    public class JavaList<T> : System.Collections.Generic.List<T>
+    {
+        public int Size() => Count;
     }
 
     /// <summary>Xamarin's marker on enum parameters bound from Java ints.</summary>

@@ -1,4 +1,4 @@
-// Stands in for the support library's AppCompatActivity (Android.Support.V7.App), ActivityCompat and ContextCompat (permissions).
+// Stands in for the support library's AppCompatActivity (Android.Support.V7.App, with its support action bar), ActivityCompat and ContextCompat (permissions).
 using Android.Content;
 using Android.Content.PM;
 
@@ -10,6 +10,12 @@ namespace Android.Support.V7.App
         /// <summary>The toolbar becomes the action bar: its title is the screen's title.</summary>
         public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = new ActionBar(this);
         public ActionBar SupportActionBar => actionBar;
+
+        public ActionBar SupportActionBar => actionBar ??= new ActionBar(this, null);
+
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = new ActionBar(this, toolbar);
+
+        internal override bool HasUp => actionBar?.HomeAsUp == true;
     }
 }
 
