@@ -1,3 +1,4 @@
+// Stands in for android.view's menus (IMenu, IMenuItem read from the app's Resources/menu xml) and android.R.id.home.
 // Stands in for android.view's menus (IMenu, IMenuItem, MenuInflater), read from the app's Resources/menu xml.
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +16,18 @@ namespace Android.Views
         int Size();
         IMenuItem GetItem(int index);
         void Clear();
+    }
+
+    public interface IMenu
+    {
+        void Clear();
+    }
+
+    /// <summary>An activity's options menu: the items its OnCreateOptionsMenu / OnPrepareOptionsMenu leave.</summary>
+    sealed class Menu : Java.Lang.Object, IMenu
+    {
+        internal readonly List<MenuItem> Items = new List<MenuItem>();
+        public void Clear() => Items.Clear();
     }
 
     sealed class MenuItem : Java.Lang.Object, IMenuItem
@@ -58,5 +71,17 @@ namespace Android.Views
         public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
+    }
+}
+
+namespace Android
+{
+    /// <summary>Android's own ids: the action bar's Up (home) item.</summary>
+    public static class Resource
+    {
+        public static class Id
+        {
+            public const int Home = 16908332;
+        }
     }
 }
