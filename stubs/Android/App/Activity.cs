@@ -68,37 +68,17 @@ namespace Android.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => Host.Host.StartActivity(this, intent, requestCode);
         public void RunOnUiThread(Action action) => MainThread.Post(action);
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
-        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public MenuInflater MenuInflater => new MenuInflater();
         public Context ApplicationContext => this;
 
         FragmentManager fragmentManager;
         public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager(this);
-        Menu optionsMenu;
-
-        /// <summary>The options menu the activity made (the device's `menu ID` picks an item of it).</summary>
-        internal Menu OptionsMenu
-        {
-            get
-            {
-                if (optionsMenu == null) { optionsMenu = new Menu(); if (!OnCreateOptionsMenu(optionsMenu)) optionsMenu.Items.Clear(); }
-                if (!OnPrepareOptionsMenu(optionsMenu)) return new Menu();
-                return optionsMenu;
-            }
-        }
-
-        /// <summary>Whether the action bar shows Up (the device's `menu up`).</summary>
-        internal virtual bool HasUp => false;
 
         public void SetContentView(int layoutResID) => Content = Res.Inflate(this, layoutResID);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public View FindViewById(int id) => id == Android.Resource.Id.Content ? Content : Content?.FindViewById(id);
 
         public void Finish() { IsFinishing = true; Host.Host.Finish(this); }
-        public void StartActivityForResult(Intent intent, int requestCode) => Host.Host.StartActivity(this, intent, requestCode);
 
         internal virtual void PerformCreate() => OnCreate(null);
         internal virtual void PerformStart() { if (!Started) { Started = true; OnStart(); } }

@@ -1,4 +1,3 @@
-// Stands in for android.view's menus (IMenu, IMenuItem read from the app's Resources/menu xml) and android.R.id.home.
 // Stands in for android.view's menus (IMenu, IMenuItem, MenuInflater), read from the app's Resources/menu xml.
 using System.Collections.Generic;
 using System.Linq;
@@ -16,18 +15,6 @@ namespace Android.Views
         int Size();
         IMenuItem GetItem(int index);
         void Clear();
-    }
-
-    public interface IMenu
-    {
-        void Clear();
-    }
-
-    /// <summary>An activity's options menu: the items its OnCreateOptionsMenu / OnPrepareOptionsMenu leave.</summary>
-    sealed class Menu : Java.Lang.Object, IMenu
-    {
-        internal readonly List<MenuItem> Items = new List<MenuItem>();
-        public void Clear() => Items.Clear();
     }
 
     sealed class MenuItem : Java.Lang.Object, IMenuItem
@@ -49,6 +36,7 @@ namespace Android.Views
         }
     }
 
+    /// <summary>An activity's options menu: the items its OnCreateOptionsMenu / OnPrepareOptionsMenu leave.</summary>
     sealed class Menu : Java.Lang.Object, IMenu
     {
         internal readonly List<MenuItem> Items = new List<MenuItem>();
@@ -60,28 +48,5 @@ namespace Android.Views
     public class MenuInflater : Java.Lang.Object
     {
         public void Inflate(int menuRes, IMenu menu) => ((Menu)menu).Items.AddRange(MenuItem.Inflate(menuRes));
-    }
-
-    public enum Keycode { Back = 4 }
-
-    public enum KeyEventActions { Down = 0, Up = 1 }
-
-    public class KeyEvent : Java.Lang.Object
-    {
-        public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
-        public KeyEventActions Action { get; }
-        public Keycode KeyCode { get; }
-    }
-}
-
-namespace Android
-{
-    /// <summary>Android's own ids: the action bar's Up (home) item.</summary>
-    public static class Resource
-    {
-        public static class Id
-        {
-            public const int Home = 16908332;
-        }
     }
 }
