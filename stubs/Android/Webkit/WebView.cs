@@ -22,7 +22,19 @@ namespace Android.Webkit
         public void SetWebViewClient(WebViewClient client) => this.client = client;
         public void SetWebChromeClient(WebChromeClient client) => chrome = client;
 
+        readonly List<string> history = new List<string>();
+
         public void LoadUrl(string url) => MainThread.Post(() => Load(url));
+        public bool CanGoBack() => history.Count > 1;
+
+        /// <summary>The page before the current one in the back list comes back.</summary>
+        public void GoBack()
+        {
+            if (!CanGoBack()) return;
+            history.RemoveAt(history.Count - 1);
+            var url = history[^1];
+            MainThread.Post(() => Load(url));
+        }
         public void Reload() { if (Url != null) LoadUrl(Url); }
 
         public void SaveState(Bundle outState) => outState.PutString("WebView.url", Url);
@@ -36,6 +48,7 @@ namespace Android.Webkit
         void Load(string url)
         {
             Url = url;
+            if (history.Count == 0 || history[^1] != url) history.Add(url);
             client.OnPageStarted(this, url, null);
             if (!Host.Host.NetworkOn)
                 client.OnReceivedError(this, new Request(url), new WebResourceError(ClientError.HostLookup, "net::ERR_INTERNET_DISCONNECTED"));
@@ -90,6 +103,7 @@ namespace Android.Webkit
         public bool DatabaseEnabled { get; set; }
         public bool DomStorageEnabled { get; set; }
         public bool UseWideViewPort { get; set; }
+        public bool BuiltInZoomControls { get; set; }
         public bool LoadWithOverviewMode { get; set; }
         public CacheModes CacheMode { get; set; } = CacheModes.Default;
         public bool SupportZoom { get; private set; } = true;

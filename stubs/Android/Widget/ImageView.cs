@@ -11,6 +11,7 @@ namespace Android.Widget
         public ImageView(Context context) : base(context) { }
 
         public void SetImageBitmap(Android.Graphics.Bitmap bm) => image = bm?.ToString();
+        public void SetImageResource(int resId) => image = Host.Res.Name("Mipmap", resId) ?? Host.Res.Name("Drawable", resId) ?? "#" + resId.ToString("x");
 
         public override string Describe() => ((image != null ? "image=" + image : "") + " " + base.Describe()).Trim();
     }
