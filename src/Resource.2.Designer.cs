@@ -229,6 +229,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0032
 			public const int app_bar = 2131427378;
 			
+			// aapt resource value: 0x7f13d8bc
+			public const int app_lv = 2132007100;
+			
 			// aapt resource value: 0x7f0b0033
 			public const int catalog_activity = 2131427379;
 			
@@ -358,8 +361,14 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b005a
 			public const int InviteMember_Page = 2131427418;
 			
+			// aapt resource value: 0x7f13d8bd
+			public const int latestnotiactitem = 2132007101;
+			
 			// aapt resource value: 0x7f13c14c
 			public const int LayoutMarketFrg = 2132001100;
+			
+			// aapt resource value: 0x7f13d8be
+			public const int listitems2 = 2132007102;
 			
 			// aapt resource value: 0x7f0b005b
 			public const int Login_Page = 2131427419;
@@ -372,6 +381,12 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b005d
 			public const int menu_dialog = 2131427421;
+			
+			// aapt resource value: 0x7f13d8bf
+			public const int menu_sub_list = 2132007103;
+			
+			// aapt resource value: 0x7f13d8c0
+			public const int menu_sub_list_transparent = 2132007104;
 			
 			// aapt resource value: 0x7f0b005e
 			public const int Model = 2131427422;
@@ -483,6 +498,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0082
 			public const int RegisterSuccessful_Page = 2131427458;
+			
+			// aapt resource value: 0x7f13d8c1
+			public const int rowview1 = 2132007105;
 			
 			// aapt resource value: 0x7f0b0083
 			public const int sales_kit = 2131427459;

@@ -169,6 +169,8 @@ namespace aldevo
 
 			public const int Amt = 2131296294;
 
+			public const int Amtident = 2132007000;
+
 			public const int Amttv = 2131296295;
 
 			public const int amttv = 2131296633;
@@ -192,6 +194,8 @@ namespace aldevo
 			public const int async = 2131296640;
 
 			public const int auto = 2131296641;
+
+			public const int avatar = 2132007001;
 
 			public const int b1 = 2131296642;
 
@@ -435,6 +439,10 @@ namespace aldevo
 
 			public const int ContentLinear = 2131296332;
 
+			public const int contentname = 2132007002;
+
+			public const int contentnoti = 2132007003;
+
 			public const int contentPanel = 2131296716;
 
 			public const int content_frame = 2131296717;
@@ -509,11 +517,15 @@ namespace aldevo
 
 			public const int datetimeupload = 2131296735;
 
+			public const int datetimeuploadnoti = 2132007004;
+
 			public const int DateTv = 2131296349;
 
 			public const int DateTxt = 2131296350;
 
 			public const int dateupload = 2131296736;
+
+			public const int dateuploadnoti = 2132007005;
 
 			public const int ddlBank = 2131296737;
 
@@ -773,6 +785,24 @@ namespace aldevo
 
 			public const int HotileClickGeneral = 2131296376;
 
+			public const int hotline_namettv = 2132007006;
+
+			public const int hotline_phbelnoRiarelative = 2132007007;
+
+			public const int hotline_phone_thumbnailImageView = 2132007008;
+
+			public const int hotline_phonenattv = 2132007009;
+
+			public const int hotline_phonenuttv = 2132007010;
+
+			public const int hotline_phonenuwhattv = 2132007011;
+
+			public const int hotline_phonewhattsaprelative = 2132007012;
+
+			public const int hotline_phonewhattv = 2132007013;
+
+			public const int hotline_wtsapp_thumbnailImageView = 2132007014;
+
 			public const int HotlineLstV = 2131296377;
 
 			public const int HotlineNameTxtV = 2131296378;
@@ -788,6 +818,8 @@ namespace aldevo
 			public const int hstate = 2131296842;
 
 			public const int hstates = 2131296843;
+
+			public const int hubnametv = 2132007015;
 
 			public const int hybrid = 2131296844;
 
@@ -915,6 +947,8 @@ namespace aldevo
 
 			public const int largeLabel = 2131296889;
 
+			public const int lcCustomer = 2132007016;
+
 			public const int lcountry = 2131296890;
 
 			public const int left = 2131296891;
@@ -962,6 +996,8 @@ namespace aldevo
 			public const int linesarheader = 2131296901;
 
 			public const int listMode = 2131296902;
+
+			public const int listNotificationBk = 2132007017;
 
 			public const int ListviewLinear = 2131296414;
 
@@ -1030,6 +1066,12 @@ namespace aldevo
 			public const int menuagenttype = 2131296921;
 
 			public const int MenueditImge = 2131296426;
+
+			public const int menuhubthumbnailImageView = 2132007018;
+
+			public const int menulistTxt = 2132007019;
+
+			public const int menunametv = 2132007020;
 
 			public const int MenuRelative = 2131296425;
 
@@ -1127,6 +1169,8 @@ namespace aldevo
 
 			public const int normal = 2131296937;
 
+			public const int notCategory = 2132007021;
+
 			public const int NotDetailsTxt = 2131296448;
 
 			public const int NoteLinasear = 2131296454;
@@ -1177,9 +1221,15 @@ namespace aldevo
 
 			public const int NotLoginLinear = 2131296450;
 
+			public const int notSum = 2132007022;
+
 			public const int NotSumTxt = 2131296451;
 
 			public const int NotTime = 2131296452;
+
+			public const int notTime = 2132007023;
+
+			public const int notTitle = 2132007024;
 
 			public const int NotTittleTxt = 2131296453;
 
@@ -1302,6 +1352,8 @@ namespace aldevo
 			public const int productBuyTv = 2131296977;
 
 			public const int Productheader = 2131296491;
+
+			public const int productid = 2132007025;
 
 			public const int ProductInfoTv = 2131296490;
 
@@ -1657,6 +1709,8 @@ namespace aldevo
 
 			public const int tag_transition_group = 2131297092;
 
+			public const int tAmount = 2132007026;
+
 			public const int TermsCardView = 2131296548;
 
 			public const int TermsDetailsTxtv = 2131296549;
@@ -1701,7 +1755,13 @@ namespace aldevo
 
 			public const int title = 2131297109;
 
+			public const int titlecontent = 2132007027;
+
+			public const int titlecontentName = 2132007028;
+
 			public const int titleDividerNoCustom = 2131297110;
+
+			public const int titlenoti = 2132007029;
 
 			public const int TitleTv = 2131296553;
 
@@ -1741,6 +1801,8 @@ namespace aldevo
 
 			public const int touch_outside = 2131297118;
 
+			public const int tprodname = 2132007030;
+
 			public const int TransactionDateTv = 2131296564;
 
 			public const int TransactionIdTv = 2131296565;
@@ -1762,6 +1824,8 @@ namespace aldevo
 			public const int transition_scene_layoutid_cache = 2131297123;
 
 			public const int transition_transform = 2131297124;
+
+			public const int tref = 2132007031;
 
 			public const int tv_badge_text = 2131297125;
 
@@ -1790,6 +1854,12 @@ namespace aldevo
 			public const int tv_submessage = 2131297136;
 
 			public const int tv_userfragementcompany = 2132001032;
+
+			public const int tvBillName = 2132007032;
+
+			public const int tvcategory = 2132004020;
+
+			public const int tvcust = 2132007033;
 
 			public const int TxnIDTv = 2131296569;
 

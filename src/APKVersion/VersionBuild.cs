@@ -6,8 +6,6 @@ using Android.Widget;
 using Com.Airbnb.Lottie;
 using Newtonsoft.Json;
 using RestSharp;
-using aldevo.REST_API;
-using aldevo.Utils;
 
 namespace aldevo.APKVersion
 {

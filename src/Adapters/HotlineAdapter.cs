@@ -7,13 +7,9 @@ using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using aldevo.AppConstants;
-using aldevo.Dialogs.HotlineDialog;
-using aldevo.Helpers;
 using aldevo.Models;
 using Uri = Android.Net.Uri;
 using Android.Gms.Tasks;
-using aldevo.Pos.AgentInformation;
 using Android.Graphics;
 using Android.App;
 

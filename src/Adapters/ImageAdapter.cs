@@ -6,7 +6,6 @@ using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using aldevo.AppConstants;
 using Java.Util;
 
 namespace aldevo.Adapters

@@ -5,8 +5,6 @@ using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Bumptech.Glide;
-using aldevo.Dialogs.MenuDialogs;
 using aldevo.Models;
 
 namespace aldevo.Adapters

@@ -5,7 +5,6 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using UniversalImageLoader.Core;
 using aldevo.Models;
 
 namespace aldevo.Adapters

@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using Java.Lang;
 using Java.Security;
-using Java.Security.Spec;
 using Javax.Crypto;
 using Javax.Crypto.Spec;
 

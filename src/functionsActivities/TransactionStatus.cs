@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace aldevo.functionsActivities
+{
+    [Activity(Label = "TransactionStatus")]
+    public class TransactionStatus : Activity
+    {
+    }
+}
