@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using aldevo.Models;
 using Uri = Android.Net.Uri;
-using Android.Gms.Tasks;
 using Android.Graphics;
 using Android.App;
 

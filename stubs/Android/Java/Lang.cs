@@ -17,10 +17,12 @@ namespace Java.Lang
     {
         readonly string s;
         public String(string s) { this.s = s; }
+        public String(byte[] bytes, string charsetName) : this(System.Text.Encoding.GetEncoding(charsetName).GetString(bytes)) { }
+        public byte[] GetBytes(string charsetName) => System.Text.Encoding.GetEncoding(charsetName).GetBytes(s);
         public override string ToString() => s;
     }
 
-    public class Exception : System.Exception
+    public class Exception : Throwable
     {
         public Exception() { }
         public Exception(string message) : base(message) { }

@@ -12,5 +12,6 @@ namespace Android.Util
 
         public static int Debug(string tag, string msg) => Write("D", tag, msg);
         public static int Error(string tag, string msg) => Write("E", tag, msg);
+        public static int Error(string tag, string format, params object[] args) => Write("E", tag, string.Format(format, args));
     }
 }

@@ -15,7 +15,19 @@ namespace Android.Content.PM
         }
     }
 
-    public class PackageInfo : Java.Lang.Object { }
+    public class PackageInfo : Java.Lang.Object
+    {
+        /// <summary>An attribute of the app's manifest (Properties/AndroidManifest.xml, embedded in the app).</summary>
+        static string Manifest(string attr)
+        {
+            var app = Host.Host.App;
+            using var s = app.GetManifestResourceStream(System.Linq.Enumerable.First(app.GetManifestResourceNames(), r => r.EndsWith(".AndroidManifest.xml")));
+            return System.Xml.Linq.XDocument.Load(s).Root.Attribute(System.Xml.Linq.XName.Get(attr, "http://schemas.android.com/apk/res/android")).Value;
+        }
+
+        public string VersionName => Manifest("versionName");
+        public int VersionCode => int.Parse(Manifest("versionCode"));
+    }
 
     public enum PackageInfoFlags { MetaData = 128 }
 
