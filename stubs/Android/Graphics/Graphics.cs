@@ -45,6 +45,10 @@ namespace Android.Graphics
 
     public static class BitmapFactory
     {
+        /// <summary>The app's image resource (no image files here: the bitmap names its resource).</summary>
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) =>
+            new Bitmap { Format = Host.Res.Name("Drawable", id) ?? Host.Res.Name("Mipmap", id) ?? throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x")) };
+
         /// <summary>A bitmap when the bytes are a PNG, JPEG, GIF or WebP image; null otherwise, as Android answers.</summary>
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
         {

@@ -1,4 +1,4 @@
-// Stands in for java.io.File: a path in the phone's file system (the app's data folder).
+// Stands in for java.io.File (a path in the phone's file system, the app's data folder) and FileOutputStream.
 namespace Java.IO
 {
     public class File : Java.Lang.Object
@@ -7,5 +7,13 @@ namespace Java.IO
 
         public string AbsolutePath { get; }
         public override string ToString() => AbsolutePath;
+    }
+
+    public class FileOutputStream : Java.Lang.Object
+    {
+        readonly System.IO.FileStream stream;
+        public FileOutputStream(string name, bool append) { stream = new System.IO.FileStream(name, append ? System.IO.FileMode.Append : System.IO.FileMode.Create); }
+        public void Write(byte[] buffer) => stream.Write(buffer, 0, buffer.Length);
+        public void Flush() => stream.Flush();
     }
 }
