@@ -82,10 +82,19 @@ namespace Device
                     if (!Find(a[0]).SelectItem(int.Parse(a[1]))) throw new DeviceError(a[0] + " has no row " + a[1]);
                     break;
                 case "menu":
-                    var id = rest == "home" ? Android.Resource.Id.Home : Res.Value("Id", rest) ?? throw new DeviceError("no Resource.Id." + rest);
+                    var act = Host.Top ?? throw new DeviceError("no activity");
+                    if (rest == "up")
+                    {
+                        if (!act.HasUp) throw new DeviceError("no Up on screen");
+                        act.OnOptionsItemSelected(new MenuItem { ItemId = Android.Resource.Id.Home });
+                        break;
+                    }
+                    var id = Res.Value("Id", rest) ?? throw new DeviceError("no Resource.Id." + rest);
                     var nav = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => n.HasItem(id));
-                    if (nav != null) nav.Select(id);
-                    else if (!(Host.Top ?? throw new DeviceError("no activity")).SelectOptionsItem(id)) throw new DeviceError("no menu item " + rest + " on screen");
+                    if (nav != null) { nav.Select(id); break; }
+                    var menu = act.OptionsMenu;
+                    act.OnPrepareOptionsMenu(menu);
+                    act.OnOptionsItemSelected(menu.Items.FirstOrDefault(i => i.ItemId == id) ?? throw new DeviceError("no menu item " + rest + " on screen"));
                     break;
                 case "dialog":
                     var button = Host.Dialogs.AsEnumerable().Reverse().SelectMany(d => d.Buttons)

@@ -47,30 +47,11 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
         public virtual void OnBackPressed() => Finish();
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        /// <summary>False leaves the key to the system: Back then goes to OnBackPressed.</summary>
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
-
-        /// <summary>Device `menu ID`: the options menu (and Up, when the action bar shows it) picks the item; false when it has none.</summary>
-        internal bool SelectOptionsItem(int id)
-        {
-            var menu = new Menu();
-            OnCreateOptionsMenu(menu);
-            OnPrepareOptionsMenu(menu);
-            var item = menu.Items.FirstOrDefault(i => i.ItemId == id)
-                ?? (id == Android.Resource.Id.Home && (this as Android.Support.V7.App.AppCompatActivity)?.SupportActionBar?.HomeAsUp == true ? new MenuItem { ItemId = id } : null);
-            if (item == null) return false;
-            OnOptionsItemSelected(item);
-            return true;
-        }
-
-        public void StartActivityForResult(Intent intent, int requestCode) => Host.Host.StartActivity(this, intent, requestCode);
         public void RunOnUiThread(Action action) => MainThread.Post(action);
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public MenuInflater MenuInflater => new MenuInflater();
         public Context ApplicationContext => this;
 

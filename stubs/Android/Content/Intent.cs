@@ -12,7 +12,8 @@ namespace Android.Content
             ActionGetContent = "android.intent.action.GET_CONTENT", ActionPick = "android.intent.action.PICK",
             ActionChooser = "android.intent.action.CHOOSER", CategoryOpenable = "android.intent.category.OPENABLE",
             ExtraText = "android.intent.extra.TEXT", ExtraSubject = "android.intent.extra.SUBJECT",
-            ExtraEmail = "android.intent.extra.EMAIL", ExtraIntent = "android.intent.extra.INTENT", ExtraTitle = "android.intent.extra.TITLE";
+            ExtraEmail = "android.intent.extra.EMAIL", ExtraIntent = "android.intent.extra.INTENT", ExtraTitle = "android.intent.extra.TITLE",
+            ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
 
         public Intent() { }
         public Intent(string action) { Action = action; }
@@ -40,6 +41,7 @@ namespace Android.Content
         public Intent PutExtra(string name, string value) { E.Put(name, value); return this; }
         public Intent PutExtra(string name, string[] value) { E.Put(name, value); return this; }
         public Intent PutExtra(string name, Intent value) { E.Put(name, value); return this; }
+        public Intent PutExtra(string name, Android.Net.Uri value) { E.Put(name, value); return this; }
 
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
         public string GetStringExtra(string name) => Extras?.GetString(name);

@@ -38,13 +38,50 @@ namespace Android.Graphics
 
     public class Bitmap : Java.Lang.Object
     {
-        internal string Format;
+        internal string Format, Source;
         internal int Bytes;
-        public override string ToString() => $"{Format} {Bytes} bytes";
+        public override string ToString() => Source ?? $"{Format} {Bytes} bytes";
+
+        public enum CompressFormat { Jpeg = 0, Png = 1 }
+
+        /// <summary>Writes the image to the stream (its header bytes stand in for the encoded picture).</summary>
+        public bool Compress(CompressFormat format, int quality, System.IO.Stream stream)
+        {
+            var head = format == CompressFormat.Png ? new byte[] { 0x89, 0x50, 0x4E, 0x47 } : new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 };
+            stream.Write(head, 0, head.Length);
+            return true;
+        }
     }
 
     public static class BitmapFactory
     {
+        public class Options : Java.Lang.Object
+        {
+            public bool InPurgeable { get; set; }
+            public bool InJustDecodeBounds { get; set; }
+            public int InSampleSize { get; set; } = 1;
+            public int OutWidth { get; set; }
+            public int OutHeight { get; set; }
+        }
+
+        /// <summary>The image file's bitmap (null when missing or no image); bounds-only decoding fills the options' size and returns null.</summary>
+        public static Bitmap DecodeFile(string pathName, Options opts = null)
+        {
+            if (!System.IO.File.Exists(pathName)) return null;
+            var data = System.IO.File.ReadAllBytes(pathName);
+            var bm = DecodeByteArray(data, 0, data.Length);
+            if (bm == null || opts == null) return bm;
+            if (bm.Format == "png" && data.Length >= 24)
+            {
+                opts.OutWidth = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16));
+                opts.OutHeight = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20));
+            }
+            else if (bm.Format == "jpeg")
+                for (int i = 2; i + 9 < data.Length && data[i] == 0xFF; i += 2 + (data[i + 2] << 8 | data[i + 3]))
+                    if (data[i + 1] >= 0xC0 && data[i + 1] <= 0xC2) { opts.OutHeight = data[i + 5] << 8 | data[i + 6]; opts.OutWidth = data[i + 7] << 8 | data[i + 8]; break; }
+            return opts.InJustDecodeBounds ? null : bm;
+        }
+
         /// <summary>A bitmap when the bytes are a PNG, JPEG, GIF or WebP image; null otherwise, as Android answers.</summary>
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
         {

@@ -29,6 +29,8 @@ namespace Android.Host
         public static readonly List<string> Events = new List<string>();
         /// <summary>An outside activity started for a result, answered by the device's `result`.</summary>
         public static (Activity Activity, int RequestCode)? PendingResult;
+        /// <summary>Where the camera app, answered `result ok`, writes its photo (the capture intent's output uri).</summary>
+        static Android.Net.Uri PendingPhoto;
 
         /// <summary>Set by the camera scanner while it is open: the device's `scan CODE` hands it the code.</summary>
         public static Action<string> Scan;
@@ -51,7 +53,7 @@ namespace Android.Host
             DataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(Path.Combine(DataDir, "files"));
             Environment.SetEnvironmentVariable("HOME", Path.Combine(DataDir, "files"));
-            NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; Scan = null;
+            NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; PendingPhoto = null; Scan = null;
             DeniedPermissions.Clear(); InstalledApps.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear(); Receivers.Clear();
             Android.Content.SharedPrefs.Open.Clear();
             Android.App.NotificationManager.Reset();
@@ -95,6 +97,7 @@ namespace Android.Host
                     throw new ActivityNotFoundException("No Activity found to handle " + OutsideApps.Describe(intent));
                 Record("intent: " + OutsideApps.Describe(intent));
                 if (requestCode >= 0) PendingResult = (caller, requestCode);
+                PendingPhoto = intent.Action == "android.media.action.IMAGE_CAPTURE" ? intent.Extras?.Raw("output") as Android.Net.Uri : null;
                 return;
             }
             MainThread.Post(() => Launch(type, intent, caller, requestCode));
@@ -154,6 +157,8 @@ namespace Android.Host
         {
             if (PendingResult is not (var act, var code)) return false;
             PendingResult = null;
+            if (result == Result.Ok && PendingPhoto != null) File.WriteAllBytes(new System.Uri(PendingPhoto.ToString()).LocalPath, OutsideApps.Photo);
+            PendingPhoto = null;
             MainThread.Post(() => act.PerformActivityResult(code, result, data));
             return true;
         }

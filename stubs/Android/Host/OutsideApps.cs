@@ -26,6 +26,9 @@ namespace Android.Host
             }
         }
 
+        /// <summary>The camera's photo: a 640x480 JPEG header (start, frame size, end).</summary>
+        internal static readonly byte[] Photo = { 0xFF, 0xD8, 0xFF, 0xC0, 0x00, 0x11, 0x08, 0x01, 0xE0, 0x02, 0x80, 0x03, 0x01, 0x22, 0x00, 0x02, 0x11, 0x01, 0x03, 0x11, 0x01, 0xFF, 0xD9 };
+
         public static string Describe(Intent i)
         {
             var s = i.Action?.Replace("android.intent.action.", "") ?? "(no action)";

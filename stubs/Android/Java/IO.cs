@@ -4,8 +4,16 @@ namespace Java.IO
     public class File : Java.Lang.Object
     {
         public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
+        /// <summary>No parent: the path is under the phone's root (its data folder here).</summary>
+        public File(File dir, string name) : this(System.IO.Path.Combine(dir?.AbsolutePath ?? Android.Host.Host.DataDir, name)) { }
+        public string Path => AbsolutePath;
 
         public string AbsolutePath { get; }
         public override string ToString() => AbsolutePath;
+    }
+
+    public class FileNotFoundException : Java.Lang.Exception
+    {
+        public FileNotFoundException(string message) : base(message) { }
     }
 }

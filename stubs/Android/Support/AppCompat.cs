@@ -7,9 +7,6 @@ namespace Android.Support.V7.App
     public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
     {
         ActionBar actionBar;
-        /// <summary>The toolbar becomes the action bar: its title is the screen's title.</summary>
-        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = new ActionBar(this);
-        public ActionBar SupportActionBar => actionBar;
 
         public ActionBar SupportActionBar => actionBar ??= new ActionBar(this, null);
 

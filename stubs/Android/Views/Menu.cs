@@ -1,4 +1,3 @@
-// Stands in for android.view's menus (IMenu, IMenuItem read from the app's Resources/menu xml) and android.R.id.home.
 // Stands in for android.view's menus (IMenu, IMenuItem, MenuInflater), read from the app's Resources/menu xml.
 using System.Collections.Generic;
 using System.Linq;
@@ -15,18 +14,7 @@ namespace Android.Views
     {
         int Size();
         IMenuItem GetItem(int index);
-    }
-
-    public interface IMenu
-    {
         void Clear();
-    }
-
-    /// <summary>An activity's options menu: the items its OnCreateOptionsMenu / OnPrepareOptionsMenu leave.</summary>
-    sealed class Menu : Java.Lang.Object, IMenu
-    {
-        internal readonly List<MenuItem> Items = new List<MenuItem>();
-        public void Clear() => Items.Clear();
     }
 
     sealed class MenuItem : Java.Lang.Object, IMenuItem
@@ -53,6 +41,7 @@ namespace Android.Views
         internal readonly List<MenuItem> Items = new List<MenuItem>();
         public int Size() => Items.Count;
         public IMenuItem GetItem(int index) => Items[index];
+        public void Clear() => Items.Clear();
     }
 
     public class MenuInflater : Java.Lang.Object
@@ -69,17 +58,5 @@ namespace Android.Views
         public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
-    }
-}
-
-namespace Android
-{
-    /// <summary>Android's own ids: the action bar's Up (home) item.</summary>
-    public static class Resource
-    {
-        public static class Id
-        {
-            public const int Home = 16908332;
-        }
     }
 }

@@ -11,6 +11,7 @@ namespace Android.Widget
         public ImageView(Context context) : base(context) { }
 
         public void SetImageBitmap(Android.Graphics.Bitmap bm) => image = bm?.ToString();
+        public void SetImageURI(Android.Net.Uri uri) => image = uri?.ToString();
 
         public override string Describe() => ((image != null ? "image=" + image : "") + " " + base.Describe()).Trim();
     }
