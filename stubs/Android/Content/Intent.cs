@@ -35,6 +35,7 @@ namespace Android.Content
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetPackage(string package) { Package = package; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddCategory(string category) { Categories.Add(category); return this; }
 
         Bundle E => Extras ??= new Bundle();
