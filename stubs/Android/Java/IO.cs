@@ -4,6 +4,9 @@ namespace Java.IO
     public class File : Java.Lang.Object
     {
         public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
+        /// <summary>No parent: the path is under the phone's root (its data folder here).</summary>
+        public File(File dir, string name) : this(System.IO.Path.Combine(dir?.AbsolutePath ?? Android.Host.Host.DataDir, name)) { }
+        public string Path => AbsolutePath;
 
         public string AbsolutePath { get; }
         public override string ToString() => AbsolutePath;
@@ -15,5 +18,10 @@ namespace Java.IO
         public FileOutputStream(string name, bool append) { stream = new System.IO.FileStream(name, append ? System.IO.FileMode.Append : System.IO.FileMode.Create); }
         public void Write(byte[] buffer) => stream.Write(buffer, 0, buffer.Length);
         public void Flush() => stream.Flush();
+    }
+
+    public class FileNotFoundException : Java.Lang.Exception
+    {
+        public FileNotFoundException(string message) : base(message) { }
     }
 }
