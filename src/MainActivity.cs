@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Support.Design.Widget;
 using Android.Support.V4.App;
 using Android.Support.V7.App;
+using Android.Views;
 using aldevo.Fragments;
 
 namespace aldevo
@@ -50,6 +51,20 @@ namespace aldevo
                     LoadFragment(new UserFrg(this), UserFrg.TAG);
                     break;
             }
+        }
+
+        public override bool OnCreateOptionsMenu(IMenu menu)
+        {
+            MenuInflater.Inflate(Resource.Menu.action_menu, menu);
+            return true;
+        }
+
+        /// <summary>The options menu opens the functions hub.</summary>
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item.ItemId == Resource.Id.FUNCTION)
+                StartActivity(new Intent(this, typeof(functionsActivities.UtilityActivity)));
+            return base.OnOptionsItemSelected(item);
         }
 
         private void LoadFragment(Android.Support.V4.App.Fragment fragment, string tag)

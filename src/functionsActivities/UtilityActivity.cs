@@ -38,6 +38,7 @@ namespace aldevo.functionsActivities
             Tile(Resource.Id.TermsCardView, typeof(TermsAndConditions));
             Tile(Resource.Id.cardViewSalesKit, typeof(SalesKit));
             Tile(Resource.Id.cardViewRank, typeof(RankActivity));
+            Tile(Resource.Id.EditProfRelative, typeof(UserProfile));
             Tile(Resource.Id.cardViewRegister, typeof(AgentReg));
             Tile(Resource.Id.btnSync, typeof(Sync));
             Tile(Resource.Id.cardviewInventory, typeof(InventoryActivity.InventoryActivity));
