@@ -169,6 +169,8 @@ namespace aldevo
 
 			public const int Amt = 2131296294;
 
+			public const int Amtident = 2132007000;
+
 			public const int Amttv = 2131296295;
 
 			public const int amttv = 2131296633;
@@ -196,6 +198,8 @@ namespace aldevo
 			public const int async = 2131296640;
 
 			public const int auto = 2131296641;
+
+			public const int avatar = 2132007001;
 
 			public const int b1 = 2131296642;
 
@@ -458,6 +462,10 @@ namespace aldevo
 
 			public const int ContentLinear = 2131296332;
 
+			public const int contentname = 2132007002;
+
+			public const int contentnoti = 2132007003;
+
 			public const int contentPanel = 2131296716;
 
 			public const int content_frame = 2131296717;
@@ -540,11 +548,15 @@ namespace aldevo
 
 			public const int datetimeupload = 2131296735;
 
+			public const int datetimeuploadnoti = 2132007004;
+
 			public const int DateTv = 2131296349;
 
 			public const int DateTxt = 2131296350;
 
 			public const int dateupload = 2131296736;
+
+			public const int dateuploadnoti = 2132007005;
 
 			public const int ddlBank = 2131296737;
 
@@ -808,6 +820,24 @@ namespace aldevo
 
 			public const int HotileClickGeneral = 2131296376;
 
+			public const int hotline_namettv = 2132007006;
+
+			public const int hotline_phbelnoRiarelative = 2132007007;
+
+			public const int hotline_phone_thumbnailImageView = 2132007008;
+
+			public const int hotline_phonenattv = 2132007009;
+
+			public const int hotline_phonenuttv = 2132007010;
+
+			public const int hotline_phonenuwhattv = 2132007011;
+
+			public const int hotline_phonewhattsaprelative = 2132007012;
+
+			public const int hotline_phonewhattv = 2132007013;
+
+			public const int hotline_wtsapp_thumbnailImageView = 2132007014;
+
 			public const int HotlineLstV = 2131296377;
 
 			public const int HotlineNameTxtV = 2131296378;
@@ -823,6 +853,8 @@ namespace aldevo
 			public const int hstate = 2131296842;
 
 			public const int hstates = 2131296843;
+
+			public const int hubnametv = 2132007015;
 
 			public const int hybrid = 2131296844;
 
@@ -958,6 +990,8 @@ namespace aldevo
 
 			public const int largeLabel = 2131296889;
 
+			public const int lcCustomer = 2132007016;
+
 			public const int lcountry = 2131296890;
 
 			public const int left = 2131296891;
@@ -1005,6 +1039,8 @@ namespace aldevo
 			public const int linesarheader = 2131296901;
 
 			public const int listMode = 2131296902;
+
+			public const int listNotificationBk = 2132007017;
 
 			public const int ListviewLinear = 2131296414;
 
@@ -1075,6 +1111,12 @@ namespace aldevo
 			public const int menuagenttype = 2131296921;
 
 			public const int MenueditImge = 2131296426;
+
+			public const int menuhubthumbnailImageView = 2132007018;
+
+			public const int menulistTxt = 2132007019;
+
+			public const int menunametv = 2132007020;
 
 			public const int MenuRelative = 2131296425;
 
@@ -1180,6 +1222,8 @@ namespace aldevo
 
 			public const int normal = 2131296937;
 
+			public const int notCategory = 2132007021;
+
 			public const int NotDetailsTxt = 2131296448;
 
 			public const int NoteLinasear = 2131296454;
@@ -1233,10 +1277,15 @@ namespace aldevo
 			public const int NotLoginLinear = 2131296450;
 
 			public const int notLoginLinear = 2132003115;
+			public const int notSum = 2132007022;
 
 			public const int NotSumTxt = 2131296451;
 
 			public const int NotTime = 2131296452;
+
+			public const int notTime = 2132007023;
+
+			public const int notTitle = 2132007024;
 
 			public const int NotTittleTxt = 2131296453;
 
@@ -1370,6 +1419,7 @@ namespace aldevo
 			public const int Productheader = 2131296491;
 
 			public const int productImage = 2132004014;
+			public const int productid = 2132007025;
 
 			public const int ProductInfoTv = 2131296490;
 
@@ -1753,6 +1803,8 @@ namespace aldevo
 
 			public const int tag_transition_group = 2131297092;
 
+			public const int tAmount = 2132007026;
+
 			public const int TermsCardView = 2131296548;
 
 			public const int TermsDetailsTxtv = 2131296549;
@@ -1797,7 +1849,13 @@ namespace aldevo
 
 			public const int title = 2131297109;
 
+			public const int titlecontent = 2132007027;
+
+			public const int titlecontentName = 2132007028;
+
 			public const int titleDividerNoCustom = 2131297110;
+
+			public const int titlenoti = 2132007029;
 
 			public const int TitleTv = 2131296553;
 
@@ -1841,6 +1899,8 @@ namespace aldevo
 
 			public const int touch_outside = 2131297118;
 
+			public const int tprodname = 2132007030;
+
 			public const int TransactionDateTv = 2131296564;
 
 			public const int TransactionIdTv = 2131296565;
@@ -1864,6 +1924,7 @@ namespace aldevo
 			public const int transition_transform = 2131297124;
 
 			public const int tryAgainBtn1 = 2132003125;
+			public const int tref = 2132007031;
 
 			public const int tv_badge_text = 2131297125;
 
@@ -1906,6 +1967,10 @@ namespace aldevo
 
 			public const int tv_userfragementcompany = 2132001032;
 
+			public const int tvBillName = 2132007032;
+
+			public const int tvcust = 2132007033;
+
 			public const int TxnIDTv = 2131296569;
 
 			public const int TxnTv = 2132004003;
@@ -1939,6 +2004,7 @@ namespace aldevo
 			public const int progressbarbluetooth = 2132006025;
 
 			public const int RetryBtn1 = 2132006020;
+
 
 			public const int up = 2131297141;
 

@@ -39,10 +39,10 @@ namespace aldevo.functionsActivities
             Tile(Resource.Id.TermsCardView, typeof(TermsAndConditions));
             Tile(Resource.Id.cardViewSalesKit, typeof(SalesKit));
             Tile(Resource.Id.cardViewRank, typeof(RankActivity));
+            Tile(Resource.Id.EditProfRelative, typeof(UserProfile));
             Tile(Resource.Id.cardViewRegister, typeof(AgentReg));
             Tile(Resource.Id.btnSync, typeof(Sync));
             Tile(Resource.Id.cardviewInventory, typeof(InventoryActivity.InventoryActivity));
-            Tile(Resource.Id.btnTransaction, typeof(Wallet.Activity.TransactionHistory));
             Tile(Resource.Id.cardViewAgreement, () => new AgrmntDialog().Show(FragmentManager, "AgrmntDialog"));
             Tile(Resource.Id.bankDeitailsbtn, () => new UserBankDetails_Dialog().Show(FragmentManager, "UserBankDetails_Dialog"));
             Tile(Resource.Id.VersionClickRelative, () => new AppUpdateDialog().Show(FragmentManager, "AppUpdateDialog"));

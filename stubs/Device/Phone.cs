@@ -83,9 +83,19 @@ namespace Device
                     if (!Find(a[0]).SelectItem(int.Parse(a[1]))) throw new DeviceError(a[0] + " has no row " + a[1]);
                     break;
                 case "menu":
+                    var act = Host.Top ?? throw new DeviceError("no activity");
+                    if (rest == "up")
+                    {
+                        if (!act.HasUp) throw new DeviceError("no Up on screen");
+                        act.OnOptionsItemSelected(new MenuItem { ItemId = Android.Resource.Id.Home });
+                        break;
+                    }
                     var id = Res.Value("Id", rest) ?? throw new DeviceError("no Resource.Id." + rest);
-                    var nav = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => n.HasItem(id)) ?? throw new DeviceError("no menu item " + rest + " on screen");
-                    nav.Select(id);
+                    var nav = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => n.HasItem(id));
+                    if (nav != null) { nav.Select(id); break; }
+                    var menu = act.OptionsMenu;
+                    act.OnPrepareOptionsMenu(menu);
+                    act.OnOptionsItemSelected(menu.Items.FirstOrDefault(i => i.ItemId == id) ?? throw new DeviceError("no menu item " + rest + " on screen"));
                     break;
                 case "dialog":
                     var button = Host.Dialogs.AsEnumerable().Reverse().SelectMany(d => d.Buttons)
@@ -96,7 +106,8 @@ namespace Device
                 case "back":
                     var top = Host.Dialogs.LastOrDefault();
                     if (top != null) { if (top.Cancelable) top.Dismiss(); }
-                    else (Host.Top ?? throw new DeviceError("no activity")).OnBackPressed();
+                    else if (Host.Top == null) throw new DeviceError("no activity");
+                    else if (!Host.Top.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back))) Host.Top.OnBackPressed();
                     break;
                 case "date":
                     var date = DateTime.ParseExact(rest, "yyyy-MM-dd", null);

@@ -51,6 +51,8 @@ namespace Android.App
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
+        public void RunOnUiThread(Action action) => MainThread.Post(action);
         public MenuInflater MenuInflater => new MenuInflater();
         public Context ApplicationContext => this;
 

@@ -18,6 +18,8 @@ namespace Android.Widget
         public void SetImageResource(int resId) => image = Host.Res.Name("Drawable", resId);
         /// <summary>What the view shows: an image url (Glide) or a drawable's name.</summary>
         internal string Image { set => image = value; }
+        public void SetImageResource(int resId) => image = Host.Res.Name("Mipmap", resId) ?? Host.Res.Name("Drawable", resId) ?? "#" + resId.ToString("x");
+        public void SetImageURI(Android.Net.Uri uri) => image = uri?.ToString();
 
         public override string Describe() => ((image != null ? "image=" + image : "") + " " + base.Describe()).Trim();
     }
