@@ -13,10 +13,7 @@ namespace Android.Graphics
         public static Color LightGray => Rgb(211, 211, 211);
         public static Color Rgb(int red, int green, int blue) => Argb(255, red, green, blue);
         public static Color Argb(int alpha, int red, int green, int blue) => new Color { Value = alpha << 24 | red << 16 | green << 8 | blue };
-        internal int Argb;
-        public static Color Red => new Color { Argb = unchecked((int)0xffff0000) };
-        public static Color Black => new Color { Argb = unchecked((int)0xff000000) };
-        public override string ToString() => Argb switch { unchecked((int)0xffff0000) => "red", unchecked((int)0xff000000) => "black", _ => "#" + Argb.ToString("x8") };
+        public override string ToString() => Value switch { unchecked((int)0xffff0000) => "red", unchecked((int)0xff000000) => "black", _ => "#" + Value.ToString("x8") };
 
         /// <summary>"#RRGGBB" or "#AARRGGBB".</summary>
         public static Color ParseColor(string colorString)

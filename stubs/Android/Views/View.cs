@@ -31,10 +31,8 @@ namespace Android.Views
         public int[] Padding { get; private set; } = new int[4];
         public void SetPadding(int left, int top, int right, int bottom) => Padding = new[] { left, top, right, bottom };
 
-        /// <summary>The background: a colour or a drawable's name.</summary>
-        internal object Background;
-        public void SetBackgroundColor(Android.Graphics.Color color) => Background = color;
-        public void SetBackgroundResource(int resid) => Background = Host.Res.Name("Drawable", resid);
+        public void SetBackgroundResource(int resid) => BackgroundName = Host.Res.Name("Drawable", resid);
+        internal string BackgroundName;
 
         /// <summary>A tap: clickable views raise Click (a disabled one does nothing).</summary>
         public virtual bool PerformClick()

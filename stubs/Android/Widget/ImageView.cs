@@ -15,7 +15,6 @@ namespace Android.Widget
         public void SetScaleType(ScaleType scaleType) => Scale = scaleType;
 
         public void SetImageBitmap(Android.Graphics.Bitmap bm) => image = bm?.ToString();
-        public void SetImageResource(int resId) => image = Host.Res.Name("Drawable", resId);
         /// <summary>What the view shows: an image url (Glide) or a drawable's name.</summary>
         internal string Image { set => image = value; }
         public void SetImageResource(int resId) => image = Host.Res.Name("Mipmap", resId) ?? Host.Res.Name("Drawable", resId) ?? "#" + resId.ToString("x");
