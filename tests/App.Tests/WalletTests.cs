@@ -10,10 +10,7 @@ public class WalletTests : AppTest
     {
         var p = NewPhone();
         p.Start();
-        p.Do("start LoginMainPage");
-        p.Do("type usernameEdit " + code);
-        p.Do("type passowrdEdit " + pass);
-        p.Do("tap LoginBtn");
+        Login(p, code, pass);
         p.Do("start WalletStepOne");
         return p;
     }
@@ -21,9 +18,9 @@ public class WalletTests : AppTest
     [Fact]
     public void StepOne_ShowsBalanceAndTiles_TileOpensStepTwo()
     {
-        using var p = Wallet();
+        using var p = Wallet("A1002", "bravo123");
         var s = p.Do("screen");
-        Assert.Contains("\"RM 500.00\"", s);
+        Assert.Contains("wallet_listItemCPBalance  TextView  \"RM 10.00\"", s);
         Assert.Contains("\"Belnoria Packages - MR\"", s);
         Assert.Contains("\"Mobile Prepaid\"", s);
         s = p.Do("item oRecyclerID 0");
@@ -121,5 +118,18 @@ public class WalletTests : AppTest
         p.Do("type txtamount 10.01");
         var s = p.Do("tap btnSubmit");
         Assert.Contains("Payment is not successful", s);
+    }
+
+    [Fact]
+    public void Pay_MemberWithoutMerchantIds_IsNotAllowed()
+    {
+        using var p = Wallet("M2001", "charlie123");
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 1.00");
+        var s = p.Do("tap btnSubmit");
+        Assert.Contains("You are not allowed to make any purchases", s);
+        Assert.DoesNotContain("dialog", s);
     }
 }
