@@ -1,0 +1,34 @@
+using Xunit;
+
+namespace App.Tests;
+
+public class ListsTests : AppTest
+{
+    /// <summary>Logged in as the member, a tile of the functions hub tapped.</summary>
+    static string FromHub(Device.Phone p, string code, string password, string tile)
+    {
+        p.Start();
+        Login(p, code, password);
+        p.Do("menu FUNCTION");
+        return p.Do("tap " + tile);
+    }
+
+    [Fact]
+    public void InventoryListsTheAgentsSerials_OrSaysThereAreNone()
+    {
+        using (var p = NewPhone())
+        {
+            var s = FromHub(p, "A1001", "alpha123", "cardviewInventory");
+            Assert.StartsWith("InventoryActivity \"Inventory\"", s);
+            Assert.Contains("#0\n      serialnoTv  TextView  \"SN1000001\"\n      created_dtTv  TextView  \"2024-01-05 10:00:00\"\n"
+                + "      modified_dtTv  TextView  \"2024-01-05 10:00:00\"\n      currentagentcodeTv  TextView  \"A1001\"", s);
+            Assert.Contains("serialnoTv  TextView  \"SN1000003\"", s);
+        }
+        using (var p = NewPhone())
+        {
+            var s = FromHub(p, "A1002", "bravo123", "cardviewInventory");
+            Assert.Contains("toast: No item in your inventory", s);
+            Assert.DoesNotContain("serialnoTv", s);
+        }
+    }
+}
