@@ -30,6 +30,7 @@ namespace aldevo.functionsActivities
 
             // One line per tile: its view id and the screen or dialog it opens.
             Tile(Resource.Id.cardViewCatalog, typeof(CatalogActivity));
+            Tile(Resource.Id.cardviewwallet, typeof(Wallet.Activity.WalletStepOne));
             Tile(Resource.Id.cardViewCommission, typeof(Commision));
             Tile(Resource.Id.cardViewIncome, typeof(achievementActivity));
             Tile(Resource.Id.cardViewBonus, typeof(BounceActivity));
@@ -42,6 +43,7 @@ namespace aldevo.functionsActivities
             Tile(Resource.Id.cardViewRegister, typeof(AgentReg));
             Tile(Resource.Id.btnSync, typeof(Sync));
             Tile(Resource.Id.cardviewInventory, typeof(InventoryActivity.InventoryActivity));
+            Tile(Resource.Id.btnTransaction, typeof(Wallet.Activity.TransactionHistory));
             Tile(Resource.Id.cardViewAgreement, () => new AgrmntDialog().Show(FragmentManager, "AgrmntDialog"));
             Tile(Resource.Id.bankDeitailsbtn, () => new UserBankDetails_Dialog().Show(FragmentManager, "UserBankDetails_Dialog"));
             Tile(Resource.Id.VersionClickRelative, () => new AppUpdateDialog().Show(FragmentManager, "AppUpdateDialog"));

@@ -5,10 +5,15 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        internal int Argb;
-        public static Color Red => new Color { Argb = unchecked((int)0xffff0000) };
-        public static Color Black => new Color { Argb = unchecked((int)0xff000000) };
-        public override string ToString() => Argb switch { unchecked((int)0xffff0000) => "red", unchecked((int)0xff000000) => "black", _ => "#" + Argb.ToString("x8") };
+        internal int Value;
+
+        public static Color Black => Rgb(0, 0, 0);
+        public static Color White => Rgb(255, 255, 255);
+        public static Color Red => Rgb(255, 0, 0);
+        public static Color LightGray => Rgb(211, 211, 211);
+        public static Color Rgb(int red, int green, int blue) => Argb(255, red, green, blue);
+        public static Color Argb(int alpha, int red, int green, int blue) => new Color { Value = alpha << 24 | red << 16 | green << 8 | blue };
+        public override string ToString() => Value switch { unchecked((int)0xffff0000) => "red", unchecked((int)0xff000000) => "black", _ => "#" + Value.ToString("x8") };
 
         /// <summary>"#RRGGBB" or "#AARRGGBB".</summary>
         public static Color ParseColor(string colorString)
@@ -16,7 +21,7 @@ namespace Android.Graphics
             var hex = colorString.TrimStart('#');
             if (!colorString.StartsWith("#") || (hex.Length != 6 && hex.Length != 8)) throw new ArgumentException("Unknown color " + colorString);
             var v = Convert.ToUInt32(hex, 16);
-            return new Color { Argb = (int)(hex.Length == 6 ? v | 0xff000000 : v) };
+            return new Color { Value = (int)(hex.Length == 6 ? v | 0xff000000 : v) };
         }
     }
 
@@ -93,5 +98,12 @@ namespace Android.Graphics
                 : d.StartsWith("GIF8"u8) ? "gif" : d.Length > 12 && d.Slice(8, 4).SequenceEqual("WEBP"u8) ? "webp" : null;
             return f == null ? null : new Bitmap { Format = f, Bytes = length };
         }
+    }
+
+    /// <summary>A font read from the app's assets; the stand-ins draw nothing, so only its path is kept.</summary>
+    public class Typeface : Java.Lang.Object
+    {
+        internal string Path;
+        public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) => new Typeface { Path = path };
     }
 }
