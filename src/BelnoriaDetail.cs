@@ -11,11 +11,9 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using aldevo.Adapter;
 using aldevo.functionsActivities;
 using aldevo.Models;
 using aldevo.Util;
-using static Android.Support.V7.Widget.SearchView;
 
 namespace aldevo
 {
@@ -74,6 +72,7 @@ namespace aldevo
             dataModetv = FindViewById<TextView>(Resource.Id.dataModetv);
             expireDaystv = FindViewById<TextView>(Resource.Id.expireDaystv);
             descriptiontv = FindViewById<TextView>(Resource.Id.descriptiontv);
+            amttv = FindViewById<TextView>(Resource.Id.amttv);
             purchase = FindViewById<Button>(Resource.Id.purchasebtn);
 
             dataModetv.Text = dataMode;

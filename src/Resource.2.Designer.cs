@@ -5,7 +5,42 @@ namespace aldevo {
 	
 	public partial class Resource {
 
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f13c980
+			public const int bottom_up = 2132003200;
+		}
+		
+		public partial class Array {
+			
+			// aapt resource value: 0x7f13c981
+			public const int planets_array = 2132003201;
+		}
+		
 		public class Drawable {
+			
+			// aapt resource value: 0x7f13cd6b
+			public const int pay_with_wallet = 2132004203;
+			
+			// aapt resource value: 0x7f13cd68
+			public const int RecyclerBoxRed = 2132004200;
+			
+			// aapt resource value: 0x7f13cd69
+			public const int RecyclerBoxWhite = 2132004201;
+			
+			// aapt resource value: 0x7f13cd6a
+			public const int RedColorButton = 2132004202;
+			
+			// aapt resource value: 0x7f13c982
+			public const int sk_notification_icon = 2132003202;
+			// aapt resource value: 0x7f13cd6c
+			public const int white = 2132004204;
+			
+			// aapt resource value: 0x7f13d498
+			public const int aldevogt3 = 2132006040;
+			
+			// aapt resource value: 0x7f13d499
+			public const int aldevologo = 2132006041;
 			
 			// aapt resource value: 0x7f13c215
 			public const int icon_x = 2132001301;
@@ -166,6 +201,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b001c
 			public const int activity_product = 2131427356;
 			
+			// aapt resource value: 0x7f13c8bc
+			public const int activity_rank = 2132003004;
+			
 			// aapt resource value: 0x7f0b001d
 			public const int activity_redirect = 2131427357;
 			
@@ -180,6 +218,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0021
 			public const int activity_walletnew = 2131427361;
+			
+			// aapt resource value: 0x7f13d475
+			public const int activity_welcome_load = 2132006005;
 			
 			// aapt resource value: 0x7f0b0022
 			public const int adapter4 = 2131427362;
@@ -211,6 +252,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0030
 			public const int AgentResultDialog = 2131427376;
 			
+			// aapt resource value: 0x7f13c8b8
+			public const int AgentUserBankAccount = 2132003000;
+			
 			// aapt resource value: 0x7f0b002b
 			public const int agent_catalog_frg = 2131427371;
 			
@@ -229,8 +273,22 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0031
 			public const int Agrmnt_Dialog = 2131427377;
 			
+			// aapt resource value: 0x7f13c8bd
+			public const int agrmnt_dialog = 2132003005;
+			
 			// aapt resource value: 0x7f0b0032
 			public const int app_bar = 2131427378;
+			
+			// aapt resource value: 0x7f13cd0b
+			public const int cardview_payment = 2132004107;
+			
+			// aapt resource value: 0x7f13c8be
+			public const int catalog = 2132003006;
+			
+			// aapt resource value: 0x7f13d472
+			public const int AppUpdateAlert = 2132006002;
+			// aapt resource value: 0x7f13d8bc
+			public const int app_lv = 2132007100;
 			
 			// aapt resource value: 0x7f0b0033
 			public const int catalog_activity = 2131427379;
@@ -240,6 +298,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0035
 			public const int CategoryModel = 2131427381;
+			
+			// aapt resource value: 0x7f13c8bf
+			public const int commision = 2132003007;
 			
 			// aapt resource value: 0x7f0b0036
 			public const int commission_layout = 2131427382;
@@ -340,6 +401,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0053
 			public const int Functions_Fragment = 2131427411;
 			
+			// aapt resource value: 0x7f13cd0c
+			public const int functions_walletStep3 = 2132004108;
+			
 			// aapt resource value: 0x7f0b0054
 			public const int GridViewItem = 2131427412;
 			
@@ -355,14 +419,37 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0058
 			public const int HotlineDialog = 2131427416;
 			
+			// aapt resource value: 0x7f13c8b9
+			public const int InAppReg = 2132003001;
+			
+			// aapt resource value: 0x7f13c8c0
+			public const int inventory_activity = 2132003008;
+			
+			// aapt resource value: 0x7f13c8c1
+			public const int inventory_detail = 2132003009;
+			
 			// aapt resource value: 0x7f0b0059
 			public const int Inventory_Page = 2131427417;
 			
 			// aapt resource value: 0x7f0b005a
 			public const int InviteMember_Page = 2131427418;
 			
+			// aapt resource value: 0x7f13c8c2
+			public const int itemtxnhistory = 2132003010;
+			// aapt resource value: 0x7f13d8bd
+			public const int latestnotiactitem = 2132007101;
+			
+			// aapt resource value: 0x7f13cd0d
+			public const int itemwalletstep2 = 2132004109;
+			
+			// aapt resource value: 0x7f13cd0e
+			public const int layout_detail_view_v2 = 2132004110;
+			
 			// aapt resource value: 0x7f13c14c
 			public const int LayoutMarketFrg = 2132001100;
+			
+			// aapt resource value: 0x7f13d8be
+			public const int listitems2 = 2132007102;
 			
 			// aapt resource value: 0x7f0b005b
 			public const int Login_Page = 2131427419;
@@ -375,6 +462,12 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b005d
 			public const int menu_dialog = 2131427421;
+			
+			// aapt resource value: 0x7f13d8bf
+			public const int menu_sub_list = 2132007103;
+			
+			// aapt resource value: 0x7f13d8c0
+			public const int menu_sub_list_transparent = 2132007104;
 			
 			// aapt resource value: 0x7f0b005e
 			public const int Model = 2131427422;
@@ -460,6 +553,18 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0079
 			public const int belnoriarow = 2131427449;
 			
+			// aapt resource value: 0x7f13d473
+			public const int latest_notification = 2132006003;
+			
+			// aapt resource value: 0x7f13d476
+			public const int location_updates = 2132006006;
+			
+			// aapt resource value: 0x7f13d471
+			public const int notificationmanagement = 2132006001;
+			
+			// aapt resource value: 0x7f13d470
+			public const int notificationviewerurl = 2132006000;
+			
 			// aapt resource value: 0x7f0b007a
 			public const int Pending_Items_Dialog = 2131427450;
 			
@@ -481,11 +586,28 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0080
 			public const int Rank_Page = 2131427456;
 			
+			// aapt resource value: 0x7f13cd06
+			public const int Recycleview_item_with_icon = 2132004102;
+			
+			// aapt resource value: 0x7f13cd04
+			public const int RecycleView_Single_Belnoria = 2132004100;
+			
+			// aapt resource value: 0x7f13cd05
+			public const int RecycleView_Single_Product = 2132004101;
+			
 			// aapt resource value: 0x7f0b0081
 			public const int RegisterAgent_Page = 2131427457;
 			
 			// aapt resource value: 0x7f0b0082
 			public const int RegisterSuccessful_Page = 2131427458;
+			
+			// aapt resource value: 0x7f13c8c3
+			public const int rwcountry = 2132003011;
+			
+			// aapt resource value: 0x7f13c8ba
+			public const int SalesKit = 2132003002;
+			// aapt resource value: 0x7f13d8c1
+			public const int rowview1 = 2132007105;
 			
 			// aapt resource value: 0x7f0b0083
 			public const int sales_kit = 2131427459;
@@ -502,6 +624,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0087
 			public const int select_dialog_singlechoice_material = 2131427463;
 			
+			// aapt resource value: 0x7f13cd0f
+			public const int selected_services_recycler_cell = 2132004111;
+			
 			// aapt resource value: 0x7f0b0088
 			public const int spinner_dropdown_item = 2131427464;
 			
@@ -510,6 +635,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b008a
 			public const int spinpool_dialog = 2131427466;
+			
+			// aapt resource value: 0x7f13cd10
+			public const int spinpool_layout = 2132004112;
 			
 			// aapt resource value: 0x7f0b008b
 			public const int splash = 2131427467;
@@ -547,6 +675,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0096
 			public const int tooltip = 2131427478;
 			
+			// aapt resource value: 0x7f13c8c4
+			public const int transaction_history = 2132003012;
+			
 			// aapt resource value: 0x7f0b0097
 			public const int Transaction_Page = 2131427479;
 			
@@ -555,6 +686,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0099
 			public const int TransactionHistoryDetails_Page = 2131427481;
+			
+			// aapt resource value: 0x7f13c8c5
+			public const int updateavailablescreen = 2132003013;
 			
 			// aapt resource value: 0x7f0b009a
 			public const int Update_App_ac = 2131427482;
@@ -582,14 +716,23 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b00a1
 			public const int Verification_Page = 2131427489;
 			
+			// aapt resource value: 0x7f13d474
+			public const int verificationscreen = 2132006004;
+			
 			// aapt resource value: 0x7f0b00a2
 			public const int view_tab_button = 2131427490;
+			
+			// aapt resource value: 0x7f13cd0a
+			public const int Wallets_ListItem_CashpoolView2 = 2132004106;
 			
 			// aapt resource value: 0x7f0b00a3
 			public const int WalletSelectedServices = 2131427491;
 			
 			// aapt resource value: 0x7f0b00a4
 			public const int WalletStepOne = 2131427492;
+			
+			// aapt resource value: 0x7f13cd07
+			public const int WalletStepSelectedServices = 2132004103;
 			
 			// aapt resource value: 0x7f0b00a5
 			public const int WalletStepThree = 2131427493;
@@ -600,8 +743,23 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b00a7
 			public const int WalletStepTwo = 2131427495;
 			
+			// aapt resource value: 0x7f13cd09
+			public const int WalletStepTwo_layout = 2132004105;
+			
+			// aapt resource value: 0x7f13cd08
+			public const int WalletStepTwoAdpByPlanType = 2132004104;
+			
+			// aapt resource value: 0x7f13cd11
+			public const int walletsteptwoOne = 2132004113;
+			
 			// aapt resource value: 0x7f0b00a8
 			public const int WalletStepTwoPrepaid2 = 2131427496;
+			
+			// aapt resource value: 0x7f13cd12
+			public const int walletsteptwoTwo = 2132004114;
+			
+			// aapt resource value: 0x7f13c8bb
+			public const int Webview_Activity = 2132003003;
 			
 			// aapt resource value: 0x7f0b00a9
 			public const int ZxingOverlay = 2131427497;

@@ -169,11 +169,17 @@ namespace aldevo
 
 			public const int Amt = 2131296294;
 
+			public const int Amtident = 2132007000;
+
 			public const int Amttv = 2131296295;
 
 			public const int amttv = 2131296633;
 
+			public const int amttxt = 2132003101;
+
 			public const int animationTxtV = 2131296634;
+
+			public const int animation_import = 2132003102;
 
 			public const int animation_view = 2131296635;
 
@@ -193,6 +199,8 @@ namespace aldevo
 
 			public const int auto = 2131296641;
 
+			public const int avatar = 2132007001;
+
 			public const int b1 = 2131296642;
 
 			public const int b2 = 2131296643;
@@ -206,6 +214,8 @@ namespace aldevo
 			public const int b5 = 2131296647;
 
 			public const int b58 = 2131296648;
+
+			public const int backdrop = 2132004004;
 
 			public const int badge = 2131296649;
 
@@ -229,8 +239,11 @@ namespace aldevo
 
 			public const int bottom = 2131296658;
 
+			public const int bottomNavigation = 2132003103;
+
 			public const int bottom_navigation = 2131296659;
 
+			public const int bpRecycler = 2132004033;
 			public const int Btn_ActivationCode = 2132000001;
 
 			public const int btnAgent = 2131296660;
@@ -257,12 +270,14 @@ namespace aldevo
 
 			public const int btnpurchase = 2131296675;
 
+			public const int btnRetry = 2132004005;
 			public const int btnReLoadBeliMium = 2132001004;
 
 			public const int btnsave = 2131296676;
 
 			public const int BtnShare = 2131296298;
 
+			public const int btnSubmit = 2132004006;
 			public const int btnshare = 2132001007;
 
 			public const int btnShare2 = 2132001005;
@@ -309,6 +324,10 @@ namespace aldevo
 
 			public const int cancel_action = 2131296681;
 
+			public const int cardViewAgreement = 2132003104;
+
+			public const int cardViewBonus = 2132003105;
+
 			public const int cardViewCatalog = 2131296685;
 
 			public const int cardViewCommission = 2131296686;
@@ -327,7 +346,11 @@ namespace aldevo
 
 			public const int cardviewPos = 2131296693;
 
+			public const int cardViewRank = 2132003106;
+
 			public const int cardViewRegister = 2131296689;
+
+			public const int cardViewSalesKit = 2132003107;
 
 			public const int cardviewwallet = 2131296694;
 
@@ -439,6 +462,10 @@ namespace aldevo
 
 			public const int ContentLinear = 2131296332;
 
+			public const int contentname = 2132007002;
+
+			public const int contentnoti = 2132007003;
+
 			public const int contentPanel = 2131296716;
 
 			public const int content_frame = 2131296717;
@@ -447,15 +474,23 @@ namespace aldevo
 
 			public const int CountImageIv = 2131296333;
 
+			public const int countrytext = 2132003108;
+
+			public const int cpbalance = 2132004032;
+
 			public const int cpBalanceTv = 2131296719;
 
 			public const int cpBalanceTxt = 2131296720;
+
+			public const int created_dtTv = 2132003109;
 
 			public const int creativeWebView = 2132001013;
 
 			public const int CTRL = 2131296301;
 
 			public const int currencyheader = 2131296721;
+
+			public const int currentagentcodeTv = 2132003110;
 
 			public const int Custcmageicon = 2131296336;
 
@@ -513,11 +548,15 @@ namespace aldevo
 
 			public const int datetimeupload = 2131296735;
 
+			public const int datetimeuploadnoti = 2132007004;
+
 			public const int DateTv = 2131296349;
 
 			public const int DateTxt = 2131296350;
 
 			public const int dateupload = 2131296736;
+
+			public const int dateuploadnoti = 2132007005;
 
 			public const int ddlBank = 2131296737;
 
@@ -614,6 +653,8 @@ namespace aldevo
 			public const int errormsgTxtV = 2131296787;
 
 			public const int errorpassword = 2131296788;
+
+			public const int etAccount = 2132004007;
 
 			public const int etmsisdn = 2131296791;
 
@@ -731,6 +772,8 @@ namespace aldevo
 
 			public const int hCountry = 2131296817;
 
+			public const int header = 2132004008;
+
 			public const int header1 = 2131296829;
 
 			public const int header2 = 2131296830;
@@ -777,6 +820,24 @@ namespace aldevo
 
 			public const int HotileClickGeneral = 2131296376;
 
+			public const int hotline_namettv = 2132007006;
+
+			public const int hotline_phbelnoRiarelative = 2132007007;
+
+			public const int hotline_phone_thumbnailImageView = 2132007008;
+
+			public const int hotline_phonenattv = 2132007009;
+
+			public const int hotline_phonenuttv = 2132007010;
+
+			public const int hotline_phonenuwhattv = 2132007011;
+
+			public const int hotline_phonewhattsaprelative = 2132007012;
+
+			public const int hotline_phonewhattv = 2132007013;
+
+			public const int hotline_wtsapp_thumbnailImageView = 2132007014;
+
 			public const int HotlineLstV = 2131296377;
 
 			public const int HotlineNameTxtV = 2131296378;
@@ -792,6 +853,8 @@ namespace aldevo
 			public const int hstate = 2131296842;
 
 			public const int hstates = 2131296843;
+
+			public const int hubnametv = 2132007015;
 
 			public const int hybrid = 2131296844;
 
@@ -809,6 +872,8 @@ namespace aldevo
 
 			public const int ImageAgent = 2131296380;
 
+			public const int imageimg = 2132004010;
+
 			public const int imagePost = 2131296851;
 
 			public const int imageView1 = 2131296852;
@@ -821,9 +886,15 @@ namespace aldevo
 
 			public const int imageview_t3 = 2131296856;
 
+			public const int imageVRC = 2132004009;
+
 			public const int img = 2131296857;
 
 			public const int imgalert = 2131296858;
+
+			public const int imge = 2132004012;
+
+			public const int imgSave = 2132004011;
 
 			public const int incomeImageicon = 2131296859;
 
@@ -919,6 +990,8 @@ namespace aldevo
 
 			public const int largeLabel = 2131296889;
 
+			public const int lcCustomer = 2132007016;
+
 			public const int lcountry = 2131296890;
 
 			public const int left = 2131296891;
@@ -966,6 +1039,8 @@ namespace aldevo
 			public const int linesarheader = 2131296901;
 
 			public const int listMode = 2131296902;
+
+			public const int listNotificationBk = 2132007017;
 
 			public const int ListviewLinear = 2131296414;
 
@@ -1037,6 +1112,12 @@ namespace aldevo
 
 			public const int MenueditImge = 2131296426;
 
+			public const int menuhubthumbnailImageView = 2132007018;
+
+			public const int menulistTxt = 2132007019;
+
+			public const int menunametv = 2132007020;
+
 			public const int MenuRelative = 2131296425;
 
 			public const int menu_1Buy = 2131296917;
@@ -1055,7 +1136,11 @@ namespace aldevo
 
 			public const int middle = 2131296923;
 
+			public const int MinBottomBtn = 2132003100;
+
 			public const int mini = 2131296924;
+
+			public const int modified_dtTv = 2132003111;
 
 			public const int mRecylcerID = 2131296908;
 
@@ -1077,9 +1162,13 @@ namespace aldevo
 
 			public const int nameTextView = 2131296926;
 
+			public const int nameTv = 2132003112;
+
 			public const int nameTxt = 2131296927;
 
 			public const int nameTxt1 = 2131296928;
+
+			public const int navigation = 2132003113;
 
 			public const int navigation_header_container = 2131296929;
 
@@ -1133,6 +1222,8 @@ namespace aldevo
 
 			public const int normal = 2131296937;
 
+			public const int notCategory = 2132007021;
+
 			public const int NotDetailsTxt = 2131296448;
 
 			public const int NoteLinasear = 2131296454;
@@ -1146,6 +1237,8 @@ namespace aldevo
 			public const int NotiClickRelative = 2131296457;
 
 			public const int NotIconImg = 2131296449;
+
+			public const int notIconImg = 2132003114;
 
 			public const int NotiDescETxt = 2131296458;
 
@@ -1183,9 +1276,16 @@ namespace aldevo
 
 			public const int NotLoginLinear = 2131296450;
 
+			public const int notLoginLinear = 2132003115;
+			public const int notSum = 2132007022;
+
 			public const int NotSumTxt = 2131296451;
 
 			public const int NotTime = 2131296452;
+
+			public const int notTime = 2132007023;
+
+			public const int notTitle = 2132007024;
 
 			public const int NotTittleTxt = 2131296453;
 
@@ -1213,6 +1313,7 @@ namespace aldevo
 
 			public const int optionIv = 2131296947;
 
+			public const int oRecyclerID = 2132004035;
 			public const int option_iv = 2132001025;
 
 			public const int orLinear = 2131296948;
@@ -1263,6 +1364,8 @@ namespace aldevo
 
 			public const int planRenewal = 2131296961;
 
+			public const int planRenewalKHA = 2132004013;
+
 			public const int planrenewaltv = 2131296963;
 
 			public const int planType = 2131296962;
@@ -1293,7 +1396,11 @@ namespace aldevo
 
 			public const int prodcodetv = 2131296970;
 
+			public const int prodcodetxt = 2132003116;
+
 			public const int proddesctv = 2131296971;
+
+			public const int proddesctxt = 2132003117;
 
 			public const int prodname = 2131296972;
 
@@ -1303,17 +1410,24 @@ namespace aldevo
 
 			public const int prodsubcodetv = 2131296975;
 
+			public const int prodsubcodetxt = 2132003118;
+
 			public const int product = 2131296976;
 
 			public const int productBuyTv = 2131296977;
 
 			public const int Productheader = 2131296491;
 
+			public const int productImage = 2132004014;
+			public const int productid = 2132007025;
+
 			public const int ProductInfoTv = 2131296490;
 
 			public const int productSellTv = 2131296978;
 
 			public const int producttv = 2131296979;
+
+			public const int productTxt = 2132003119;
 
 			public const int profileDobTV = 2131296980;
 
@@ -1351,6 +1465,10 @@ namespace aldevo
 
 			public const int progress_horizontal = 2131296992;
 
+			public const int prRecycler = 2132004034;
+
+			public const int purchasebtn = 2132004015;
+
 			public const int r1 = 2131296993;
 
 			public const int radio = 2131296994;
@@ -1377,9 +1495,17 @@ namespace aldevo
 
 			public const int rb_data = 2131297004;
 
+			public const int rb_type = 2132004016;
+
+			public const int rc = 2132003120;
+
 			public const int receiptnoTxtV = 2131297005;
 
+			public const int recycle_box_name = 2132004017;
+
 			public const int RecyclerID = 2131296498;
+
+			public const int recyclerview = 2132003121;
 
 			public const int redirect = 2131297006;
 
@@ -1413,7 +1539,11 @@ namespace aldevo
 
 			public const int relativeLayout1 = 2131297011;
 
+			public const int RelativeLayout1 = 2132004000;
+
 			public const int relbene = 2131297012;
+
+			public const int relImg = 2132004018;
 
 			public const int RemarksEdit = 2131296505;
 
@@ -1529,6 +1659,8 @@ namespace aldevo
 
 			public const int select_dialog_listview = 2131297049;
 
+			public const int SelectBankRecycler = 2132004001;
+
 			public const int SellBtn = 2131296526;
 
 			public const int SellBuyTv = 2131296527;
@@ -1536,6 +1668,8 @@ namespace aldevo
 			public const int SendNotiBtn = 2131296528;
 
 			public const int sendverifybt = 2131297050;
+
+			public const int serialnoTv = 2132003122;
 
 			public const int SHIFT = 2131296514;
 
@@ -1564,6 +1698,8 @@ namespace aldevo
 			public const int spCity = 2131297060;
 
 			public const int spinner = 2131297062;
+
+			public const int spinner1 = 2132003123;
 
 			public const int split_action_bar = 2131297063;
 
@@ -1604,6 +1740,8 @@ namespace aldevo
 			public const int strong = 2131297070;
 
 			public const int subcategory = 2131297071;
+
+			public const int subCategory = 2132004019;
 
 			public const int subcategoryheader = 2131297072;
 
@@ -1665,6 +1803,8 @@ namespace aldevo
 
 			public const int tag_transition_group = 2131297092;
 
+			public const int tAmount = 2132007026;
+
 			public const int TermsCardView = 2131296548;
 
 			public const int TermsDetailsTxtv = 2131296549;
@@ -1709,7 +1849,13 @@ namespace aldevo
 
 			public const int title = 2131297109;
 
+			public const int titlecontent = 2132007027;
+
+			public const int titlecontentName = 2132007028;
+
 			public const int titleDividerNoCustom = 2131297110;
+
+			public const int titlenoti = 2132007029;
 
 			public const int TitleTv = 2131296553;
 
@@ -1729,6 +1875,8 @@ namespace aldevo
 
 			public const int toolbar = 2131297112;
 
+			public const int toolbar1 = 2132003124;
+
 			public const int toolbarName = 2131297113;
 
 			public const int toolbar_title = 2131297114;
@@ -1736,6 +1884,8 @@ namespace aldevo
 			public const int top = 2131297115;
 
 			public const int TopBKLinear = 2131296560;
+
+			public const int TopBKLinearLayout = 2132004002;
 
 			public const int topPanel = 2131297116;
 
@@ -1748,6 +1898,8 @@ namespace aldevo
 			public const int TotalTv = 2131296563;
 
 			public const int touch_outside = 2131297118;
+
+			public const int tprodname = 2132007030;
 
 			public const int TransactionDateTv = 2131296564;
 
@@ -1770,6 +1922,9 @@ namespace aldevo
 			public const int transition_scene_layoutid_cache = 2131297123;
 
 			public const int transition_transform = 2131297124;
+
+			public const int tryAgainBtn1 = 2132003125;
+			public const int tref = 2132007031;
 
 			public const int tv_badge_text = 2131297125;
 
@@ -1797,11 +1952,38 @@ namespace aldevo
 
 			public const int tv_submessage = 2131297136;
 
+			public const int tvcategory = 2132004020;
+
+			public const int tvprodcode = 2132004021;
+
+			public const int tvproddesc = 2132004022;
+
+			public const int tvprodsubcode = 2132004023;
+
+			public const int tvproduct = 2132004024;
+
+			public const int tvsubcatergory = 2132004025;
 			public const int tvMemberCode = 2132002002;
 
 			public const int tv_userfragementcompany = 2132001032;
 
+			public const int tvBillName = 2132007032;
+
+			public const int tvcust = 2132007033;
+
 			public const int TxnIDTv = 2131296569;
+
+			public const int TxnTv = 2132004003;
+
+			public const int txt_recharge_interval_id = 2132004026;
+
+			public const int txt_recharge_interval_name = 2132004027;
+
+			public const int txt_recharge_kms = 2132004028;
+
+			public const int txt_recharge_validity = 2132004029;
+
+			public const int txtamount = 2132004030;
 
 			public const int txtResult = 2131297137;
 
@@ -1811,7 +1993,22 @@ namespace aldevo
 
 			public const int aldevoheader = 2131297140;
 
+			public const int button_redirect = 2132006021;
+
+			public const int closeBtn = 2132006022;
+
+			public const int codeET = 2132006023;
+
+			public const int menu_trash = 2132006024;
+
+			public const int progressbarbluetooth = 2132006025;
+
+			public const int RetryBtn1 = 2132006020;
+
+
 			public const int up = 2131297141;
+
+			public const int updateBtn = 2132006026;
 
 			public const int UploadBtn = 2131296570;
 
@@ -1867,13 +2064,25 @@ namespace aldevo
 
 			public const int vSep1 = 2131297145;
 
+			public const int wallet_listItemCPBalance = 2132004031;
+
 			public const int weak = 2131297151;
+
+			public const int web = 2132003128;
+
+			public const int webView = 2132003129;
+
+			public const int webview = 2132003131;
 
 			public const int WebviewMain = 2131296588;
 
 			public const int webviewMain = 2131297153;
 
+			public const int webViewMain = 2132003130;
+
 			public const int web_view = 2131297152;
+
+			public const int Webview = 2132006027;
 
 			public const int wide = 2131297154;
 
@@ -1886,6 +2095,10 @@ namespace aldevo
 			public const int WtsappRelative = 2131296590;
 
 			public const int wv_web = 2131297157;
+
+			public const int w_ConnectionLinear = 2132003126;
+
+			public const int w_ConnectionLinear1 = 2132003127;
 		}
 	}
 }

@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using System.IO;
 using System.Net.Http;
 using RestSharp;
-using Com.Google.ZXing.Client.Android;
 using static Android.Support.V7.Widget.RecyclerView;
 using Android.Support.Design.Widget;
 using ZXing.Mobile;
@@ -90,7 +89,7 @@ namespace aldevo
             ContactEmail = intent.GetStringExtra("ContactEmail");
 
             sendverifybt = FindViewById<FloatingActionButton>(Resource.Id.sendverifybt);
-            sendverifybt.Click += Sendverifybt_Click1;
+            sendverifybt.Click += Sendverifybt_Click;
             
 
         }
@@ -256,7 +255,7 @@ namespace aldevo
             };
 
             HttpClient client = new HttpClient();
-            var uri = new Uri("https://members.example/aldevo_ws/api/Registeration/VerifyCode");
+            var uri = new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/aldevo_ws/api/Registeration/VerifyCode"));
             var SlotListJson = JsonConvert.SerializeObject(MemberRegister);
             var responsePost = await client.PostAsync(uri, new StringContent(SlotListJson, System.Text.Encoding.UTF8, "application/json"));
             var json = Newtonsoft.Json.JsonConvert.DeserializeObject<VerifyCodeMdl>(await responsePost.Content.ReadAsStringAsync());
@@ -304,7 +303,7 @@ namespace aldevo
             };
 
             HttpClient client = new HttpClient();
-            var uri = new Uri("https://members.example/aldevo_ws/api/Registeration/RegisterAgent");
+            var uri = new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/aldevo_ws/api/Registeration/RegisterAgent"));
             var SlotListJson = JsonConvert.SerializeObject(registerAgent);
             var responsePost = await client.PostAsync(uri, new StringContent(SlotListJson, System.Text.Encoding.UTF8, "application/json"));
             var json = Newtonsoft.Json.JsonConvert.DeserializeObject<RegisterAgent>(await responsePost.Content.ReadAsStringAsync());

@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Preferences;
 using Android.Runtime;
-using Android.Support.V4.View;
 using Android.Support.V4.Widget;
 using Android.Support.V7.App;
 using Android.Support.V7.Widget;
@@ -14,7 +13,6 @@ using Android.Webkit;
 using Android.Widget;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
-using aldevo.Helper;
 using aldevo.Sqlite;
 
 namespace aldevo.functionsActivities
@@ -59,6 +57,7 @@ namespace aldevo.functionsActivities
 
             WebviewMain = FindViewById<WebView>(Resource.Id.webViewMain);
 
+            webViewClient = new MyWebViewClient(this);
             WebviewMain.SetWebViewClient(webViewClient);
 
             WebviewMain.Settings.JavaScriptEnabled = true;

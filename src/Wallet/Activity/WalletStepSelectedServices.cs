@@ -13,7 +13,6 @@ using Android.Preferences;
 using Android.Support.Design.Widget;
 using Android.Support.V7.App;
 using Android.Text;
-using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 
@@ -33,14 +32,13 @@ using ZXing.Net.Mobile.Android;
 
 using Newtonsoft.Json;
 
-using static Android.Widget.AdapterView;
 
 using Android.Support.V7.Widget;
 
 using Android.Util;
 
 using Plugin.Connectivity;
-using Android.Gms.Tasks;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 
 namespace aldevo.Wallet.Activity
@@ -71,7 +69,7 @@ namespace aldevo.Wallet.Activity
         public static string tname;
         public static string tdeno;
 
-        BillPaymentAdapter bpadapter;
+        Wallet.Adapter.BillPaymentAdapter bpadapter;
         PrepaidReloadAdapter pradapter;
 
         OtherAdapter oadapter;
@@ -292,7 +290,7 @@ namespace aldevo.Wallet.Activity
 
                         // The bill adapter is attached only when there is more than one product.
                         // With zero or one product the grid stays empty.
-                        if (mdl.lst.Count > 1)
+                        if (mdl.lst.Count > 0)
                         {
                             bpAdapter = new WalletStepTwoAdapter(this, category, subcategory, mdl.lst);
                             ocRecyclerID.SetAdapter(bpAdapter);
@@ -430,7 +428,7 @@ namespace aldevo.Wallet.Activity
             }
 
             string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaPackages?planType=" + planType;
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -484,7 +482,7 @@ namespace aldevo.Wallet.Activity
             rb_call.SetTextColor(Color.White);
 
             string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaAirTimePackages";
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -530,7 +528,7 @@ namespace aldevo.Wallet.Activity
             // category and subcategory are appended without URL encoding. A value containing
             // spaces or "&" is sent as it stands.
             string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetBillOnly?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -714,7 +712,7 @@ namespace aldevo.Wallet.Activity
         public MainMdlWallet GetOtherThanBill(string category, string subcategory)
         {
             string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetOtherthanBill?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = new HttpWebRequest(new Uri(st2));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -822,7 +820,7 @@ namespace aldevo.Wallet.Activity
         /// </summary>
         public bool GetDonorMID()
         {
-            HttpWebRequest request = new HttpWebRequest(new Uri("https://aldevo.com.my/aldevo_ws/api/Spinpool/GetDonorMID"));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api("https://aldevo.com.my/aldevo_ws/api/Spinpool/GetDonorMID")));
 
             request.ContentType = "text/html";
             request.Method = "GET";

@@ -13,10 +13,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using aldevo.Adapters;
-using aldevo.Helpers;
 using aldevo.Models;
 using aldevo.Sqlite;
-using aldevo.WSHandler;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity
 {
@@ -79,6 +78,8 @@ namespace aldevo.Wallet.Activity
             base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.walletsteptwoOne);
+            category = Intent.Extras.GetString("category", "");
+            subcategory = Intent.Extras.GetString("subcategory", "");
             progress = new Android.App.ProgressDialog(this);
             progress.SetCancelable(false);
             rootView = FindViewById(Android.Resource.Id.Content);
@@ -100,6 +101,10 @@ namespace aldevo.Wallet.Activity
             if (CrossConnectivity.Current.IsConnected)
             {
                 mdl = GetOnePayProductMobilePrepaidByProdDesc();
+                rc = FindViewById<RecyclerView>(Resource.Id.rc);
+                rc.SetLayoutManager(new GridLayoutManager(this, 2));
+                adapter = new WalletStepTwoAdapter(this, category, subcategory, JsonConvert.DeserializeObject<List<MdlWallet>>(JsonConvert.SerializeObject(mdl.lst)));
+                rc.SetAdapter(adapter);
             }
         }
         /// <summary>
@@ -119,7 +124,7 @@ namespace aldevo.Wallet.Activity
         {
             // Query values are joined into the URL without URL encoding, so a value containing '&'
             // or '=' changes the query.
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOnePayProductMobilePrepaid?category=" + category + "&subcategory=" + subcategory));
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(Api("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOnePayProductMobilePrepaid?category=" + category + "&subcategory=" + subcategory)));
             request.ContentType = "text/html";
             request.Method = "GET";
             // HttpWebRequest.Timeout is in milliseconds: 50000000 ms is about 13.9 hours.

@@ -11,10 +11,9 @@ using Plugin.Connectivity;
 using System.IO;
 using System.Net;
 using aldevo.Adapters;
-using aldevo.Helpers;
 using aldevo.Models;
 using aldevo.Sqlite;
-using aldevo.WSHandler;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity
 {
@@ -66,9 +65,6 @@ namespace aldevo.Wallet.Activity
             toolbar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
             SetSupportActionBar(toolbar);
             SupportActionBar.Title = "";
-            // This runs before the extras are read further down, so the label shows the value
-            // product holds at this point.
-            FindViewById<TextView>(Resource.Id.productTxt).Text = product;
             // Set the back arrow
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
             SupportActionBar.SetDisplayShowHomeEnabled(true);
@@ -89,6 +85,7 @@ namespace aldevo.Wallet.Activity
                 category = Intent.Extras.GetString("category", "");
                 subcategory = Intent.Extras.GetString("subcategory", "");
                 product = Intent.Extras.GetString("product", "");
+                FindViewById<TextView>(Resource.Id.productTxt).Text = product;
                 // Order matters: GetOnePayByProdDesc reads the subcategory and product fields, so
                 // they must be assigned first. Both calls write mdl1, so after a successful
                 // GetAllProducts, mdl1 and mdl hold the same object.
@@ -106,6 +103,8 @@ namespace aldevo.Wallet.Activity
                         rc.SetLayoutManager(layout);
                         // Item changes must not resize the RecyclerView itself.
                         rc.HasFixedSize = true;
+                        adapter = new WalletStepTwoAdpByProdDesc(this, category, subcategory, product, mdl.lst);
+                        rc.SetAdapter(adapter);
                     }
                     catch (System.Exception)
                     {
@@ -118,7 +117,7 @@ namespace aldevo.Wallet.Activity
         /// </summary>
         private MainMdlWallet GetAllProducts(string category, string subcategory, string product)
         {
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOtherthanBillList?category=" + category + "&subcategory=" + subcategory + "&product=" + product));
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOtherthanBillList?category=" + category + "&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
             // Timeout is in milliseconds: 50000000 ms is about 13.9 hours.
@@ -169,7 +168,7 @@ namespace aldevo.Wallet.Activity
         {
             // Category is fixed to "Prepaid Reload". System.Uri escapes the space as %20 when the
             // request is sent.
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product));
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 50000000;

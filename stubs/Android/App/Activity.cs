@@ -32,6 +32,7 @@ namespace Android.App
         internal bool Started, Resumed;
 
         public Intent Intent { get; set; }
+        public Window Window { get; } = new Window();
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
         public string Title { get => title ??= GetType().GetCustomAttribute<ActivityAttribute>()?.Label ?? GetType().Name; set => title = value; }
@@ -47,11 +48,34 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
         public virtual void OnBackPressed() => Finish();
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
+        public void RunOnUiThread(Action action) => MainThread.Post(action);
+        public MenuInflater MenuInflater => new MenuInflater();
+        public Context ApplicationContext => this;
+
+        FragmentManager fragmentManager;
+        public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager(this);
+        Menu optionsMenu;
+
+        /// <summary>The options menu the activity made (the device's `menu ID` picks an item of it).</summary>
+        internal Menu OptionsMenu
+        {
+            get
+            {
+                if (optionsMenu == null) { optionsMenu = new Menu(); if (!OnCreateOptionsMenu(optionsMenu)) optionsMenu.Items.Clear(); }
+                return optionsMenu;
+            }
+        }
+
+        /// <summary>Whether the action bar shows Up (the device's `menu up`).</summary>
+        internal virtual bool HasUp => false;
 
         public void SetContentView(int layoutResID) => Content = Res.Inflate(this, layoutResID);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
-        public View FindViewById(int id) => Content?.FindViewById(id);
+        public View FindViewById(int id) => id == Android.Resource.Id.Content ? Content : Content?.FindViewById(id);
 
         public void Finish() { IsFinishing = true; Host.Host.Finish(this); }
         public void StartActivityForResult(Intent intent, int requestCode) => Host.Host.StartActivity(this, intent, requestCode);
@@ -66,6 +90,7 @@ namespace Android.App
         internal virtual void PerformDestroy()
         {
             if (IsDestroyed) return;
+            fragmentManager?.RemoveAll();
             PerformPause();
             PerformStop();
             IsDestroyed = true;

@@ -6,9 +6,10 @@ namespace Android.Content
 {
     public abstract class Context : Java.Lang.Object
     {
-        public const string ClipboardService = "clipboard";
+        public const string ClipboardService = "clipboard", DownloadService = "download";
 
         public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
+        public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
         public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
         public ContentResolver ContentResolver { get; } = new ContentResolver();
         public string PackageName => Host.Host.PackageName;
@@ -19,12 +20,14 @@ namespace Android.Content
         public Java.Lang.Object GetSystemService(string name) => name switch
         {
             ClipboardService => new ClipboardManager(),
+            DownloadService => new Android.App.DownloadManager(),
             _ => throw new System.NotSupportedException("stand-in has no system service " + name),
         };
 
         public string GetString(int resId) => Resources.GetString(resId);
 
         public virtual void StartActivity(Intent intent) => Host.Host.StartActivity(this, intent);
+        public void SendBroadcast(Intent intent) => Host.Host.SendBroadcast(intent);
 
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPrefs.Get(name);
     }

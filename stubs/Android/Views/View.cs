@@ -27,6 +27,13 @@ namespace Android.Views
 
         public event EventHandler Click;
 
+        public Java.Lang.Object LayoutParameters { get; set; }
+        public int[] Padding { get; private set; } = new int[4];
+        public void SetPadding(int left, int top, int right, int bottom) => Padding = new[] { left, top, right, bottom };
+
+        public void SetBackgroundResource(int resid) => BackgroundName = Host.Res.Name("Drawable", resid);
+        internal string BackgroundName;
+
         /// <summary>A tap: clickable views raise Click (a disabled one does nothing).</summary>
         public virtual bool PerformClick()
         {
@@ -36,6 +43,9 @@ namespace Android.Views
         }
 
         public void PlaySoundEffect(SoundEffects soundConstant) { }
+
+        internal Android.Graphics.Color? Background;
+        public void SetBackgroundColor(Android.Graphics.Color color) => Background = color;
 
         public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
 
@@ -56,7 +66,7 @@ namespace Android.Views
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
         /// <summary>The state the device prints after the view's id and type.</summary>
-        public virtual string Describe() => Enabled ? "" : "disabled";
+        public virtual string Describe() => ((Enabled ? "" : "disabled") + (Background is { } c ? " bg=" + c : "")).Trim();
 
         /// <summary>Lists (ListView, GridView, Spinner, RecyclerView) show their children as rows #0, #1...</summary>
         internal virtual bool ListsRows => false;
@@ -111,7 +121,7 @@ namespace Android.Views
     }
 
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 0x2000000 }
+    public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 0x2000000, OutsideInset = 0x3000000 }
     public enum LayerType { None = 0, Software = 1, Hardware = 2 }
     public enum SoundEffects { Click = 0 }
 
