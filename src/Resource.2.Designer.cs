@@ -204,6 +204,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b002e
 			public const int Agent_Items_Adapter = 2131427374;
 			
+			// aapt resource value: 0x7f13d0f2
+			public const int agent_list_items = 2132005106;
+			
 			// aapt resource value: 0x7f0b002f
 			public const int Agent_scan_item = 2131427375;
 			
@@ -224,6 +227,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0036
 			public const int commission_layout = 2131427382;
+			
+			// aapt resource value: 0x7f13d0ec
+			public const int CustomerFrgLayout = 2132005100;
 			
 			// aapt resource value: 0x7f0b0037
 			public const int customer_frg_layout = 2131427383;
@@ -278,6 +284,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0048
 			public const int detail_layout = 2131427400;
+			
+			// aapt resource value: 0x7f13d0f3
+			public const int dialog_nondig_result_layout = 2132005107;
 			
 			// aapt resource value: 0x7f0b0049
 			public const int dialog_sign_up = 2131427401;
@@ -429,6 +438,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b007a
 			public const int Pending_Items_Dialog = 2131427450;
 			
+			// aapt resource value: 0x7f13d0ed
+			public const int Pending_Items_Layout = 2132005101;
+			
 			// aapt resource value: 0x7f0b007b
 			public const int POS_Page = 2131427451;
 			
@@ -453,11 +465,26 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0082
 			public const int RegisterSuccessful_Page = 2131427458;
 			
+			// aapt resource value: 0x7f13d0f4
+			public const int result_popup_dialog = 2132005108;
+			
+			// aapt resource value: 0x7f13d0f5
+			public const int rowview_itemAvaiable = 2132005109;
+			
 			// aapt resource value: 0x7f0b0083
 			public const int sales_kit = 2131427459;
 			
+			// aapt resource value: 0x7f13d0ee
+			public const int ScanItem = 2132005102;
+			
 			// aapt resource value: 0x7f0b0084
 			public const int ScanItem_Page = 2131427460;
+			
+			// aapt resource value: 0x7f13d0ef
+			public const int ScanQrAgentFrg = 2132005103;
+			
+			// aapt resource value: 0x7f13d0f0
+			public const int ScanQrAgentFrg_2 = 2132005104;
 			
 			// aapt resource value: 0x7f0b0085
 			public const int select_dialog_item_material = 2131427461;
@@ -497,6 +524,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0091
 			public const int support_simple_spinner_dropdown_item = 2131427473;
+			
+			// aapt resource value: 0x7f13d0f1
+			public const int SyncItemsLayout = 2132005105;
 			
 			// aapt resource value: 0x7f0b0092
 			public const int sync_Items_Dialog = 2131427474;
@@ -575,6 +605,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b00ab
 			public const int zxingscannerfragmentlayout = 2131427499;
+			
+			// aapt resource value: 0x7f13d0f6
+			public const int zxing_custom_overlay = 2132005110;
 			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();

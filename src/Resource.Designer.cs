@@ -123,6 +123,8 @@ namespace aldevo
 
 			public const int agentmenutext = 2131296626;
 
+			public const int AgentName = 2132005000;
+
 			public const int AgentNameEdit = 2131296280;
 
 			public const int AgentNameTxtV = 2131296281;
@@ -174,6 +176,8 @@ namespace aldevo
 			public const int amttv = 2131296633;
 
 			public const int animationTxtV = 2131296634;
+
+			public const int animation_import = 2132005015;
 
 			public const int animation_view = 2131296635;
 
@@ -233,6 +237,10 @@ namespace aldevo
 
 			public const int BtnClose = 2131296297;
 
+			public const int btnClose = 2132005016;
+
+			public const int btnCloseDialog = 2132005017;
+
 			public const int btnComplete = 2131296662;
 
 			public const int btnCustomer = 2131296663;
@@ -251,6 +259,8 @@ namespace aldevo
 
 			public const int btnsave = 2131296676;
 
+			public const int btnScanBackHome = 2132005018;
+
 			public const int BtnShare = 2131296298;
 
 			public const int btnSync = 2131296668;
@@ -260,6 +270,8 @@ namespace aldevo
 			public const int BtnUpdate = 2131296299;
 
 			public const int btnViewResponse = 2131296670;
+
+			public const int btn_confirm = 2132005019;
 
 			public const int btn_edit = 2131296671;
 
@@ -343,11 +355,15 @@ namespace aldevo
 
 			public const int ChangePAssRelative = 2131296310;
 
+			public const int charity_notificationcheckBox = 2132005020;
+
 			public const int CheckACustomerTxt = 2131296312;
 
 			public const int CheckAgentBtn = 2131296313;
 
 			public const int CheckAgentTxt = 2131296314;
+
+			public const int CheckBItem = 2132005001;
 
 			public const int checkbox = 2131296704;
 
@@ -532,6 +548,8 @@ namespace aldevo
 			public const int Dob_layout = 2131296355;
 
 			public const int DoneBtn = 2131296356;
+
+			public const int donebtn = 2132005021;
 
 			public const int DonetBtn = 2131296357;
 
@@ -825,7 +843,11 @@ namespace aldevo
 
 			public const int ItemCode_layout = 2131296392;
 
+			public const int ItemnameTxt = 2132005003;
+
 			public const int ItemNameTxtV = 2131296393;
+
+			public const int ItemPriceTxt = 2132005002;
 
 			public const int ItemPriceTxtv = 2131296394;
 
@@ -1147,6 +1169,8 @@ namespace aldevo
 
 			public const int NumerOfItemView_Edit = 2131296471;
 
+			public const int NumItem_layout = 2132005004;
+
 			public const int ocRecyclerID = 2131296945;
 
 			public const int OkGotitTxtV = 2131296474;
@@ -1239,7 +1263,11 @@ namespace aldevo
 
 			public const int prodname = 2131296972;
 
+			public const int prodName = 2132005022;
+
 			public const int prodnametv = 2131296973;
+
+			public const int ProdPriceTxtV = 2132005005;
 
 			public const int prodsubcode = 2131296974;
 
@@ -1363,7 +1391,21 @@ namespace aldevo
 
 			public const int ResendBtn = 2131296510;
 
+			public const int ResultAgent_buyerID = 2132005006;
+
+			public const int ResultAgent_buyername = 2132005007;
+
+			public const int ResultAgent_receiptno = 2132005008;
+
+			public const int ResultAgent_totalscanned = 2132005009;
+
+			public const int ResultBtnClose = 2132005010;
+
+			public const int ResultDate = 2132005011;
+
 			public const int resultIV = 2131297014;
+
+			public const int ResultStatues = 2132005012;
 
 			public const int ResultTv = 2131296511;
 
@@ -1396,6 +1438,8 @@ namespace aldevo
 			public const int save_image_matrix = 2131297025;
 
 			public const int save_non_transition_alpha = 2131297026;
+
+			public const int save_NumOfItem = 2132005023;
 
 			public const int save_scale_type = 2131297027;
 
@@ -1468,6 +1512,8 @@ namespace aldevo
 			public const int SendNotiBtn = 2131296528;
 
 			public const int sendverifybt = 2131297050;
+
+			public const int SerialTxt = 2132005013;
 
 			public const int SHIFT = 2131296514;
 
@@ -1687,6 +1733,8 @@ namespace aldevo
 
 			public const int TransactionRelative = 2131296566;
 
+			public const int TransactionTime = 2132005014;
+
 			public const int TransactionTimeView_Edit = 2131296567;
 
 			public const int TransactionTime_layout = 2131296568;
@@ -1700,6 +1748,8 @@ namespace aldevo
 			public const int transition_scene_layoutid_cache = 2131297123;
 
 			public const int transition_transform = 2131297124;
+
+			public const int tvQrScanBarcode = 2132005024;
 
 			public const int tv_badge_text = 2131297125;
 

@@ -280,7 +280,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
             /// Typed and loaded like the agent list because GetAllAgentTempItems is called, even
             /// though deletion targets the customer table.
             /// </summary>
-            private System.Collections.Generic.List<MdlSerialProductTEMP> itemsTodoTemp;
+            private System.Collections.Generic.List<CustomerTempSerailMDL> itemsTodoTemp;
 
             private ImageView CloseBtn;
             private Button ViewItemsBtn;
@@ -381,7 +381,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
             {
                 try
                 {
-                    itemsTodoTemp = await repositorySqlTBConn.GetAllAgentTempItems();
+                    itemsTodoTemp = await repositorySqlTBConn.GetAllCustomerTempItems();
                     itemsTodoTemp.Reverse();
                     var count = itemsTodoTemp.Count;
                 }

@@ -7,7 +7,6 @@ using Android.Support.V4.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Gcm.Client;
 
 using Android.Text;
 using Android.Text.Style;
@@ -458,6 +457,7 @@ namespace aldevo.Pos
                                 CustomerProfileMdl mdl = customerProfileMdlGeneral.mdl;
                                 Intent intent = new Intent(Activity, typeof(CustomerScanItem));
                                 editor.PutString("AgentBuyerDetailsCardNo_CustomerFrg", mdl.cardno);
+                                editor.PutString("CustomerFirstLastName_CustomerFrg", mdl.First_Name + " " + mdl.Last_Name);
                                 editor.Commit();
                                 CheckView.SetBackgroundColor(Android.Graphics.Color.Gray);
                                 StartActivity(intent);

@@ -184,7 +184,7 @@ namespace aldevo.Sqlite
         {
             try
             {
-                return sqlConnection.Table<MdlSerialProductTEMP>().FirstOrDefault();
+                return sqlConnection.Table<MdlSerialProductTEMP>().Where(SerialN => SerialN.SerialNo == ItemSerialNumber).FirstOrDefault();
             }
             catch (SQLite.SQLiteException e)
             {

@@ -1,0 +1,6 @@
+namespace aldevo.Models
+{
+    public class CustomerMdl
+    {
+    }
+}
