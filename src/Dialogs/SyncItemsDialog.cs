@@ -96,7 +96,7 @@ namespace aldevo.Dialogs
         {
 
             // A null agent code is sent as an empty value, so the request is still made.
-            var httpWebRequest = new System.Net.HttpWebRequest(new Uri("https://app.example/Api/ProductSerial/LoadAgentCurrentSerial?AgentCode=" + Uri.EscapeDataString(AgentCode ?? string.Empty)));
+            var httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new Uri(MainActivity_MVVM.URLSource.Api("https://app.example/Api/ProductSerial/LoadAgentCurrentSerial?AgentCode=" + Uri.EscapeDataString(AgentCode ?? string.Empty))));
             httpWebRequest.ContentType = "text/html";
             httpWebRequest.Method = "GET";
             // 5000 ms. The Timeout property applies to synchronous GetResponse, so the async call

@@ -141,7 +141,7 @@ namespace aldevo.Pos
         {
             // The code is appended to the query string without encoding, so characters such as "&"
             // or spaces change the request.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://aldevo.example/aldevo_ws/api/Member/CheckExistedMember?Mobile_MemberCode=" + AgentCode);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Member/CheckExistedMember?Mobile_MemberCode=" + AgentCode));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000;

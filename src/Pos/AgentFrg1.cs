@@ -131,7 +131,7 @@ namespace aldevo.Pos
         public string CheckAgentInfo(string TransferTo, string TransferFrom)
         {
             // Neither value is URL-encoded before it is joined into the query string.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://aldevo.example/aldevo_ws/api/MemberAgentProfile/CheckExistedAgent2?Mobile_MemberCode=" + TransferTo + "&AgentCode=" + AgentCode);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/MemberAgentProfile/CheckExistedAgent2?Mobile_MemberCode=" + TransferTo + "&AgentCode=" + AgentCode));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000;

@@ -246,7 +246,7 @@ namespace aldevo.Pos
         /// </summary>
         public async Task<string> CheckAgentInfo(string CusCardNumber)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://aldevo.example/aldevo_ws/api/Customer/CheckCustomer?Ic_Mobile=" + CusCardNumber);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Customer/CheckCustomer?Ic_Mobile=" + CusCardNumber));
             request.ContentType = "text/html";
             request.Method = "GET";
             // The timeout is 5000 ms. A timeout or a non-success status raised as a WebException
@@ -512,7 +512,7 @@ namespace aldevo.Pos
         /// </summary>
         public async Task<CustomerProfileMdlGeneral> RegisterCustomer()
         {
-            PostURL = "https://aldevo.example/aldevo_ws/api/Customer/InsertCustomer";
+            PostURL = MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Customer/InsertCustomer");
 
             CustomerPara foo = new CustomerPara();
             foo.FirstName = CustomerNameETxt.Text;

@@ -181,7 +181,7 @@ namespace aldevo.Pos
             {
                 TransferPara foo = new TransferPara { SellerCode = SellerCode, BuyerCode = BuyerCode, BuyerType = BuyerType, Serials = ticked.Select(SerialOf).ToList() };
                 HttpClient client = new HttpClient();
-                var response = await client.PostAsync(MainActivity_MVVM.URLSource.Url("https://agent-portal.example/agent_ws/api/ProductSerial/TransferSerials"), new StringContent(JsonConvert.SerializeObject(foo), Encoding.UTF8, "application/json"));
+                var response = await client.PostAsync(MainActivity_MVVM.URLSource.Api("https://agent-portal.example/agent_ws/api/ProductSerial/TransferSerials"), new StringContent(JsonConvert.SerializeObject(foo), Encoding.UTF8, "application/json"));
                 result = JsonConvert.DeserializeObject<TransferResult>(await response.Content.ReadAsStringAsync());
             }
             catch (Exception)
