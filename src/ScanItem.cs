@@ -1,16 +1,12 @@
 using Android.App;
 using Android.Bluetooth;
 using Android.Content;
-using Android.Gms.Vision;
-using Android.Gms.Vision.Barcodes;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V7.App;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using aldevo.Data;
-using static Android.Gms.Vision.Detector;
 
 namespace aldevo
 {

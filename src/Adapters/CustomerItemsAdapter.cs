@@ -13,10 +13,8 @@ using aldevo.Pos;
 using aldevo.Sqlite;
 using Newtonsoft.Json;
 using System.Net.Http;
-using aldevo.AppConstants;
 using Plugin.Permissions.Abstractions;
 using Android.Preferences;
-using aldevo.Presenters;
 
 namespace aldevo.Adapters
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
-using Android.Gms.Vision.Texts;
 using Android.Preferences;
 using Android.Runtime;
 using Android.Support.V7.Widget;

@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using Com.Airbnb.Lottie;
 using Newtonsoft.Json;
-using aldevo.Helpers;
 using aldevo.Models;
 using aldevo.Pos;
 using aldevo.Sqlite;
