@@ -7,6 +7,12 @@ namespace aldevo {
 
 		public class Drawable {
 			
+			// aapt resource value: 0x7f13d15a
+			public const int button_greenblacklayers = 2132005210;
+			
+			// aapt resource value: 0x7f13d15b
+			public const int exclamatoryIcon = 2132005211;
+			
 			// aapt resource value: 0x7f13c215
 			public const int icon_x = 2132001301;
 			
@@ -19,6 +25,15 @@ namespace aldevo {
 
 			private Drawable() {
 			}
+		}
+		
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f13d150
+			public const int alpha_animation = 2132005200;
+			
+			// aapt resource value: 0x7f13d151
+			public const int shake = 2132005201;
 		}
 		
 		public partial class Id {

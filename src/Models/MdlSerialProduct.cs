@@ -18,12 +18,16 @@ namespace aldevo.Models
     public class MdlSerialProductTEMP
     {
         public string SerialNo { get; set; }
+        public string ShortDesc { get; set; }
+        public decimal SellPrice_1 { get; set; }
         public bool Checked { get; set; }
     }
     [Table("StockistSerialTEMPTB")]
     public class MdlSerialProductStockistTEMP
     {
         public string SerialNo { get; set; }
+        public string ShortDesc { get; set; }
+        public decimal SellPrice_1 { get; set; }
         public bool Checked { get; set; }
     }
     public class MdlSerialProductData : MdlError
