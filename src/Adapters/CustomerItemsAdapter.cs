@@ -13,7 +13,6 @@ using aldevo.Pos;
 using aldevo.Sqlite;
 using Newtonsoft.Json;
 using System.Net.Http;
-using Plugin.Permissions.Abstractions;
 using Android.Preferences;
 
 namespace aldevo.Adapters

@@ -13,7 +13,6 @@ using System.Net;
 using aldevo.Models;
 using Android.Preferences;
 using Android.Support.V7.App;
-using Android.Icu.Text;
 using System.IO;
 using ZXing.Mobile;
 using ZXing.QrCode;

@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 
 using Android.Text;
-using Android.Text.Style;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;

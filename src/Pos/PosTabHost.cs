@@ -47,7 +47,7 @@ namespace aldevo.Pos
         async void ShowTab()
         {
             Android.Support.V4.App.Fragment fragment = tabHost.CurrentTab == 0 ? new AgentFrg() : tabHost.CurrentTab == 1 ? (Android.Support.V4.App.Fragment)new AgentFrg1() : new CustomerFrg();
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.tab1, fragment).Commit();
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.tab1, fragment, null).Commit();
             await CountPending();
         }
 

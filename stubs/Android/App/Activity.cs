@@ -21,7 +21,7 @@ namespace Android.App
 
     public enum Result { Canceled = 0, Ok = -1 }
 
-    public class Activity : Context
+    public partial class Activity : Context
     {
         string title;
         internal View Content { get; private set; }

@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public class Dialog : Java.Lang.Object
+    public partial class Dialog : Java.Lang.Object
     {
         public Dialog(Context context) { Context = context; Owner = context as Activity; }
 
@@ -38,7 +38,7 @@ namespace Android.App
         internal virtual IEnumerable<(string Text, Action Click)> Buttons => Array.Empty<(string, Action)>();
     }
 
-    public class AlertDialog : Dialog
+    public partial class AlertDialog : Dialog
     {
         string message;
         readonly SortedDictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> buttons = new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
@@ -64,11 +64,11 @@ namespace Android.App
             }
         }
 
-        public class Builder : Java.Lang.Object
+        public partial class Builder : Java.Lang.Object
         {
             readonly Context context;
             public Builder(Context context) { this.context = context; }
-            public AlertDialog Create() => new AlertDialog(context);
+            public AlertDialog Create() => new AlertDialog(context) { ContentView = view };
         }
     }
 

@@ -4,9 +4,10 @@ using Android.Host;
 
 namespace Android.Content
 {
-    public abstract class Context : Java.Lang.Object
+    public abstract partial class Context : Java.Lang.Object
     {
         public const string ClipboardService = "clipboard";
+        public const string InputMethodService = "input_method";
 
         public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
         public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
@@ -19,6 +20,7 @@ namespace Android.Content
         public Java.Lang.Object GetSystemService(string name) => name switch
         {
             ClipboardService => new ClipboardManager(),
+            InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
             _ => throw new System.NotSupportedException("stand-in has no system service " + name),
         };
 

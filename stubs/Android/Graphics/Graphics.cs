@@ -3,7 +3,7 @@ using System;
 
 namespace Android.Graphics
 {
-    public struct Color
+    public partial struct Color
     {
         internal int Argb;
 

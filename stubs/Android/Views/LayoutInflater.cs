@@ -3,7 +3,7 @@ using Android.Content;
 
 namespace Android.Views
 {
-    public class LayoutInflater : Java.Lang.Object
+    public partial class LayoutInflater : Java.Lang.Object
     {
         readonly Context context;
         internal LayoutInflater(Context context) { this.context = context; }

@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class TextView : View
+    public partial class TextView : View
     {
         string text = "";
 
@@ -18,8 +18,9 @@ namespace Android.Widget
             set
             {
                 var old = text;
-                text = value ?? "";
+                text = Filtered(value ?? "");
                 TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
+                Watch(old);
             }
         }
 

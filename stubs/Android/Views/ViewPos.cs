@@ -1,0 +1,94 @@
+// Stands in for more of android.view.View (tag, background, focus, key listener, animations) and of android.view.animation.
+using Android.Graphics.Drawables;
+using Android.Views.Animations;
+
+namespace Android.Views
+{
+    public partial class View
+    {
+        IOnKeyListener keyListener;
+
+        public object Tag { get; set; }
+        public Drawable Background { get; set; }
+        public bool IsFocused { get; private set; }
+        public bool HasOnClickListeners => Click != null;
+        public Android.OS.IBinder WindowToken { get; } = new Android.OS.Binder();
+
+        public void SetBackgroundDrawable(Drawable background) => Background = background;
+        public void SetBackgroundColor(Android.Graphics.Color color) => Background = new ColorDrawable(color);
+        public bool RequestFocus() => IsFocused = Enabled;
+        public void SetOnKeyListener(IOnKeyListener listener) => keyListener = listener;
+
+        /// <summary>Nothing moves on this screen: the animation is shown to the device as an event.</summary>
+        public void StartAnimation(Animation animation) => Host.Host.Record($"animation: {animation.Name} on {Host.Res.IdName(Id) ?? GetType().Name}");
+
+        public interface IOnKeyListener
+        {
+            bool OnKey(View v, Keycode keyCode, KeyEvent e);
+        }
+    }
+
+    public enum Keycode { Del = 67 }
+
+    public class KeyEvent : Java.Lang.Object { }
+
+    public enum WindowFeatures { NoTitle = 1 }
+
+    public class Window : Java.Lang.Object
+    {
+        internal readonly System.Collections.Generic.HashSet<WindowFeatures> Features = new System.Collections.Generic.HashSet<WindowFeatures>();
+        public bool RequestFeature(WindowFeatures featureId) => Features.Add(featureId);
+    }
+
+    public partial class LayoutInflater
+    {
+        public static LayoutInflater FromContext(Android.Content.Context context) => From(context);
+    }
+}
+
+namespace Android.Views.Animations
+{
+    public class Animation : Java.Lang.Object
+    {
+        internal string Name;
+    }
+
+    public static class AnimationUtils
+    {
+        public static Animation LoadAnimation(Android.Content.Context context, int id) =>
+            new Animation { Name = Host.Res.Name("Animation", id) ?? throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x")) };
+    }
+}
+
+namespace Android.Views.InputMethods
+{
+    public enum ImeAction { None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
+    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    public enum ShowFlags { Implicit = 1, Forced = 2 }
+
+    /// <summary>The soft keyboard: the device types into fields directly, so it only keeps whether it is up.</summary>
+    public class InputMethodManager : Java.Lang.Object
+    {
+        static bool shown;
+        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags) { var was = shown; shown = false; return was; }
+        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) => shown = !shown;
+    }
+}
+
+namespace Android.OS
+{
+    public interface IBinder { }
+
+    public class Binder : Java.Lang.Object, IBinder { }
+}
+
+namespace Android.Graphics.Drawables
+{
+    public class Drawable : Java.Lang.Object { }
+
+    public class ColorDrawable : Drawable
+    {
+        public ColorDrawable(Android.Graphics.Color color) { Color = color; }
+        public Android.Graphics.Color Color { get; }
+    }
+}
