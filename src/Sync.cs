@@ -13,19 +13,13 @@ using Android.Net;
 using Android.Util;
 using Android.Animation;
 using Android.Support.V4.App;
-using aldevo.Helper;
-using aldevo.Interface;
 using System.Net.Http;
 using RestSharp;
 using aldevo.Models;
 using aldevo.Sqlite;
 using SQLite;
-using aldevo.Data;
-using aldevo.Sources.Activity;
-using Java.Util.Concurrent;
 using static Android.Resource;
 using Android.Provider;
-using Android.Database;
 using Java.IO;
 
 namespace aldevo

@@ -7,10 +7,9 @@ using Android.Graphics;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Com.Bumptech.Glide.Request;
 using aldevo.functionsActivities;
 using aldevo.Wallet.Activity;
-using aldevo.Wallet.Activity.TransactionHistory;
+using static aldevo.Wallet.Activity.TransactionHistory;
 
 namespace aldevo.Adapters
 {

@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Preferences;
 using Android.Runtime;
 using Android.Support.Design.Widget;
-using Android.Support.V4.View;
 using Android.Support.V4.Widget;
 using Android.Support.V7.App;
 using Android.Support.V7.Widget;
@@ -20,7 +19,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
-using aldevo.Helper;
 using aldevo.Sqlite;
 
 namespace aldevo.InventoryActivity
@@ -152,7 +150,7 @@ namespace aldevo.InventoryActivity
 
         public MainInventory GetInventory()
         {
-            var request = (HttpWebRequest)WebRequest.Create("https://portal.example/portal_ws/api/Inventory/Inventory?AgentCode=" + MemberID);
+            var request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://portal.example/portal_ws/api/Inventory/Inventory?AgentCode=" + MemberID));
 
             request.ContentType = "text/html";
             request.Method = "GET";

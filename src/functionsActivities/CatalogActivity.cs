@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Graphics.Pdf;
 using Android.OS;
 using Android.Preferences;
 using Android.Runtime;
@@ -15,7 +14,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using aldevo.functions;
 using aldevo.Sqlite;
 
 namespace aldevo.functionsActivities

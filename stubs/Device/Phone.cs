@@ -82,9 +82,10 @@ namespace Device
                     if (!Find(a[0]).SelectItem(int.Parse(a[1]))) throw new DeviceError(a[0] + " has no row " + a[1]);
                     break;
                 case "menu":
-                    var id = Res.Value("Id", rest) ?? throw new DeviceError("no Resource.Id." + rest);
-                    var nav = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => n.HasItem(id)) ?? throw new DeviceError("no menu item " + rest + " on screen");
-                    nav.Select(id);
+                    var id = rest == "home" ? Android.Resource.Id.Home : Res.Value("Id", rest) ?? throw new DeviceError("no Resource.Id." + rest);
+                    var nav = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => n.HasItem(id));
+                    if (nav != null) nav.Select(id);
+                    else if (!(Host.Top ?? throw new DeviceError("no activity")).SelectOptionsItem(id)) throw new DeviceError("no menu item " + rest + " on screen");
                     break;
                 case "dialog":
                     var button = Host.Dialogs.AsEnumerable().Reverse().SelectMany(d => d.Buttons)
@@ -95,7 +96,8 @@ namespace Device
                 case "back":
                     var top = Host.Dialogs.LastOrDefault();
                     if (top != null) { if (top.Cancelable) top.Dismiss(); }
-                    else (Host.Top ?? throw new DeviceError("no activity")).OnBackPressed();
+                    else if (Host.Top == null) throw new DeviceError("no activity");
+                    else if (!Host.Top.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back))) Host.Top.OnBackPressed();
                     break;
                 case "date":
                     var date = DateTime.ParseExact(rest, "yyyy-MM-dd", null);
@@ -115,6 +117,9 @@ namespace Device
                     sms.Extras.Put("pdus", new Java.Lang.Object[] { Encoding.UTF8.GetBytes(a[0] + "\n" + (a.Length > 1 ? a[1] : "")) });
                     if (Host.SendBroadcast(sms) == 0) throw new DeviceError("no SMS receiver registered");
                     break;
+                case "notification":
+                    (NotificationManager.Last?.ContentIntent ?? throw new DeviceError("no notification to open")).Send();
+                    break;
                 case "push": CallService("FirebaseMessagingService", "OnMessageReceived", rest); break;
                 case "token": CallService("FirebaseInstanceIdService", "OnTokenRefresh", null); break;
                 case "gps":
@@ -122,6 +127,7 @@ namespace Device
                     Host.Gps = (double.Parse(a[0], System.Globalization.CultureInfo.InvariantCulture), double.Parse(a[1], System.Globalization.CultureInfo.InvariantCulture));
                     break;
                 case "net": Host.NetworkOn = rest == "on"; break;
+                case "install": Host.InstalledApps.Add(rest); break;
                 case "start":
                     a = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                     var type = Host.FindActivity(a[0]) ?? throw new DeviceError("the app has no activity " + a[0]);

@@ -27,7 +27,11 @@ namespace Android.App
         }
 
         public void Hide() => Host.Host.Dialogs.Remove(this);
-        public void Dismiss() => Host.Host.Dialogs.Remove(this);
+        public void Dismiss() { Host.Host.Dialogs.Remove(this); Dismissed?.Invoke(); }
+
+        public Window Window { get; } = new Window();
+        /// <summary>A dialog fragment's dialog takes the fragment away when dismissed.</summary>
+        internal System.Action Dismissed;
 
         internal virtual string Message => null;
         /// <summary>The dialog's own views (a dialog with a content view).</summary>
@@ -38,7 +42,7 @@ namespace Android.App
         internal virtual IEnumerable<(string Text, Action Click)> Buttons => Array.Empty<(string, Action)>();
     }
 
-    public partial class AlertDialog : Dialog
+    public class AlertDialog : Dialog
     {
         string message;
         readonly SortedDictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> buttons = new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
@@ -64,11 +68,13 @@ namespace Android.App
             }
         }
 
-        public partial class Builder : Java.Lang.Object
+        public class Builder : Java.Lang.Object
         {
             readonly Context context;
             public Builder(Context context) { this.context = context; }
             public AlertDialog Create() => new AlertDialog(context) { ContentView = view };
+            View view;
+            public Builder SetView(View view) { this.view = view; return this; }
         }
     }
 

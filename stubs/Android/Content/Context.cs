@@ -6,8 +6,8 @@ namespace Android.Content
 {
     public abstract partial class Context : Java.Lang.Object
     {
-        public const string ClipboardService = "clipboard";
         public const string InputMethodService = "input_method";
+        public const string ClipboardService = "clipboard", DownloadService = "download";
 
         public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
         public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
@@ -21,12 +21,14 @@ namespace Android.Content
         {
             ClipboardService => new ClipboardManager(),
             InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
+            DownloadService => new Android.App.DownloadManager(),
             _ => throw new System.NotSupportedException("stand-in has no system service " + name),
         };
 
         public string GetString(int resId) => Resources.GetString(resId);
 
         public virtual void StartActivity(Intent intent) => Host.Host.StartActivity(this, intent);
+        public void SendBroadcast(Intent intent) => Host.Host.SendBroadcast(intent);
 
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPrefs.Get(name);
     }

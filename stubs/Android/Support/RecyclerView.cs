@@ -1,4 +1,5 @@
-// Stands in for the support library's RecyclerView (Android.Support.V7.Widget): rows are built through the app's adapter whenever its data is set or changes.
+// Stands in for the support library's RecyclerView (Android.Support.V7.Widget): rows are made and bound through the app's adapter when the adapter is set or its data changes.
+using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Views;
@@ -8,33 +9,30 @@ namespace Android.Support.V7.Widget
     public class RecyclerView : ViewGroup
     {
         Adapter adapter;
+        LayoutManager layout;
+        ItemAnimator animator;
 
         public RecyclerView(Context context) : base(context) { }
 
+        public void SetLayoutManager(LayoutManager layout) { this.layout = layout; Build(); }
+        public void SetItemAnimator(ItemAnimator animator) => this.animator = animator;
+
         public void SetAdapter(Adapter adapter)
         {
-            if (this.adapter != null) this.adapter.Attached = null;
+            this.adapter?.Views.Remove(this);
             this.adapter = adapter;
-            if (adapter != null) adapter.Attached = this;
-            Rebuild();
+            adapter?.Views.Add(this);
+            Build();
         }
 
-        public void SetLayoutManager(LayoutManager layout) { }
+        public Adapter GetAdapter() => adapter;
 
-        internal override bool ListsRows => true;
-
-        /// <summary>Device `item ID N`: taps row N.</summary>
-        internal override bool SelectItem(int position)
-        {
-            if (position < 0 || position >= ChildCount) return false;
-            GetChildAt(position).PerformClick();
-            return true;
-        }
-
-        internal void Rebuild()
+        /// <summary>The layout pass: one holder per position, bound in order (nothing is laid out without a layout manager).</summary>
+        internal void Build()
         {
             foreach (var c in Children.ToList()) RemoveView(c);
-            for (int i = 0; adapter != null && i < adapter.ItemCount; i++)
+            if (adapter == null || layout == null) return;
+            for (int i = 0; i < adapter.ItemCount; i++)
             {
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
                 holder.LayoutPosition = i;
@@ -43,31 +41,47 @@ namespace Android.Support.V7.Widget
             }
         }
 
+        internal override bool ListsRows => true;
+
+        internal override bool SelectItem(int position)
+        {
+            if (position < 0 || position >= ChildCount) return false;
+            GetChildAt(position).PerformClick();
+            return true;
+        }
+
         public abstract class Adapter : Java.Lang.Object
         {
-            internal RecyclerView Attached;
+            internal readonly List<RecyclerView> Views = new List<RecyclerView>();
 
             public abstract int ItemCount { get; }
-            public virtual int GetItemViewType(int position) => 0;
-            public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+            public virtual int GetItemViewType(int position) => 0;
 
-            public void NotifyDataSetChanged() => Attached?.Rebuild();
-            public void NotifyItemRemoved(int position) => Attached?.Rebuild();
+            public void NotifyDataSetChanged() { foreach (var v in Views.ToList()) v.Build(); }
+            public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
         {
             protected ViewHolder(View itemView) { ItemView = itemView; }
+
             public View ItemView { get; }
-            public int LayoutPosition { get; internal set; }
+            public int LayoutPosition { get; internal set; } = -1;
+            public int AdapterPosition => LayoutPosition;
+            public int Position => LayoutPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object { }
+
+        public abstract class ItemAnimator : Java.Lang.Object { }
     }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
         public LinearLayoutManager(Context context) { }
     }
+
+    public class DefaultItemAnimator : RecyclerView.ItemAnimator { }
 }

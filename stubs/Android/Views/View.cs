@@ -37,6 +37,9 @@ namespace Android.Views
 
         public void PlaySoundEffect(SoundEffects soundConstant) { }
 
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+        public void SetBackgroundColor(Android.Graphics.Color color) => Background = new Android.Graphics.Drawables.ColorDrawable(color);
+
         public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
@@ -56,7 +59,7 @@ namespace Android.Views
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
         /// <summary>The state the device prints after the view's id and type.</summary>
-        public virtual string Describe() => Enabled ? "" : "disabled";
+        public virtual string Describe() => ((Enabled ? "" : "disabled") + (Background is Android.Graphics.Drawables.ColorDrawable { Color: var c } ? " bg=" + c : "")).Trim();
 
         /// <summary>Lists (ListView, GridView, Spinner, RecyclerView) show their children as rows #0, #1...</summary>
         internal virtual bool ListsRows => false;
@@ -111,7 +114,7 @@ namespace Android.Views
     }
 
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 0x2000000 }
+    public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 0x2000000, OutsideInset = 0x3000000 }
     public enum LayerType { None = 0, Software = 1, Hardware = 2 }
     public enum SoundEffects { Click = 0 }
 

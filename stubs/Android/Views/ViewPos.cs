@@ -1,6 +1,5 @@
-// Stands in for more of android.view.View (tag, background, focus, key listener, animations) and of android.view.animation.
+// Stands in for more of android.view.View (tag, background drawable, focus, key listener, started animations), the soft keyboard and drawables.
 using Android.Graphics.Drawables;
-using Android.Views.Animations;
 
 namespace Android.Views
 {
@@ -9,18 +8,16 @@ namespace Android.Views
         IOnKeyListener keyListener;
 
         public object Tag { get; set; }
-        public Drawable Background { get; set; }
         public bool IsFocused { get; private set; }
         public bool HasOnClickListeners => Click != null;
         public Android.OS.IBinder WindowToken { get; } = new Android.OS.Binder();
 
         public void SetBackgroundDrawable(Drawable background) => Background = background;
-        public void SetBackgroundColor(Android.Graphics.Color color) => Background = new ColorDrawable(color);
         public bool RequestFocus() => IsFocused = Enabled;
         public void SetOnKeyListener(IOnKeyListener listener) => keyListener = listener;
 
         /// <summary>Nothing moves on this screen: the animation is shown to the device as an event.</summary>
-        public void StartAnimation(Animation animation) => Host.Host.Record($"animation: {animation.Name} on {Host.Res.IdName(Id) ?? GetType().Name}");
+        public void StartAnimation(Android.Views.Animations.Animation animation) => Host.Host.Record($"animation: {animation.Name} on {Host.Res.IdName(Id) ?? GetType().Name}");
 
         public interface IOnKeyListener
         {
@@ -28,35 +25,9 @@ namespace Android.Views
         }
     }
 
-    public enum Keycode { Del = 67 }
-
-    public class KeyEvent : Java.Lang.Object { }
-
-    public enum WindowFeatures { NoTitle = 1 }
-
-    public class Window : Java.Lang.Object
-    {
-        internal readonly System.Collections.Generic.HashSet<WindowFeatures> Features = new System.Collections.Generic.HashSet<WindowFeatures>();
-        public bool RequestFeature(WindowFeatures featureId) => Features.Add(featureId);
-    }
-
     public partial class LayoutInflater
     {
         public static LayoutInflater FromContext(Android.Content.Context context) => From(context);
-    }
-}
-
-namespace Android.Views.Animations
-{
-    public class Animation : Java.Lang.Object
-    {
-        internal string Name;
-    }
-
-    public static class AnimationUtils
-    {
-        public static Animation LoadAnimation(Android.Content.Context context, int id) =>
-            new Animation { Name = Host.Res.Name("Animation", id) ?? throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x")) };
     }
 }
 
