@@ -36,7 +36,6 @@ namespace Android.Views
         }
     }
 
-    /// <summary>An activity's options menu: the items its OnCreateOptionsMenu / OnPrepareOptionsMenu leave.</summary>
     sealed class Menu : Java.Lang.Object, IMenu
     {
         internal readonly List<MenuItem> Items = new List<MenuItem>();
@@ -48,5 +47,16 @@ namespace Android.Views
     public class MenuInflater : Java.Lang.Object
     {
         public void Inflate(int menuRes, IMenu menu) => ((Menu)menu).Items.AddRange(MenuItem.Inflate(menuRes));
+    }
+
+    public enum Keycode { Back = 4, Del = 67 }
+
+    public enum KeyEventActions { Down = 0, Up = 1 }
+
+    public class KeyEvent : Java.Lang.Object
+    {
+        public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
+        public KeyEventActions Action { get; }
+        public Keycode KeyCode { get; }
     }
 }
