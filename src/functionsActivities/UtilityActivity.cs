@@ -41,6 +41,7 @@ namespace aldevo.functionsActivities
             Tile(Resource.Id.cardViewRegister, typeof(AgentReg));
             Tile(Resource.Id.btnSync, typeof(Sync));
             Tile(Resource.Id.cardviewInventory, typeof(InventoryActivity.InventoryActivity));
+            Tile(Resource.Id.cardviewPos, () => new SyncItemsDialog().Show(FragmentManager, "SyncItemsDialog"));
             Tile(Resource.Id.cardViewAgreement, () => new AgrmntDialog().Show(FragmentManager, "AgrmntDialog"));
             Tile(Resource.Id.bankDeitailsbtn, () => new UserBankDetails_Dialog().Show(FragmentManager, "UserBankDetails_Dialog"));
             Tile(Resource.Id.VersionClickRelative, () => new AppUpdateDialog().Show(FragmentManager, "AppUpdateDialog"));
