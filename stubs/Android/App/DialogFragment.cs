@@ -38,7 +38,8 @@ namespace Android.App
         /// <summary>Commits on the main looper after the current message, as a fragment transaction does.</summary>
         public void Show(FragmentManager manager, string tag) => MainThread.Post(() => manager.ShowDialog(this, tag));
 
-        public void Dismiss() => Activity?.FragmentManager.Remove(this);
+        /// <summary>The dialog goes at once; the fragment leaves in a transaction committed after the current message, as Android does.</summary>
+        public void Dismiss() { var m = Activity?.FragmentManager; Dialog?.Dismiss(); if (m != null) MainThread.Post(() => m.Remove(this)); }
     }
 
     public class FragmentManager : Java.Lang.Object
@@ -60,7 +61,7 @@ namespace Android.App
             f.Dialog = f.OnCreateDialog(null);
             f.View = f.OnCreateView(activity.LayoutInflater, null, null);
             f.Dialog.ContentView = f.View;
-            f.Dialog.Dismissed = () => Remove(f);
+            f.Dialog.Dismissed = () => MainThread.Post(() => Remove(f));
             f.Dialog.Show();
             f.OnStart();
             f.OnResume();
