@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Preferences;
 using Android.Support.Design.Widget;
@@ -13,8 +14,8 @@ using Newtonsoft.Json;
 using Plugin.Connectivity;
 using aldevo.Adapters;
 using aldevo.Models;
-using aldevo.Resources;
 using aldevo.Sqlite;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity
 {
@@ -81,7 +82,7 @@ namespace aldevo.Wallet.Activity
 
             // The category string must match one of these values exactly, case included. Any other
             // value leaves toolbartitle null, so the action bar shows no title.
-            if (category == "Bill payment")
+            if (category == "Pay Your Bills")
             {
                 toolbartitle = "Pay your bills";
             }
@@ -157,7 +158,7 @@ namespace aldevo.Wallet.Activity
 
                     // Bill payment needs its own endpoint and adapter type. Every other category
                     // shares GetOtherthanBill and WalletStepTwoAdapter1.
-                    if (category == "Bill payment")
+                    if (category == "Pay Your Bills")
                     {
                         // If the fetch returns null, reading mdl.lst throws. The empty catch below
                         // absorbs that, so the grid is left without an adapter.
@@ -190,7 +191,7 @@ namespace aldevo.Wallet.Activity
         {
             // Reads the category and subcategory fields rather than parameters, so this only
             // builds the right query after OnCreate has set them from the intent extras.
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductMobilePrepaid" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductMobilePrepaid" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             // HttpWebRequest.Timeout is in milliseconds: 50,000,000 ms is 50,000 s, about 13.9
@@ -248,7 +249,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductInternetPrepaid()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductInternetPrepaid" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductInternetPrepaid" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -292,7 +293,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductIDDSTD()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductIDDSTD" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductIDDSTD" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -336,7 +337,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductPrepaidTV()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductPrepaidTV" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductPrepaidTV" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -380,7 +381,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductEntertainment()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEntertainment" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEntertainment" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -424,7 +425,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductEwallet()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEwallet" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductEwallet" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -468,7 +469,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductOthers()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductOthers" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductOthers" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -512,7 +513,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductElectricity()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductElectricity" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductElectricity" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -556,7 +557,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductWater()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductwater" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductwater" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -600,7 +601,7 @@ namespace aldevo.Wallet.Activity
 
         public MainMdlWallet GetOnePayProductBPEntertainment()
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductBPEntertainment" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOnePayProductBPEntertainment" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -650,7 +651,7 @@ namespace aldevo.Wallet.Activity
         {
             // This path uses "OnePayProduct" with a capital P, while the other endpoints use
             // "OnepayProduct".
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnePayProduct/GetOnePayByProduct" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnePayProduct/GetOnePayByProduct" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -695,7 +696,7 @@ namespace aldevo.Wallet.Activity
         //Utilities Service (Net TV, Water.....)
         public MainMdlWallet GetOtherthanBill(string category, string subcategory)
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetOtherthanBill" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOtherthanBill" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;
@@ -740,7 +741,7 @@ namespace aldevo.Wallet.Activity
         //Bill payment API
         public MainMdlWallet GetBillOnly(string category, string subcategory)
         {
-            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(@"https://payments.example/ws/api/OnepayProduct/GetBillOnly" + "?category=" + category + "&subcategory=" + subcategory + "");
+            HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetBillOnly" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
             RegApi.Timeout = 50000000;

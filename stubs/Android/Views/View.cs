@@ -27,6 +27,13 @@ namespace Android.Views
 
         public event EventHandler Click;
 
+        public Java.Lang.Object LayoutParameters { get; set; }
+        public int[] Padding { get; private set; } = new int[4];
+        public void SetPadding(int left, int top, int right, int bottom) => Padding = new[] { left, top, right, bottom };
+
+        public void SetBackgroundResource(int resid) => BackgroundName = Host.Res.Name("Drawable", resid);
+        internal string BackgroundName;
+
         /// <summary>A tap: clickable views raise Click (a disabled one does nothing).</summary>
         public virtual bool PerformClick()
         {

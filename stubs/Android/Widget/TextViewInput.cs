@@ -1,4 +1,4 @@
-// Stands in for more of android.widget.TextView (text colour, input filters and type, text watchers, the editor action) and the android.text types they take.
+// Stands in for more of android.widget.TextView (input filters and type, text watchers, the editor action) and the android.text types they take.
 using System;
 using System.Collections.Generic;
 using Android.Text;
@@ -10,12 +10,10 @@ namespace Android.Widget
         IInputFilter[] filters = new IInputFilter[0];
         readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
 
-        public Android.Graphics.Color TextColor { get; private set; }
         public InputTypes InputType { get; set; }
 
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
-        public void SetTextColor(Android.Graphics.Color color) => TextColor = color;
         public void SetFilters(IInputFilter[] filters) { this.filters = filters; Text = Text; }
         public void AddTextChangedListener(ITextWatcher watcher) => watchers.Add(watcher);
 
