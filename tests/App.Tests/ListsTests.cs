@@ -31,4 +31,23 @@ public class ListsTests : AppTest
             Assert.DoesNotContain("serialnoTv", s);
         }
     }
+
+    [Fact]
+    public void TransactionHistoryListsTheMembersPayments_OrSaysThereAreNone()
+    {
+        using (var p = NewPhone())
+        {
+            var s = FromHub(p, "A1001", "alpha123", "btnTransaction");
+            Assert.StartsWith("TransactionHistory \"Transaction History\"", s);
+            Assert.Contains("      amttxt  TextView  \"85.40\"\n      prodsubcodetxt  TextView  \"TNB\"\n      productTxt  TextView  \"Bill payment\"\n"
+                + "      proddesctxt  TextView  \"TNB\"\n      prodcodetxt  TextView  \"2024-05-02 18:20:00\"", s);
+            Assert.Contains("      amttxt  TextView  \"10.00\"\n      prodsubcodetxt  TextView  \"Digi\"", s);
+        }
+        using (var p = NewPhone())
+        {
+            var s = FromHub(p, "A1002", "bravo123", "btnTransaction");
+            Assert.Contains("toast: You have not purchase anything from Onepay", s);
+            Assert.DoesNotContain("amttxt", s);
+        }
+    }
 }
