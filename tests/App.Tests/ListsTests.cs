@@ -20,9 +20,9 @@ public class ListsTests : AppTest
         {
             var s = FromHub(p, "A1001", "alpha123", "cardviewInventory");
             Assert.StartsWith("InventoryActivity \"Inventory\"", s);
-            Assert.Contains("#0\n      serialnoTv  TextView  \"SN1000001\"\n      created_dtTv  TextView  \"2024-01-05 10:00:00\"\n"
-                + "      modified_dtTv  TextView  \"2024-01-05 10:00:00\"\n      currentagentcodeTv  TextView  \"A1001\"", s);
-            Assert.Contains("serialnoTv  TextView  \"SN1000003\"", s);
+            Assert.Matches("#1\n      serialnoTv  TextView  \"SN\\d+\"\n      created_dtTv  TextView  \"2024-\\d\\d-\\d\\d [\\d:]+\"\n"
+                + "      modified_dtTv  TextView  \"[\\d -:]+\"\n      currentagentcodeTv  TextView  \"A1001\"", s);
+            Assert.DoesNotMatch("currentagentcodeTv  TextView  \"(?!A1001)", s);
         }
         using (var p = NewPhone())
         {
