@@ -1,4 +1,4 @@
-// Stands in for java.io.File: a path in the phone's file system (the app's data folder).
+// Stands in for java.io.File (a path in the phone's file system, the app's data folder) and FileOutputStream.
 namespace Java.IO
 {
     public class File : Java.Lang.Object
@@ -15,5 +15,13 @@ namespace Java.IO
     public class FileNotFoundException : Java.Lang.Exception
     {
         public FileNotFoundException(string message) : base(message) { }
+    }
+
+    public class FileOutputStream : Java.Lang.Object
+    {
+        readonly System.IO.FileStream stream;
+        public FileOutputStream(string name, bool append) { stream = new System.IO.FileStream(name, append ? System.IO.FileMode.Append : System.IO.FileMode.Create); }
+        public void Write(byte[] buffer) => stream.Write(buffer, 0, buffer.Length);
+        public void Flush() => stream.Flush();
     }
 }
