@@ -1941,6 +1941,8 @@ namespace aldevo
 
 			public const int RetryBtn1 = 2132006020;
 
+			public const int toolbar1 = 2132006028;
+
 
 			public const int up = 2131297141;
 

@@ -57,12 +57,27 @@ namespace Android.App
 
         FragmentManager fragmentManager;
         public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager(this);
+        Menu optionsMenu;
+
+        /// <summary>The options menu the activity made (the device's `menu ID` picks an item of it).</summary>
+        internal Menu OptionsMenu
+        {
+            get
+            {
+                if (optionsMenu == null) { optionsMenu = new Menu(); if (!OnCreateOptionsMenu(optionsMenu)) optionsMenu.Items.Clear(); }
+                return optionsMenu;
+            }
+        }
+
+        /// <summary>Whether the action bar shows Up (the device's `menu up`).</summary>
+        internal virtual bool HasUp => false;
 
         public void SetContentView(int layoutResID) => Content = Res.Inflate(this, layoutResID);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public View FindViewById(int id) => id == Android.Resource.Id.Content ? Content : Content?.FindViewById(id);
 
         public void Finish() { IsFinishing = true; Host.Host.Finish(this); }
+        public void StartActivityForResult(Intent intent, int requestCode) => Host.Host.StartActivity(this, intent, requestCode);
 
         internal virtual void PerformCreate() => OnCreate(null);
         internal virtual void PerformStart() { if (!Started) { Started = true; OnStart(); } }

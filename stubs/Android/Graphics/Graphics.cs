@@ -55,6 +55,9 @@ namespace Android.Graphics
 
     public static class BitmapFactory
     {
+        /// <summary>The app's image resource (no image files here: the bitmap names its resource).</summary>
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) =>
+            new Bitmap { Format = Host.Res.Name("Drawable", id) ?? Host.Res.Name("Mipmap", id) ?? throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x")) };
         public class Options : Java.Lang.Object
         {
             public bool InPurgeable { get; set; }
@@ -81,9 +84,6 @@ namespace Android.Graphics
                     if (data[i + 1] >= 0xC0 && data[i + 1] <= 0xC2) { opts.OutHeight = data[i + 5] << 8 | data[i + 6]; opts.OutWidth = data[i + 7] << 8 | data[i + 8]; break; }
             return opts.InJustDecodeBounds ? null : bm;
         }
-        /// <summary>The app's image resource (no image files here: the bitmap names its resource).</summary>
-        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) =>
-            new Bitmap { Format = Host.Res.Name("Drawable", id) ?? Host.Res.Name("Mipmap", id) ?? throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x")) };
 
         /// <summary>A bitmap when the bytes are a PNG, JPEG, GIF or WebP image; null otherwise, as Android answers.</summary>
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length)

@@ -12,16 +12,16 @@ namespace Java.IO
         public override string ToString() => AbsolutePath;
     }
 
-    public class FileNotFoundException : Java.Lang.Exception
-    {
-        public FileNotFoundException(string message) : base(message) { }
-    }
-
     public class FileOutputStream : Java.Lang.Object
     {
         readonly System.IO.FileStream stream;
         public FileOutputStream(string name, bool append) { stream = new System.IO.FileStream(name, append ? System.IO.FileMode.Append : System.IO.FileMode.Create); }
         public void Write(byte[] buffer) => stream.Write(buffer, 0, buffer.Length);
         public void Flush() => stream.Flush();
+    }
+
+    public class FileNotFoundException : Java.Lang.Exception
+    {
+        public FileNotFoundException(string message) : base(message) { }
     }
 }

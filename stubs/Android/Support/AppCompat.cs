@@ -10,8 +10,9 @@ namespace Android.Support.V7.App
 
         public ActionBar SupportActionBar => actionBar ??= new ActionBar(this, null);
 
-        /// <summary>The toolbar becomes the action bar: its title is the screen's title.</summary>
         public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = new ActionBar(this, toolbar);
+
+        internal override bool HasUp => actionBar?.HomeAsUp == true;
     }
 }
 

@@ -1,5 +1,4 @@
 // Stands in for the support library's Toolbar (Android.Support.V7.Widget) and ActionBar (Android.Support.V7.App): the title and the Up button.
-// Stands in for the support library's Toolbar (Android.Support.V7.Widget) and ActionBar (Android.Support.V7.App): the title (the screen's title) and the Up button.
 using Android.Content;
 using Android.Views;
 
@@ -24,15 +23,13 @@ namespace Android.Support.V7.App
 
         internal ActionBar(Android.App.Activity activity, Android.Support.V7.Widget.Toolbar toolbar) { this.activity = activity; this.toolbar = toolbar; }
 
+        internal bool HomeAsUp, ShowHome;
+
         public string Title
         {
             get => activity.Title;
             set { activity.Title = value; if (toolbar != null) toolbar.Title = value; }
         }
-
-        /// <summary>Up shows as the options menu's home item.</summary>
-        public bool HomeAsUp { get; private set; }
-        internal bool ShowHome;
 
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => HomeAsUp = showHomeAsUp;
         public void SetDisplayShowHomeEnabled(bool showHome) => ShowHome = showHome;

@@ -36,7 +36,6 @@ namespace Android.Views
         }
     }
 
-    /// <summary>An activity's options menu: the items its OnCreateOptionsMenu / OnPrepareOptionsMenu leave.</summary>
     sealed class Menu : Java.Lang.Object, IMenu
     {
         internal readonly List<MenuItem> Items = new List<MenuItem>();
