@@ -42,6 +42,7 @@ namespace aldevo.functionsActivities
             Tile(Resource.Id.btnSync, typeof(Sync));
             Tile(Resource.Id.cardviewInventory, typeof(InventoryActivity.InventoryActivity));
             Tile(Resource.Id.btnTransaction, typeof(Wallet.Activity.TransactionHistory));
+            Tile(Resource.Id.NotiClickRelative, typeof(NotificationMngmnt));
             Tile(Resource.Id.cardViewAgreement, () => new AgrmntDialog().Show(FragmentManager, "AgrmntDialog"));
             Tile(Resource.Id.bankDeitailsbtn, () => new UserBankDetails_Dialog().Show(FragmentManager, "UserBankDetails_Dialog"));
             Tile(Resource.Id.VersionClickRelative, () => new AppUpdateDialog().Show(FragmentManager, "AppUpdateDialog"));
