@@ -27,8 +27,7 @@ public static class Login
                     ValidApk = ValidApk(r.Q("ApkVersion"), db.MinApkVersion),
                     Existed = existed,
                     AgentActive = existed && m.Active,
-                    mdl = existed ? Profile(m, db.AgreementVersion) : null,
-                    mdl = existed ? Profile(m, r) : null,
+                    mdl = existed ? Profile(m, r, db.AgreementVersion) : null,
                     SerialData = existed ? Pos.SerialData(db, m.Code) : null
                 };
             }
@@ -43,11 +42,10 @@ public static class Login
         return m.Success ? Version.Parse(m.Value.Contains('.') ? m.Value : m.Value + ".0") : null;
     }
 
-    public static object Profile(Member m, string lastAgreement) => new
     // The avatar is served here: its url names this server, as the app reached it.
     static string Here(HttpRequest r, string url) => url == "" ? "" : $"{r.Scheme}://{r.Host}{new Uri(url).PathAndQuery}";
 
-    public static object Profile(Member m, HttpRequest r) => new
+    public static object Profile(Member m, HttpRequest r, string lastAgreement) => new
     {
         MemberCode = m.Code, MemberID = m.Code, MemberName = m.Name, m.PreferedName, m.CompanyName, m.Email, ImageUrl = Here(r, m.ImageUrl),
         m.AgentLevel, m.CreatedDate, m.MemberType, AgentSellerCode = m.IsAgent ? m.Code : "", cpBalance = m.Balance,
