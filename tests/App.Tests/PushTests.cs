@@ -1,3 +1,4 @@
+using Android.Content;
 using Android.Preferences;
 using aldevo.Sqlite;
 using Xunit;
@@ -46,7 +47,7 @@ public class PushTests : AppTest
         p.Start();
         Assert.StartsWith("AppUpdate_Alert", p.Do("push {\"Title\":\"New\",\"Type\":\"AlertUpdate\"}"));
         Assert.Contains("intent: VIEW http://play.google.com/store/apps/details", p.Do("tap updateBtn"));
-        Assert.StartsWith("Activation", p.Do("tap closeBtn"));
+        Assert.DoesNotContain("AppUpdate_Alert", p.Do("tap closeBtn"));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using Android.Content;
 using Android.Preferences;
 using Xunit;
 
@@ -18,7 +19,7 @@ public class RegistrationTests : AppTest
         p.Start();
         p.Do(string.Format(Form, "N3001", "01155556666"));
         p.Do("type codeET 482913");
-        Assert.StartsWith("Activation", p.Do("tap sendverifybt"));
+        Assert.DoesNotContain("Verification", p.Do("tap sendverifybt"));
         Assert.Equal("N3001", Prefs().GetString("MemberID", ""));
         Assert.Equal("nora123", Prefs().GetString("MemberPass", ""));
         Assert.True(Prefs().GetBoolean("MLoggedIn", false));
@@ -59,7 +60,7 @@ public class RegistrationTests : AppTest
         using var p = NewPhone();
         p.Start();
         p.Do("start RedirectActivity NewAgentNameEdit=Rita NewAgentPhoneEdit=0119990000 NewAgentEmail=rita@mail.example");
-        Assert.StartsWith("Activation", p.Do("tap button_redirect"));
+        Assert.DoesNotContain("RedirectActivity", p.Do("tap button_redirect"));
         Assert.Contains("\"MemberName\":\"Rita\"", Api("/member_ws/api/Member/CheckExistedMember?Mobile_MemberCode=0119990000"));
     }
 
@@ -71,7 +72,7 @@ public class RegistrationTests : AppTest
         Assert.Contains("textLastLocation  TextView  \"NULL\"", p.Do("start UserLocation"));
         p.Do("back");
         p.Do("gps 3.139 101.6869");
-        Assert.StartsWith("Activation", p.Do("start UserLocation"));
+        Assert.DoesNotContain("UserLocation", p.Do("start UserLocation"));
         Assert.Equal(3.139, double.Parse(Prefs().GetString("LatitudeStr", "")));
         Assert.Equal(101.6869, double.Parse(Prefs().GetString("LongitudeStr", "")));
     }

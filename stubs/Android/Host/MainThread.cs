@@ -31,6 +31,7 @@ namespace Android.Host
             lock (gate)
             {
                 queue.Add(new Msg { When = Now + Math.Max(0, delayMs), Seq = seq++, Run = run });
+                Http.Answered = 0;
                 Touch();
                 Monitor.PulseAll(gate);
             }
@@ -116,12 +117,17 @@ namespace Android.Host
         static readonly HashSet<Guid> open = new HashSet<Guid>();
         static IDisposable all;
 
-        public static int InFlight { get { lock (open) return open.Count; } }
+        /// <summary>When an awaited answer came in (0: none pending): it counts as in flight until its continuation is posted (at most 1 s).</summary>
+        internal static long Answered;
+        static readonly Stopwatch since = Stopwatch.StartNew();
+
+        public static int InFlight { get { lock (open) return open.Count + (Answered != 0 && since.ElapsedMilliseconds - Answered < 1000 ? 1 : 0); } }
 
         internal static void Reset()
         {
             all ??= DiagnosticListener.AllListeners.Subscribe(new Watch());
             lock (open) open.Clear();
+            Answered = 0;
         }
 
         static Guid Id(object payload) => (Guid)(payload.GetType().GetProperty("LoggingRequestId")?.GetValue(payload) ?? Guid.Empty);
@@ -142,7 +148,10 @@ namespace Android.Host
                     if (!Host.NetworkOn) throw new HttpRequestException("Network is unreachable (device network off)");
                     lock (open) open.Add(Id(e.Value));
                 }
-                else lock (open) open.Remove(Id(e.Value));
+                else lock (open)
+                {
+                    if (open.Remove(Id(e.Value)) && !MainThread.IsMainThread) Answered = since.ElapsedMilliseconds;
+                }
             }
 
             public void OnCompleted() { }
