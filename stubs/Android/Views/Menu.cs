@@ -49,7 +49,7 @@ namespace Android.Views
         public void Inflate(int menuRes, IMenu menu) => ((Menu)menu).Items.AddRange(MenuItem.Inflate(menuRes));
     }
 
-    public enum Keycode { Back = 4 }
+    public enum Keycode { Back = 4, Del = 67 }
 
     public enum KeyEventActions { Down = 0, Up = 1 }
 

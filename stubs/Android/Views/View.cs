@@ -6,7 +6,7 @@ using Android.Content;
 
 namespace Android.Views
 {
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public const int NoId = -1;
 
@@ -44,8 +44,8 @@ namespace Android.Views
 
         public void PlaySoundEffect(SoundEffects soundConstant) { }
 
-        internal Android.Graphics.Color? Background;
-        public void SetBackgroundColor(Android.Graphics.Color color) => Background = color;
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+        public void SetBackgroundColor(Android.Graphics.Color color) => Background = new Android.Graphics.Drawables.ColorDrawable(color);
 
         public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
 
@@ -66,7 +66,7 @@ namespace Android.Views
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
         /// <summary>The state the device prints after the view's id and type.</summary>
-        public virtual string Describe() => ((Enabled ? "" : "disabled") + (Background is { } c ? " bg=" + c : "")).Trim();
+        public virtual string Describe() => ((Enabled ? "" : "disabled") + (Background is Android.Graphics.Drawables.ColorDrawable { Color: var c } ? " bg=" + c : "")).Trim();
 
         /// <summary>Lists (ListView, GridView, Spinner, RecyclerView) show their children as rows #0, #1...</summary>
         internal virtual bool ListsRows => false;
