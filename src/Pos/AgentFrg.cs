@@ -13,7 +13,6 @@ using System.Net;
 using aldevo.Models;
 using Android.Preferences;
 using Android.Support.V7.App;
-using Android.Icu.Text;
 using System.IO;
 using ZXing.Mobile;
 using ZXing.QrCode;
@@ -141,7 +140,7 @@ namespace aldevo.Pos
         {
             // The code is appended to the query string without encoding, so characters such as "&"
             // or spaces change the request.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://aldevo.example/aldevo_ws/api/Member/CheckExistedMember?Mobile_MemberCode=" + AgentCode);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Member/CheckExistedMember?Mobile_MemberCode=" + AgentCode));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000;

@@ -7,10 +7,8 @@ using Android.Support.V4.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Gcm.Client;
 
 using Android.Text;
-using Android.Text.Style;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -247,7 +245,7 @@ namespace aldevo.Pos
         /// </summary>
         public async Task<string> CheckAgentInfo(string CusCardNumber)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://aldevo.example/aldevo_ws/api/Customer/CheckCustomer?Ic_Mobile=" + CusCardNumber);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Customer/CheckCustomer?Ic_Mobile=" + CusCardNumber));
             request.ContentType = "text/html";
             request.Method = "GET";
             // The timeout is 5000 ms. A timeout or a non-success status raised as a WebException
@@ -458,6 +456,7 @@ namespace aldevo.Pos
                                 CustomerProfileMdl mdl = customerProfileMdlGeneral.mdl;
                                 Intent intent = new Intent(Activity, typeof(CustomerScanItem));
                                 editor.PutString("AgentBuyerDetailsCardNo_CustomerFrg", mdl.cardno);
+                                editor.PutString("CustomerFirstLastName_CustomerFrg", mdl.First_Name + " " + mdl.Last_Name);
                                 editor.Commit();
                                 CheckView.SetBackgroundColor(Android.Graphics.Color.Gray);
                                 StartActivity(intent);
@@ -512,7 +511,7 @@ namespace aldevo.Pos
         /// </summary>
         public async Task<CustomerProfileMdlGeneral> RegisterCustomer()
         {
-            PostURL = "https://aldevo.example/aldevo_ws/api/Customer/InsertCustomer";
+            PostURL = MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Customer/InsertCustomer");
 
             CustomerPara foo = new CustomerPara();
             foo.FirstName = CustomerNameETxt.Text;

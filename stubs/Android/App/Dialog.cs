@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public class Dialog : Java.Lang.Object
+    public partial class Dialog : Java.Lang.Object
     {
         public Dialog(Context context) { Context = context; Owner = context as Activity; }
 
@@ -72,7 +72,9 @@ namespace Android.App
         {
             readonly Context context;
             public Builder(Context context) { this.context = context; }
-            public AlertDialog Create() => new AlertDialog(context);
+            public AlertDialog Create() => new AlertDialog(context) { ContentView = view };
+            View view;
+            public Builder SetView(View view) { this.view = view; return this; }
         }
     }
 

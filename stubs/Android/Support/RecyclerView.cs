@@ -61,6 +61,7 @@ namespace Android.Support.V7.Widget
             public virtual int GetItemViewType(int position) => 0;
 
             public void NotifyDataSetChanged() { foreach (var v in Views.ToList()) v.Build(); }
+            public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
