@@ -2,6 +2,7 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
+using Android.Views.InputMethods;
 using Android.Webkit;
 using Android.Support.V7.App;
 using Android.OS;

@@ -7,6 +7,7 @@ using Android.Graphics;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
+using Com.Bumptech.Glide.Request;
 using aldevo.functionsActivities;
 using aldevo.Wallet.Activity;
 using static aldevo.Wallet.Activity.TransactionHistory;
