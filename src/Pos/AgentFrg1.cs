@@ -13,7 +13,6 @@ using System.Net;
 using aldevo.Models;
 using Android.Preferences;
 using Android.Support.V7.App;
-using Android.Icu.Text;
 using System.IO;
 using ZXing.Mobile;
 using ZXing.QrCode;
@@ -131,7 +130,7 @@ namespace aldevo.Pos
         public string CheckAgentInfo(string TransferTo, string TransferFrom)
         {
             // Neither value is URL-encoded before it is joined into the query string.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://aldevo.example/aldevo_ws/api/MemberAgentProfile/CheckExistedAgent2?Mobile_MemberCode=" + TransferTo + "&AgentCode=" + AgentCode);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/MemberAgentProfile/CheckExistedAgent2?Mobile_MemberCode=" + TransferTo + "&AgentCode=" + AgentCode));
             request.ContentType = "text/html";
             request.Method = "GET";
             request.Timeout = 5000;

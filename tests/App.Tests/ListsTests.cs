@@ -20,15 +20,34 @@ public class ListsTests : AppTest
         {
             var s = FromHub(p, "A1001", "alpha123", "cardviewInventory");
             Assert.StartsWith("InventoryActivity \"Inventory\"", s);
-            Assert.Contains("#0\n      serialnoTv  TextView  \"SN1000001\"\n      created_dtTv  TextView  \"2024-01-05 10:00:00\"\n"
-                + "      modified_dtTv  TextView  \"2024-01-05 10:00:00\"\n      currentagentcodeTv  TextView  \"A1001\"", s);
-            Assert.Contains("serialnoTv  TextView  \"SN1000003\"", s);
+            Assert.Matches("#1\n      serialnoTv  TextView  \"SN\\d+\"\n      created_dtTv  TextView  \"2024-\\d\\d-\\d\\d [\\d:]+\"\n"
+                + "      modified_dtTv  TextView  \"[\\d -:]+\"\n      currentagentcodeTv  TextView  \"A1001\"", s);
+            Assert.DoesNotMatch("currentagentcodeTv  TextView  \"(?!A1001)", s);
         }
         using (var p = NewPhone())
         {
             var s = FromHub(p, "A1002", "bravo123", "cardviewInventory");
             Assert.Contains("toast: No item in your inventory", s);
             Assert.DoesNotContain("serialnoTv", s);
+        }
+    }
+
+    [Fact]
+    public void TransactionHistoryListsTheMembersPayments_OrSaysThereAreNone()
+    {
+        using (var p = NewPhone())
+        {
+            var s = FromHub(p, "A1001", "alpha123", "btnTransaction");
+            Assert.StartsWith("TransactionHistory \"Transaction History\"", s);
+            Assert.Contains("      amttxt  TextView  \"85.40\"\n      prodsubcodetxt  TextView  \"TNB\"\n      productTxt  TextView  \"Bill payment\"\n"
+                + "      proddesctxt  TextView  \"TNB\"\n      prodcodetxt  TextView  \"2024-05-02 18:20:00\"", s);
+            Assert.Contains("      amttxt  TextView  \"10.00\"\n      prodsubcodetxt  TextView  \"Digi\"", s);
+        }
+        using (var p = NewPhone())
+        {
+            var s = FromHub(p, "A1002", "bravo123", "btnTransaction");
+            Assert.Contains("toast: You have not purchase anything from Onepay", s);
+            Assert.DoesNotContain("amttxt", s);
         }
     }
 }

@@ -4,8 +4,9 @@ using Android.Host;
 
 namespace Android.Content
 {
-    public abstract class Context : Java.Lang.Object
+    public abstract partial class Context : Java.Lang.Object
     {
+        public const string InputMethodService = "input_method";
         public const string ClipboardService = "clipboard", DownloadService = "download";
 
         public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
@@ -20,6 +21,7 @@ namespace Android.Content
         public Java.Lang.Object GetSystemService(string name) => name switch
         {
             ClipboardService => new ClipboardManager(),
+            InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
             DownloadService => new Android.App.DownloadManager(),
             _ => throw new System.NotSupportedException("stand-in has no system service " + name),
         };
