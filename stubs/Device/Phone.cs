@@ -76,6 +76,7 @@ namespace Device
                 case "type":
                     var a = Args(rest, 2);
                     if (Find(a[0]) is not TextView tv) throw new DeviceError(a[0] + " takes no text");
+                    tv.Error = null; // typing resets a TextView's error, as on Android
                     tv.Text = a.Length > 1 ? a[1] : "";
                     break;
                 case "item":
