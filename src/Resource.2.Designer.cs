@@ -19,8 +19,27 @@ namespace aldevo {
 		
 		public class Drawable {
 			
+			// aapt resource value: 0x7f13d15a
+			public const int button_greenblacklayers = 2132005210;
+			
+			// aapt resource value: 0x7f13d15b
+			public const int exclamatoryIcon = 2132005211;
+			// aapt resource value: 0x7f13cd6b
+			public const int pay_with_wallet = 2132004203;
+			
+			// aapt resource value: 0x7f13cd68
+			public const int RecyclerBoxRed = 2132004200;
+			
+			// aapt resource value: 0x7f13cd69
+			public const int RecyclerBoxWhite = 2132004201;
+			
+			// aapt resource value: 0x7f13cd6a
+			public const int RedColorButton = 2132004202;
+			
 			// aapt resource value: 0x7f13c982
 			public const int sk_notification_icon = 2132003202;
+			// aapt resource value: 0x7f13cd6c
+			public const int white = 2132004204;
 			
 			// aapt resource value: 0x7f13d498
 			public const int aldevogt3 = 2132006040;
@@ -40,6 +59,15 @@ namespace aldevo {
 
 			private Drawable() {
 			}
+		}
+		
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f13d150
+			public const int alpha_animation = 2132005200;
+			
+			// aapt resource value: 0x7f13d151
+			public const int shake = 2132005201;
 		}
 		
 		public partial class Id {
@@ -253,6 +281,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b002e
 			public const int Agent_Items_Adapter = 2131427374;
 			
+			// aapt resource value: 0x7f13d0f2
+			public const int agent_list_items = 2132005106;
+			
 			// aapt resource value: 0x7f0b002f
 			public const int Agent_scan_item = 2131427375;
 			
@@ -264,6 +295,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0032
 			public const int app_bar = 2131427378;
+			
+			// aapt resource value: 0x7f13cd0b
+			public const int cardview_payment = 2132004107;
 			
 			// aapt resource value: 0x7f13c8be
 			public const int catalog = 2132003006;
@@ -287,6 +321,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0036
 			public const int commission_layout = 2131427382;
+			
+			// aapt resource value: 0x7f13d0ec
+			public const int CustomerFrgLayout = 2132005100;
 			
 			// aapt resource value: 0x7f0b0037
 			public const int customer_frg_layout = 2131427383;
@@ -342,6 +379,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0048
 			public const int detail_layout = 2131427400;
 			
+			// aapt resource value: 0x7f13d0f3
+			public const int dialog_nondig_result_layout = 2132005107;
+			
 			// aapt resource value: 0x7f0b0049
 			public const int dialog_sign_up = 2131427401;
 			
@@ -384,6 +424,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0053
 			public const int Functions_Fragment = 2131427411;
 			
+			// aapt resource value: 0x7f13cd0c
+			public const int functions_walletStep3 = 2132004108;
+			
 			// aapt resource value: 0x7f0b0054
 			public const int GridViewItem = 2131427412;
 			
@@ -418,6 +461,12 @@ namespace aldevo {
 			public const int itemtxnhistory = 2132003010;
 			// aapt resource value: 0x7f13d8bd
 			public const int latestnotiactitem = 2132007101;
+			
+			// aapt resource value: 0x7f13cd0d
+			public const int itemwalletstep2 = 2132004109;
+			
+			// aapt resource value: 0x7f13cd0e
+			public const int layout_detail_view_v2 = 2132004110;
 			
 			// aapt resource value: 0x7f13c14c
 			public const int LayoutMarketFrg = 2132001100;
@@ -542,6 +591,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b007a
 			public const int Pending_Items_Dialog = 2131427450;
 			
+			// aapt resource value: 0x7f13d0ed
+			public const int Pending_Items_Layout = 2132005101;
+			
 			// aapt resource value: 0x7f0b007b
 			public const int POS_Page = 2131427451;
 			
@@ -560,12 +612,26 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0080
 			public const int Rank_Page = 2131427456;
 			
+			// aapt resource value: 0x7f13cd06
+			public const int Recycleview_item_with_icon = 2132004102;
+			
+			// aapt resource value: 0x7f13cd04
+			public const int RecycleView_Single_Belnoria = 2132004100;
+			
+			// aapt resource value: 0x7f13cd05
+			public const int RecycleView_Single_Product = 2132004101;
+			
 			// aapt resource value: 0x7f0b0081
 			public const int RegisterAgent_Page = 2131427457;
 			
 			// aapt resource value: 0x7f0b0082
 			public const int RegisterSuccessful_Page = 2131427458;
 			
+			// aapt resource value: 0x7f13d0f4
+			public const int result_popup_dialog = 2132005108;
+			
+			// aapt resource value: 0x7f13d0f5
+			public const int rowview_itemAvaiable = 2132005109;
 			// aapt resource value: 0x7f13c8c3
 			public const int rwcountry = 2132003011;
 			
@@ -577,8 +643,17 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0083
 			public const int sales_kit = 2131427459;
 			
+			// aapt resource value: 0x7f13d0ee
+			public const int ScanItem = 2132005102;
+			
 			// aapt resource value: 0x7f0b0084
 			public const int ScanItem_Page = 2131427460;
+			
+			// aapt resource value: 0x7f13d0ef
+			public const int ScanQrAgentFrg = 2132005103;
+			
+			// aapt resource value: 0x7f13d0f0
+			public const int ScanQrAgentFrg_2 = 2132005104;
 			
 			// aapt resource value: 0x7f0b0085
 			public const int select_dialog_item_material = 2131427461;
@@ -589,6 +664,9 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b0087
 			public const int select_dialog_singlechoice_material = 2131427463;
 			
+			// aapt resource value: 0x7f13cd0f
+			public const int selected_services_recycler_cell = 2132004111;
+			
 			// aapt resource value: 0x7f0b0088
 			public const int spinner_dropdown_item = 2131427464;
 			
@@ -597,6 +675,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b008a
 			public const int spinpool_dialog = 2131427466;
+			
+			// aapt resource value: 0x7f13cd10
+			public const int spinpool_layout = 2132004112;
 			
 			// aapt resource value: 0x7f0b008b
 			public const int splash = 2131427467;
@@ -618,6 +699,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b0091
 			public const int support_simple_spinner_dropdown_item = 2131427473;
+			
+			// aapt resource value: 0x7f13d0f1
+			public const int SyncItemsLayout = 2132005105;
 			
 			// aapt resource value: 0x7f0b0092
 			public const int sync_Items_Dialog = 2131427474;
@@ -681,11 +765,17 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b00a2
 			public const int view_tab_button = 2131427490;
 			
+			// aapt resource value: 0x7f13cd0a
+			public const int Wallets_ListItem_CashpoolView2 = 2132004106;
+			
 			// aapt resource value: 0x7f0b00a3
 			public const int WalletSelectedServices = 2131427491;
 			
 			// aapt resource value: 0x7f0b00a4
 			public const int WalletStepOne = 2131427492;
+			
+			// aapt resource value: 0x7f13cd07
+			public const int WalletStepSelectedServices = 2132004103;
 			
 			// aapt resource value: 0x7f0b00a5
 			public const int WalletStepThree = 2131427493;
@@ -696,8 +786,20 @@ namespace aldevo {
 			// aapt resource value: 0x7f0b00a7
 			public const int WalletStepTwo = 2131427495;
 			
+			// aapt resource value: 0x7f13cd09
+			public const int WalletStepTwo_layout = 2132004105;
+			
+			// aapt resource value: 0x7f13cd08
+			public const int WalletStepTwoAdpByPlanType = 2132004104;
+			
+			// aapt resource value: 0x7f13cd11
+			public const int walletsteptwoOne = 2132004113;
+			
 			// aapt resource value: 0x7f0b00a8
 			public const int WalletStepTwoPrepaid2 = 2131427496;
+			
+			// aapt resource value: 0x7f13cd12
+			public const int walletsteptwoTwo = 2132004114;
 			
 			// aapt resource value: 0x7f13c8bb
 			public const int Webview_Activity = 2132003003;
@@ -710,6 +812,9 @@ namespace aldevo {
 			
 			// aapt resource value: 0x7f0b00ab
 			public const int zxingscannerfragmentlayout = 2131427499;
+			
+			// aapt resource value: 0x7f13d0f6
+			public const int zxing_custom_overlay = 2132005110;
 			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();

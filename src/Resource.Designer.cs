@@ -123,6 +123,8 @@ namespace aldevo
 
 			public const int agentmenutext = 2131296626;
 
+			public const int AgentName = 2132005000;
+
 			public const int AgentNameEdit = 2131296280;
 
 			public const int AgentNameTxtV = 2131296281;
@@ -215,6 +217,8 @@ namespace aldevo
 
 			public const int b58 = 2131296648;
 
+			public const int backdrop = 2132004004;
+
 			public const int badge = 2131296649;
 
 			public const int balancetv = 2131296650;
@@ -241,6 +245,7 @@ namespace aldevo
 
 			public const int bottom_navigation = 2131296659;
 
+			public const int bpRecycler = 2132004033;
 			public const int Btn_ActivationCode = 2132000001;
 
 			public const int btnAgent = 2131296660;
@@ -250,6 +255,10 @@ namespace aldevo
 			public const int btnBack = 2132001003;
 
 			public const int BtnClose = 2131296297;
+
+			public const int btnClose = 2132005016;
+
+			public const int btnCloseDialog = 2132005017;
 
 			public const int btnComplete = 2131296662;
 
@@ -267,12 +276,16 @@ namespace aldevo
 
 			public const int btnpurchase = 2131296675;
 
+			public const int btnRetry = 2132004005;
 			public const int btnReLoadBeliMium = 2132001004;
 
 			public const int btnsave = 2131296676;
 
+			public const int btnScanBackHome = 2132005018;
+
 			public const int BtnShare = 2131296298;
 
+			public const int btnSubmit = 2132004006;
 			public const int btnshare = 2132001007;
 
 			public const int btnShare2 = 2132001005;
@@ -284,6 +297,8 @@ namespace aldevo
 			public const int BtnUpdate = 2131296299;
 
 			public const int btnViewResponse = 2131296670;
+
+			public const int btn_confirm = 2132005019;
 
 			public const int btn_edit = 2131296671;
 
@@ -383,11 +398,15 @@ namespace aldevo
 
 			public const int ChangePAssRelative = 2131296310;
 
+			public const int charity_notificationcheckBox = 2132005020;
+
 			public const int CheckACustomerTxt = 2131296312;
 
 			public const int CheckAgentBtn = 2131296313;
 
 			public const int CheckAgentTxt = 2131296314;
+
+			public const int CheckBItem = 2132005001;
 
 			public const int checkbox = 2131296704;
 
@@ -470,6 +489,8 @@ namespace aldevo
 			public const int CountImageIv = 2131296333;
 
 			public const int countrytext = 2132003108;
+
+			public const int cpbalance = 2132004032;
 
 			public const int cpBalanceTv = 2131296719;
 
@@ -597,6 +618,8 @@ namespace aldevo
 
 			public const int DoneBtn = 2131296356;
 
+			public const int donebtn = 2132005021;
+
 			public const int DonetBtn = 2131296357;
 
 			public const int downloadBtn = 2131296753;
@@ -646,6 +669,8 @@ namespace aldevo
 			public const int errormsgTxtV = 2131296787;
 
 			public const int errorpassword = 2131296788;
+
+			public const int etAccount = 2132004007;
 
 			public const int etmsisdn = 2131296791;
 
@@ -763,6 +788,8 @@ namespace aldevo
 
 			public const int hCountry = 2131296817;
 
+			public const int header = 2132004008;
+
 			public const int header1 = 2131296829;
 
 			public const int header2 = 2131296830;
@@ -861,6 +888,8 @@ namespace aldevo
 
 			public const int ImageAgent = 2131296380;
 
+			public const int imageimg = 2132004010;
+
 			public const int imagePost = 2131296851;
 
 			public const int imageView1 = 2131296852;
@@ -873,9 +902,15 @@ namespace aldevo
 
 			public const int imageview_t3 = 2131296856;
 
+			public const int imageVRC = 2132004009;
+
 			public const int img = 2131296857;
 
 			public const int imgalert = 2131296858;
+
+			public const int imge = 2132004012;
+
+			public const int imgSave = 2132004011;
 
 			public const int incomeImageicon = 2131296859;
 
@@ -909,7 +944,11 @@ namespace aldevo
 
 			public const int ItemCode_layout = 2131296392;
 
+			public const int ItemnameTxt = 2132005003;
+
 			public const int ItemNameTxtV = 2131296393;
+
+			public const int ItemPriceTxt = 2132005002;
 
 			public const int ItemPriceTxtv = 2131296394;
 
@@ -1280,6 +1319,8 @@ namespace aldevo
 
 			public const int NumerOfItemView_Edit = 2131296471;
 
+			public const int NumItem_layout = 2132005004;
+
 			public const int ocRecyclerID = 2131296945;
 
 			public const int OkGotitTxtV = 2131296474;
@@ -1294,6 +1335,7 @@ namespace aldevo
 
 			public const int optionIv = 2131296947;
 
+			public const int oRecyclerID = 2132004035;
 			public const int option_iv = 2132001025;
 
 			public const int orLinear = 2131296948;
@@ -1344,6 +1386,8 @@ namespace aldevo
 
 			public const int planRenewal = 2131296961;
 
+			public const int planRenewalKHA = 2132004013;
+
 			public const int planrenewaltv = 2131296963;
 
 			public const int planType = 2131296962;
@@ -1382,7 +1426,11 @@ namespace aldevo
 
 			public const int prodname = 2131296972;
 
+			public const int prodName = 2132005022;
+
 			public const int prodnametv = 2131296973;
+
+			public const int ProdPriceTxtV = 2132005005;
 
 			public const int prodsubcode = 2131296974;
 
@@ -1396,6 +1444,7 @@ namespace aldevo
 
 			public const int Productheader = 2131296491;
 
+			public const int productImage = 2132004014;
 			public const int productid = 2132007025;
 
 			public const int ProductInfoTv = 2131296490;
@@ -1442,6 +1491,10 @@ namespace aldevo
 
 			public const int progress_horizontal = 2131296992;
 
+			public const int prRecycler = 2132004034;
+
+			public const int purchasebtn = 2132004015;
+
 			public const int r1 = 2131296993;
 
 			public const int radio = 2131296994;
@@ -1468,9 +1521,13 @@ namespace aldevo
 
 			public const int rb_data = 2131297004;
 
+			public const int rb_type = 2132004016;
+
 			public const int rc = 2132003120;
 
 			public const int receiptnoTxtV = 2131297005;
+
+			public const int recycle_box_name = 2132004017;
 
 			public const int RecyclerID = 2131296498;
 
@@ -1508,7 +1565,11 @@ namespace aldevo
 
 			public const int relativeLayout1 = 2131297011;
 
+			public const int RelativeLayout1 = 2132004000;
+
 			public const int relbene = 2131297012;
+
+			public const int relImg = 2132004018;
 
 			public const int RemarksEdit = 2131296505;
 
@@ -1526,7 +1587,21 @@ namespace aldevo
 
 			public const int ResendBtn = 2131296510;
 
+			public const int ResultAgent_buyerID = 2132005006;
+
+			public const int ResultAgent_buyername = 2132005007;
+
+			public const int ResultAgent_receiptno = 2132005008;
+
+			public const int ResultAgent_totalscanned = 2132005009;
+
+			public const int ResultBtnClose = 2132005010;
+
+			public const int ResultDate = 2132005011;
+
 			public const int resultIV = 2131297014;
+
+			public const int ResultStatues = 2132005012;
 
 			public const int ResultTv = 2131296511;
 
@@ -1559,6 +1634,8 @@ namespace aldevo
 			public const int save_image_matrix = 2131297025;
 
 			public const int save_non_transition_alpha = 2131297026;
+
+			public const int save_NumOfItem = 2132005023;
 
 			public const int save_scale_type = 2131297027;
 
@@ -1624,6 +1701,8 @@ namespace aldevo
 
 			public const int select_dialog_listview = 2131297049;
 
+			public const int SelectBankRecycler = 2132004001;
+
 			public const int SellBtn = 2131296526;
 
 			public const int SellBuyTv = 2131296527;
@@ -1632,6 +1711,7 @@ namespace aldevo
 
 			public const int sendverifybt = 2131297050;
 
+			public const int SerialTxt = 2132005013;
 			public const int serialnoTv = 2132003122;
 
 			public const int SHIFT = 2131296514;
@@ -1703,6 +1783,8 @@ namespace aldevo
 			public const int strong = 2131297070;
 
 			public const int subcategory = 2131297071;
+
+			public const int subCategory = 2132004019;
 
 			public const int subcategoryheader = 2131297072;
 
@@ -1836,6 +1918,8 @@ namespace aldevo
 
 			public const int toolbar = 2131297112;
 
+			public const int toolbar1 = 2132003124;
+
 			public const int toolbarName = 2131297113;
 
 			public const int toolbar_title = 2131297114;
@@ -1843,6 +1927,8 @@ namespace aldevo
 			public const int top = 2131297115;
 
 			public const int TopBKLinear = 2131296560;
+
+			public const int TopBKLinearLayout = 2132004002;
 
 			public const int topPanel = 2131297116;
 
@@ -1866,6 +1952,8 @@ namespace aldevo
 
 			public const int TransactionRelative = 2131296566;
 
+			public const int TransactionTime = 2132005014;
+
 			public const int TransactionTimeView_Edit = 2131296567;
 
 			public const int TransactionTime_layout = 2131296568;
@@ -1880,6 +1968,7 @@ namespace aldevo
 
 			public const int transition_transform = 2131297124;
 
+			public const int tvQrScanBarcode = 2132005024;
 			public const int tryAgainBtn1 = 2132003125;
 			public const int tref = 2132007031;
 
@@ -1909,17 +1998,38 @@ namespace aldevo
 
 			public const int tv_submessage = 2131297136;
 
+			public const int tvcategory = 2132004020;
+
+			public const int tvprodcode = 2132004021;
+
+			public const int tvproddesc = 2132004022;
+
+			public const int tvprodsubcode = 2132004023;
+
+			public const int tvproduct = 2132004024;
+
+			public const int tvsubcatergory = 2132004025;
 			public const int tvMemberCode = 2132002002;
 
 			public const int tv_userfragementcompany = 2132001032;
 
 			public const int tvBillName = 2132007032;
 
-			public const int tvcategory = 2132004020;
-
 			public const int tvcust = 2132007033;
 
 			public const int TxnIDTv = 2131296569;
+
+			public const int TxnTv = 2132004003;
+
+			public const int txt_recharge_interval_id = 2132004026;
+
+			public const int txt_recharge_interval_name = 2132004027;
+
+			public const int txt_recharge_kms = 2132004028;
+
+			public const int txt_recharge_validity = 2132004029;
+
+			public const int txtamount = 2132004030;
 
 			public const int txtResult = 2131297137;
 
@@ -2001,6 +2111,8 @@ namespace aldevo
 			public const int visible = 2131297150;
 
 			public const int vSep1 = 2131297145;
+
+			public const int wallet_listItemCPBalance = 2132004031;
 
 			public const int weak = 2131297151;
 

@@ -30,6 +30,7 @@ namespace aldevo.functionsActivities
 
             // One line per tile: its view id and the screen or dialog it opens.
             Tile(Resource.Id.cardViewCatalog, typeof(CatalogActivity));
+            Tile(Resource.Id.cardviewwallet, typeof(Wallet.Activity.WalletStepOne));
             Tile(Resource.Id.cardViewCommission, typeof(Commision));
             Tile(Resource.Id.cardViewIncome, typeof(achievementActivity));
             Tile(Resource.Id.cardViewBonus, typeof(BounceActivity));
@@ -38,9 +39,11 @@ namespace aldevo.functionsActivities
             Tile(Resource.Id.TermsCardView, typeof(TermsAndConditions));
             Tile(Resource.Id.cardViewSalesKit, typeof(SalesKit));
             Tile(Resource.Id.cardViewRank, typeof(RankActivity));
+            Tile(Resource.Id.EditProfRelative, typeof(UserProfile));
             Tile(Resource.Id.cardViewRegister, typeof(AgentReg));
             Tile(Resource.Id.btnSync, typeof(Sync));
             Tile(Resource.Id.cardviewInventory, typeof(InventoryActivity.InventoryActivity));
+            Tile(Resource.Id.cardviewPos, () => new SyncItemsDialog().Show(FragmentManager, "SyncItemsDialog"));
             Tile(Resource.Id.btnTransaction, typeof(Wallet.Activity.TransactionHistory));
             Tile(Resource.Id.NotiClickRelative, typeof(NotificationMngmnt));
             Tile(Resource.Id.cardViewAgreement, () => new AgrmntDialog().Show(FragmentManager, "AgrmntDialog"));

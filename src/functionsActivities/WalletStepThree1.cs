@@ -13,20 +13,16 @@ using Android.Telephony;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using aldevo.Base;
-using aldevo.Berhad.PullHistory;
-using aldevo.functionsActivities.PerformanceDashboard;
 using aldevo.Models;
-using aldevo.Myinventory.Activity;
-using aldevo.Top_Up;
 using aldevo.Wallet.Activity;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.functionsActivities
 {
     [Activity(Label = "WalletStepThree1")]
-    public class WalletStepThree1 : AppCompatActivity
+    public class WalletStepThree : AppCompatActivity
     {
-        string MemberID, prodcode, prodsubcode, category, subcategory, product, proddesc, AgentCode, amt, prodname, balance, _prodcode, _prodsubcode, _category, _subcategory, _product, _proddesc, _prodname ,_Amt, _balance;
+        static string MemberID, prodcode, prodsubcode, category, subcategory, product, proddesc, AgentCode, amt, prodname, balance, _prodcode, _prodsubcode, _category, _subcategory, _product, _proddesc, _prodname ,_Amt, _balance;
         string MID, TID, AuthKey, Channel;
         string _MID, _TID, _Channel;
         private Android.Support.V7.Widget.Toolbar toolbar;
@@ -37,9 +33,10 @@ namespace aldevo.functionsActivities
         ISharedPreferences prefs;
         ISharedPreferencesEditor editor;
         double newamttv;
-        TextView balancetv, prodcodetv, prodsubcodetv, categorytv, subcategorytv, producttv, proddesctv, amttv1;
+        // The product lists write the picked amount here, also before the form is first shown.
+        public static TextView balancetv, prodcodetv = new TextView(Application.Context), prodsubcodetv = new TextView(Application.Context), categorytv, subcategorytv, producttv = new TextView(Application.Context), proddesctv = new TextView(Application.Context), amttv1;
         string amount, dataMode, description, expireDays, planRenewal, planType, price, keyword;
-        EditText amttv;
+        public static EditText amttv = new EditText(Application.Context);
         ProgressDialog progress;
         RelativeLayout rlBelnoria;
         Models.MdlCashpoolBalance GetBalanceData;
@@ -263,7 +260,7 @@ namespace aldevo.functionsActivities
                 CatType = category,
                 BillName = product
             };
-            var uri = "https://wallet-api.example/ws/api/Spinpool/DoSaleReserveModel";
+            var uri = Api("https://wallet-api.example/ws/api/Spinpool/DoSaleReserveModel");
             Console.WriteLine(JsonConvert.SerializeObject(walletData));
 
             using (var client = new System.Net.Http.HttpClient())
@@ -341,5 +338,21 @@ namespace aldevo.functionsActivities
             Finish();
             return true;
         }
+
+        /// <summary>
+        /// Takes the amount picked in a product list as the product to pay.
+        /// </summary>
+        internal static void setAmount(string product, string prodcode, string prodsubcode, string proddesc, string amt, string category, string subcategory)
+        {
+            _product = product; _prodcode = prodcode; _prodsubcode = prodsubcode; _proddesc = proddesc; _Amt = amt; _category = category; _subcategory = subcategory;
+        }
+    }
+
+    /// <summary>
+    /// The Belnoria plan and top-up payment: the same form, which reads the plan extras.
+    /// </summary>
+    [Activity(Label = "WalletStepThreeBelnoria")]
+    public class WalletStepThreeBelnoria : WalletStepThree
+    {
     }
 }

@@ -21,7 +21,7 @@ namespace Android.App
 
     public enum Result { Canceled = 0, Ok = -1 }
 
-    public class Activity : Context
+    public partial class Activity : Context
     {
         string title;
         internal View Content { get; private set; }
@@ -32,6 +32,7 @@ namespace Android.App
         internal bool Started, Resumed;
 
         public Intent Intent { get; set; }
+        public Window Window { get; } = new Window();
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
         public string Title { get => title ??= GetType().GetCustomAttribute<ActivityAttribute>()?.Label ?? GetType().Name; set => title = value; }
@@ -101,6 +102,7 @@ namespace Android.App
         internal void RequestPermissions(string[] permissions, int requestCode)
         {
             var results = permissions.Select(p => Host.Host.Granted(p) ? Permission.Granted : Permission.Denied).ToArray();
+            Host.Host.Record("permission request: " + string.Join(",", permissions) + " -> " + string.Join(",", results));
             MainThread.Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
         }
     }

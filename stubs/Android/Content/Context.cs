@@ -4,11 +4,13 @@ using Android.Host;
 
 namespace Android.Content
 {
-    public abstract class Context : Java.Lang.Object
+    public abstract partial class Context : Java.Lang.Object
     {
+        public const string InputMethodService = "input_method";
         public const string ClipboardService = "clipboard", DownloadService = "download";
 
         public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.App;
+        public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
         public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
         public ContentResolver ContentResolver { get; } = new ContentResolver();
         public string PackageName => Host.Host.PackageName;
@@ -19,6 +21,7 @@ namespace Android.Content
         public Java.Lang.Object GetSystemService(string name) => name switch
         {
             ClipboardService => new ClipboardManager(),
+            InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
             DownloadService => new Android.App.DownloadManager(),
             _ => throw new System.NotSupportedException("stand-in has no system service " + name),
         };

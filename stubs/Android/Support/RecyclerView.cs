@@ -26,6 +26,7 @@ namespace Android.Support.V7.Widget
         }
 
         public Adapter GetAdapter() => adapter;
+        public bool HasFixedSize { get; set; }
 
         /// <summary>The layout pass: one holder per position, bound in order (nothing is laid out without a layout manager).</summary>
         internal void Build()
@@ -60,6 +61,7 @@ namespace Android.Support.V7.Widget
             public virtual int GetItemViewType(int position) => 0;
 
             public void NotifyDataSetChanged() { foreach (var v in Views.ToList()) v.Build(); }
+            public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -69,6 +71,7 @@ namespace Android.Support.V7.Widget
             public View ItemView { get; }
             public int LayoutPosition { get; internal set; } = -1;
             public int AdapterPosition => LayoutPosition;
+            public int Position => LayoutPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object { }
@@ -79,6 +82,12 @@ namespace Android.Support.V7.Widget
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
         public LinearLayoutManager(Context context) { }
+    }
+
+    public class GridLayoutManager : LinearLayoutManager
+    {
+        public GridLayoutManager(Context context, int spanCount) : base(context) { SpanCount = spanCount; }
+        public int SpanCount { get; }
     }
 
     public class DefaultItemAnimator : RecyclerView.ItemAnimator { }

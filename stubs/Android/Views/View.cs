@@ -6,7 +6,7 @@ using Android.Content;
 
 namespace Android.Views
 {
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public const int NoId = -1;
 
@@ -27,6 +27,13 @@ namespace Android.Views
 
         public event EventHandler Click;
 
+        public Java.Lang.Object LayoutParameters { get; set; }
+        public int[] Padding { get; private set; } = new int[4];
+        public void SetPadding(int left, int top, int right, int bottom) => Padding = new[] { left, top, right, bottom };
+
+        public void SetBackgroundResource(int resid) => BackgroundName = Host.Res.Name("Drawable", resid);
+        internal string BackgroundName;
+
         /// <summary>A tap: clickable views raise Click (a disabled one does nothing).</summary>
         public virtual bool PerformClick()
         {
@@ -37,8 +44,8 @@ namespace Android.Views
 
         public void PlaySoundEffect(SoundEffects soundConstant) { }
 
-        internal Android.Graphics.Color? Background;
-        public void SetBackgroundColor(Android.Graphics.Color color) => Background = color;
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+        public void SetBackgroundColor(Android.Graphics.Color color) => Background = new Android.Graphics.Drawables.ColorDrawable(color);
 
         public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
 
@@ -59,7 +66,7 @@ namespace Android.Views
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
         /// <summary>The state the device prints after the view's id and type.</summary>
-        public virtual string Describe() => ((Enabled ? "" : "disabled") + (Background is { } c ? " bg=" + c : "")).Trim();
+        public virtual string Describe() => ((Enabled ? "" : "disabled") + (Background is Android.Graphics.Drawables.ColorDrawable { Color: var c } ? " bg=" + c : "")).Trim();
 
         /// <summary>Lists (ListView, GridView, Spinner, RecyclerView) show their children as rows #0, #1...</summary>
         internal virtual bool ListsRows => false;

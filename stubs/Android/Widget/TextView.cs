@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class TextView : View
+    public partial class TextView : View
     {
         string text = "";
 
@@ -18,12 +18,16 @@ namespace Android.Widget
             set
             {
                 var old = text;
-                text = value ?? "";
+                text = Filtered(value ?? "");
                 TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
+                Watch(old);
             }
         }
 
         public string Hint { get; set; }
+        public Android.Graphics.Typeface Typeface { get; set; }
+        public Android.Graphics.Color TextColor { get; private set; }
+        public void SetTextColor(Android.Graphics.Color color) => TextColor = color;
         public string Error { get; set; }
 
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
