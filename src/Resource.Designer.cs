@@ -2051,9 +2051,6 @@ namespace aldevo
 
 			public const int RetryBtn1 = 2132006020;
 
-			public const int toolbar1 = 2132006028;
-
-
 			public const int up = 2131297141;
 
 			public const int updateBtn = 2132006026;
