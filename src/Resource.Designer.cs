@@ -1918,6 +1918,8 @@ namespace aldevo
 
 			public const int toolbar = 2131297112;
 
+			public const int toolbar1 = 2132003124;
+
 			public const int toolbarName = 2131297113;
 
 			public const int toolbar_title = 2131297114;
