@@ -82,7 +82,8 @@ public class PushTests : AppTest
     {
         using var p = NewPhone();
         p.Start();
-        p.Do("start NotificationMngmnt");
+        p.Do("start UtilityActivity");
+        Assert.StartsWith("NotificationMngmnt", p.Do("tap NotiClickRelative"));
         p.Do("type NotiTittleETxt Hello");
         var s = p.Do("tap SendNotiBtn");
         Assert.Contains("NotiTittleView  View  bg=black", s);
@@ -103,6 +104,7 @@ public class PushTests : AppTest
         p.Do("tap UploadImgLinear");
         p.Do("dialog Choose from Library");
         Assert.Contains("image=content://media/external/images/media/7", p.Do("result ok content://media/external/images/media/7"));
+        Assert.StartsWith("UtilityActivity", p.Do("menu up"));
     }
 
     [Fact]

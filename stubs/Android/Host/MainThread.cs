@@ -13,6 +13,7 @@ namespace Android.Host
         static readonly object gate = new object();
         static readonly List<Msg> queue = new List<Msg>();
         static long seq, lastActivity;
+        static int pendingOps;
         static int threadId = -1;
         static readonly Stopwatch clock = Stopwatch.StartNew();
 
@@ -23,6 +24,7 @@ namespace Android.Host
         public static void Reset()
         {
             lock (gate) { queue.Clear(); Now = 0; }
+            pendingOps = 0;
             Http.Reset();
         }
 
@@ -78,7 +80,8 @@ namespace Android.Host
                         continue;
                     }
                     var t = clock.ElapsedMilliseconds;
-                    if (t - start < capMs && (Http.InFlight > 0 || t - Interlocked.Read(ref lastActivity) < quietMs))
+                    var quiet = t - Interlocked.Read(ref lastActivity);
+                    if (t - start < capMs && (Http.InFlight > 0 || quiet < quietMs || (pendingOps > 0 && quiet < 1500)))
                     {
                         lock (gate) if (!queue.Exists(m => m.When <= Now)) Monitor.Wait(gate, 10);
                         continue;
@@ -108,6 +111,11 @@ namespace Android.Host
             }
 
             public override SynchronizationContext CreateCopy() => this;
+
+            /// <summary>An async void method of the app (an event handler) running: the looper waits for it up to 1.5 s of quiet, as its
+            /// first request may start off the main thread a while later.</summary>
+            public override void OperationStarted() => Interlocked.Increment(ref pendingOps);
+            public override void OperationCompleted() { if (Interlocked.Decrement(ref pendingOps) < 0) Interlocked.Exchange(ref pendingOps, 0); }
         }
     }
 
