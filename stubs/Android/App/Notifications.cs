@@ -24,16 +24,15 @@ namespace Android.App
 
     public class NotificationManager : Java.Lang.Object
     {
-        /// <summary>The notifications in the shade, by id; the device's `notification` opens the last one posted.</summary>
-        internal static readonly System.Collections.Generic.Dictionary<int, Notification> Shown = new System.Collections.Generic.Dictionary<int, Notification>();
+        /// <summary>The last notification posted: the device's `notification` opens it.</summary>
         internal static Notification Last;
-        internal static void Reset() { Shown.Clear(); Last = null; }
+        internal static void Reset() => Last = null;
 
         public static NotificationManager FromContext(Context context) => new NotificationManager();
 
         public void Notify(int id, Notification notification)
         {
-            Shown[id] = Last = notification;
+            Last = notification;
             Host.Host.Record($"notification: {notification.Title} | {notification.Text}");
         }
     }

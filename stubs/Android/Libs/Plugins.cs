@@ -37,13 +37,11 @@ namespace ZXing.Net.Mobile.Android
 
 namespace Plugin.Permissions
 {
-    /// <summary>The plugin's pending permission requests complete when the activity hands it the phone's answer.</summary>
     public class PermissionsImplementation
     {
         public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
-        public event System.Action<int, string[], global::Android.Content.PM.Permission[]> Answered;
 
-        public void OnRequestPermissionsResult(int requestCode, string[] permissions, global::Android.Content.PM.Permission[] grantResults) =>
-            Answered?.Invoke(requestCode, permissions, grantResults);
+        /// <summary>Completes the plugin's own pending requests; the app asks through ActivityCompat only, so none is ever pending here.</summary>
+        public void OnRequestPermissionsResult(int requestCode, string[] permissions, global::Android.Content.PM.Permission[] grantResults) { }
     }
 }
