@@ -43,6 +43,7 @@ namespace Android.Content
         public Intent PutExtra(string name, string[] value) { E.Put(name, value); return this; }
         public Intent PutExtra(string name, Intent value) { E.Put(name, value); return this; }
         public Intent PutExtra(string name, Android.Net.Uri value) { E.Put(name, value); return this; }
+        public Intent PutExtra(string name, int value) { E.Put(name, value); return this; }
 
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
         public string GetStringExtra(string name) => Extras?.GetString(name);

@@ -5,7 +5,7 @@ namespace Android
     {
         public static class Id
         {
-            public const int Content = 16908290, Home = 16908332;
+            public const int Content = 16908290, Home = 16908332, Text1 = 16908308;
         }
 
         public static class Layout

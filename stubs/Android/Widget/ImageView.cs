@@ -9,6 +9,8 @@ namespace Android.Widget
         string image;
 
         public ImageView(Context context) : base(context) { }
+        public ImageView(Context context, Android.Util.IAttributeSet attrs) : base(context) { }
+        public ImageView(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context) { }
 
         public enum ScaleType { CenterCrop = 6 }
         public ScaleType Scale { get; private set; }
