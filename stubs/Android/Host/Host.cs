@@ -65,6 +65,7 @@ namespace Android.Host
             Android.App.NotificationManager.Reset();
             Android.Content.BroadcastReceiver.RegisterDeclared();
             Res.Reset();
+            Java.Security.KeyStore.AndroidKeys.Clear();
             MainThread.Reset();
         }
 
