@@ -57,8 +57,6 @@ namespace Android.Host
             File.WriteAllText(Path.Combine(DataDir, ".config", "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"$HOME/files\"\n");
             Environment.SetEnvironmentVariable("HOME", DataDir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(DataDir, ".config"));
-            NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; Scan = null;
-            Environment.SetEnvironmentVariable("HOME", Path.Combine(DataDir, "files"));
             NetworkOn = true; Gps = null; Clipboard = null; PendingResult = null; PendingPhoto = null; Scan = null;
             DeniedPermissions.Clear(); InstalledApps.Clear(); Activities.Clear(); Dialogs.Clear(); Events.Clear(); Receivers.Clear();
             Android.Content.SharedPrefs.Open.Clear();
