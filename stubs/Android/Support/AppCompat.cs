@@ -33,17 +33,11 @@ namespace Android.Support.V4.App
 
 namespace Android.Support.V4.Content
 {
-    public static partial class ContextCompat
+    public static class ContextCompat
     {
         public static Permission CheckSelfPermission(Context context, string permission) =>
             Host.Host.Granted(permission) ? Permission.Granted : Permission.Denied;
-    }
-}
 
-namespace Android.Support.V4.Content
-{
-    public static partial class ContextCompat
-    {
         public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) =>
             Host.Res.Name("Drawable", id) != null ? new Android.Graphics.Drawables.Drawable() : throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x"));
     }
