@@ -30,11 +30,7 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent) => Host.Host.StartActivity(this, intent);
         public void SendBroadcast(Intent intent) => Host.Host.SendBroadcast(intent);
-
-        public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPrefs.Get(name);
     }
-
-    public enum FileCreationMode { Private = 0 }
 
     /// <summary>Settings.Secure reads the phone's values through it.</summary>
     public class ContentResolver : Java.Lang.Object { }

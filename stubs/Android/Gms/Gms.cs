@@ -139,11 +139,10 @@ namespace Android.Gms.Location
     public class LocationRequest : Java.Lang.Object
     {
         public const int PriorityHighAccuracy = 100;
-        long interval, fastest;
-        int priority;
 
-        public LocationRequest SetInterval(long millis) { interval = millis; return this; }
-        public LocationRequest SetFastestInterval(long millis) { fastest = millis; return this; }
-        public LocationRequest SetPriority(int priority) { this.priority = priority; return this; }
+        /// <summary>The device's fix comes when it is set, whatever the interval or priority asked.</summary>
+        public LocationRequest SetInterval(long millis) => this;
+        public LocationRequest SetFastestInterval(long millis) => this;
+        public LocationRequest SetPriority(int priority) => this;
     }
 }

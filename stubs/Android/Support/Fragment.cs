@@ -20,7 +20,6 @@ namespace Android.Support.V4.App
         public View View { get; internal set; }
         public string Tag { get; internal set; }
         public bool IsHidden { get; internal set; }
-        public bool IsAdded => Activity != null && State > 0;
         public LayoutInflater LayoutInflater => Activity.LayoutInflater;
 
         public virtual void OnAttach(Context context) { }
@@ -71,71 +70,45 @@ namespace Android.Support.V4.App
             if (index >= 0 && manager != null && index < manager.Added.Count)
                 manager.Added[index].OnActivityResult(requestCode & 0xffff, (int)resultCode, data);
         }
-
-        public override void OnBackPressed()
-        {
-            if (manager == null || !manager.PopNow()) base.OnBackPressed();
-        }
     }
 
     public class FragmentManager : Java.Lang.Object
     {
         readonly FragmentActivity activity;
         internal readonly List<Fragment> Added = new List<Fragment>();
-        readonly Stack<List<Action>> backStack = new Stack<List<Action>>();
 
         internal FragmentManager(FragmentActivity activity) { this.activity = activity; }
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
-        public int BackStackEntryCount => backStack.Count;
-
-        internal void Commit(List<Func<Action>> ops, bool addToBackStack)
-        {
-            var undo = ops.Select(op => op()).ToList();
-            undo.Reverse();
-            if (addToBackStack) backStack.Push(undo);
-        }
-
-        internal bool PopNow()
-        {
-            if (backStack.Count == 0) return false;
-            foreach (var u in backStack.Pop()) u();
-            return true;
-        }
 
         internal void MoveAll(int state) { foreach (var f in Added.ToList()) Move(f, state); }
 
-        internal Action Add(int containerId, Fragment f, string tag)
+        internal void Add(int containerId, Fragment f, string tag)
         {
             f.ContainerId = containerId; f.Tag = tag ?? f.Tag; f.Activity = activity;
             Added.Add(f);
             Move(f, activity.FragmentState);
-            return () => Remove(f);
         }
 
-        internal Action Remove(Fragment f)
+        internal void Remove(Fragment f)
         {
             Move(f, 0);
             Added.Remove(f);
-            return () => Add(f.ContainerId, f, f.Tag);
         }
 
-        internal Action Replace(int containerId, Fragment f, string tag)
+        internal void Replace(int containerId, Fragment f, string tag)
         {
-            var gone = Added.Where(o => o.ContainerId == containerId).ToList();
-            var undo = gone.Select(Remove).ToList();
-            var back = Add(containerId, f, tag);
-            return () => { back(); undo.ForEach(u => u()); };
+            foreach (var o in Added.Where(o => o.ContainerId == containerId).ToList()) Remove(o);
+            Add(containerId, f, tag);
         }
 
-        internal Action SetHidden(Fragment f, bool hidden)
+        internal void SetHidden(Fragment f, bool hidden)
         {
-            if (f.IsHidden == hidden) return () => { };
+            if (f.IsHidden == hidden) return;
             f.IsHidden = hidden;
             if (f.View != null) f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
             f.OnHiddenChanged(hidden);
-            return () => SetHidden(f, !hidden);
         }
 
         void Move(Fragment f, int target)
@@ -174,8 +147,7 @@ namespace Android.Support.V4.App
     public class FragmentTransaction : Java.Lang.Object
     {
         readonly FragmentManager manager;
-        readonly List<Func<Action>> ops = new List<Func<Action>>();
-        bool backStack;
+        readonly List<Action> ops = new List<Action>();
 
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
@@ -184,9 +156,8 @@ namespace Android.Support.V4.App
         public FragmentTransaction Remove(Fragment fragment) { ops.Add(() => manager.Remove(fragment)); return this; }
         public FragmentTransaction Show(Fragment fragment) { ops.Add(() => manager.SetHidden(fragment, false)); return this; }
         public FragmentTransaction Hide(Fragment fragment) { ops.Add(() => manager.SetHidden(fragment, true)); return this; }
-        public FragmentTransaction AddToBackStack(string name) { backStack = true; return this; }
 
-        /// <summary>Runs on the main looper after the current message, as Android does.</summary>
-        public int Commit() { MainThread.Post(() => manager.Commit(ops, backStack)); return backStack ? manager.BackStackEntryCount : -1; }
+        /// <summary>Runs on the main looper after the current message, as Android does (no back stack: -1).</summary>
+        public int Commit() { MainThread.Post(() => ops.ForEach(op => op())); return -1; }
     }
 }

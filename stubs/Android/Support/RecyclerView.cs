@@ -10,12 +10,12 @@ namespace Android.Support.V7.Widget
     {
         Adapter adapter;
         LayoutManager layout;
-        ItemAnimator animator;
 
         public RecyclerView(Context context) : base(context) { }
 
         public void SetLayoutManager(LayoutManager layout) { this.layout = layout; Build(); }
-        public void SetItemAnimator(ItemAnimator animator) => this.animator = animator;
+        /// <summary>Rows appear at once: nothing is animated.</summary>
+        public void SetItemAnimator(ItemAnimator animator) { }
 
         public void SetAdapter(Adapter adapter)
         {
@@ -25,7 +25,6 @@ namespace Android.Support.V7.Widget
             Build();
         }
 
-        public Adapter GetAdapter() => adapter;
         public bool HasFixedSize { get; set; }
 
         /// <summary>The layout pass: one holder per position, bound in order (nothing is laid out without a layout manager).</summary>
@@ -70,7 +69,6 @@ namespace Android.Support.V7.Widget
 
             public View ItemView { get; }
             public int LayoutPosition { get; internal set; } = -1;
-            public int AdapterPosition => LayoutPosition;
             public int Position => LayoutPosition;
         }
 
