@@ -79,6 +79,14 @@ namespace Device
                     tv.Error = null; // typing resets a TextView's error, as on Android
                     tv.Text = a.Length > 1 ? a[1] : "";
                     break;
+                case "key":
+                    a = Args(rest, 2);
+                    if (Find(a[0]) is not TextView kt) throw new DeviceError(a[0] + " takes no keys");
+                    var key = a.Length > 1 ? a[1] : "";
+                    if (key == "del") { if (!kt.DispatchKey(Keycode.Del) && kt.Text.Length > 0) kt.Text = kt.Text[..^1]; }
+                    else if (Enum.TryParse<Android.Views.InputMethods.ImeAction>(key, true, out var ime)) kt.OnEditorAction(ime);
+                    else throw new DeviceError("key " + key + ": del, search, done, go, send or next");
+                    break;
                 case "item":
                     a = Args(rest, 2);
                     if (!Find(a[0]).SelectItem(int.Parse(a[1]))) throw new DeviceError(a[0] + " has no row " + a[1]);

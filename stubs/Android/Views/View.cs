@@ -21,8 +21,11 @@ namespace Android.Views
         public ScrollbarStyles ScrollBarStyle { get; set; }
         public bool ScrollbarFadingEnabled { get; set; } = true;
         public LayerType LayerType { get; private set; }
-        public int ScrollX { get; set; }
-        public int ScrollY { get; set; }
+        int scrollX, scrollY;
+        /// <summary>A scroll that moves the view tells the scroll listeners of its tree observer.</summary>
+        public int ScrollX { get => scrollX; set { if (scrollX != value) { scrollX = value; Scrolled(); } } }
+        public int ScrollY { get => scrollY; set { if (scrollY != value) { scrollY = value; Scrolled(); } } }
+        void Scrolled() { foreach (var l in ViewTreeObserver.ScrollListeners.ToList()) l.OnScrollChanged(); }
         public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
 
         public event EventHandler Click;

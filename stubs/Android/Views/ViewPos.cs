@@ -15,6 +15,8 @@ namespace Android.Views
         public void SetBackgroundDrawable(Drawable background) => Background = background;
         public bool RequestFocus() => IsFocused = Enabled;
         public void SetOnKeyListener(IOnKeyListener listener) => keyListener = listener;
+        /// <summary>Device `key ID del`: a key press goes to the key listener first; true when it took the key.</summary>
+        internal bool DispatchKey(Keycode code) => keyListener?.OnKey(this, code, new KeyEvent(KeyEventActions.Down, code)) == true;
 
         /// <summary>Nothing moves on this screen: the animation is shown to the device as an event.</summary>
         public void StartAnimation(Android.Views.Animations.Animation animation) => Host.Host.Record($"animation: {animation.Name} on {Host.Res.IdName(Id) ?? GetType().Name}");
