@@ -90,7 +90,7 @@ public class PosTests : AppTest, IDisposable
         p.Do("type CheckAgentTxt X999");
         Assert.Contains("toast: Agent Not Found", p.Do("tap CheckAgentBtn"));
         p.Do("type CheckAgentTxt A1002");
-        var s = p.Do("tap CheckAgentBtn");
+        var s = p.Do("key CheckAgentTxt search");
         Assert.Contains("AgentNameTxtV  TextView  \"Benjamin Tan\"", s);
         Assert.Contains("AgentIDETxt  TextView  \"A1002\"", s);
     }

@@ -21,7 +21,7 @@ namespace Android.App
 
     public enum Result { Canceled = 0, Ok = -1 }
 
-    public partial class Activity : Context
+    public class Activity : Context
     {
         string title;
         internal View Content { get; private set; }
@@ -55,6 +55,7 @@ namespace Android.App
         public void RunOnUiThread(Action action) => MainThread.Post(action);
         public MenuInflater MenuInflater => new MenuInflater();
         public Context ApplicationContext => this;
+        public Application Application => (Application)Application.Context;
 
         FragmentManager fragmentManager;
         public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager(this);

@@ -3,7 +3,7 @@ using System;
 
 namespace Android.Graphics
 {
-    public partial struct Color
+    public struct Color
     {
         internal int Value;
 
@@ -11,6 +11,8 @@ namespace Android.Graphics
         public static Color White => Rgb(255, 255, 255);
         public static Color Red => Rgb(255, 0, 0);
         public static Color LightGray => Rgb(211, 211, 211);
+        public static Color Gray => Rgb(136, 136, 136);
+        public static Color Transparent => Argb(0, 0, 0, 0);
         public static Color Rgb(int red, int green, int blue) => Argb(255, red, green, blue);
         public static Color Argb(int alpha, int red, int green, int blue) => new Color { Value = alpha << 24 | red << 16 | green << 8 | blue };
         public override string ToString() => Value switch { unchecked((int)0xffff0000) => "red", unchecked((int)0xff000000) => "black", _ => "#" + Value.ToString("x8") };
