@@ -137,7 +137,7 @@ namespace Device
                     if (Host.SendBroadcast(sms) == 0) throw new DeviceError("no SMS receiver registered");
                     break;
                 case "notification":
-                    (NotificationManager.Last?.ContentIntent ?? throw new DeviceError("no notification to open")).Send();
+                    if (!NotificationManager.Open()) throw new DeviceError("no notification to open");
                     break;
                 case "push": CallService("FirebaseMessagingService", "OnMessageReceived", rest); break;
                 case "token": CallService("FirebaseInstanceIdService", "OnTokenRefresh", null); break;

@@ -8,6 +8,7 @@ namespace Android.App
     {
         internal string Title, Text;
         internal PendingIntent ContentIntent;
+        internal bool AutoCancel;
 
         public class Builder : Java.Lang.Object
         {
@@ -16,7 +17,7 @@ namespace Android.App
             public Builder SetSmallIcon(int icon) => this;
             public Builder SetContentTitle(string title) { n.Title = title; return this; }
             public Builder SetContentText(string text) { n.Text = text; return this; }
-            public Builder SetAutoCancel(bool autoCancel) => this;
+            public Builder SetAutoCancel(bool autoCancel) { n.AutoCancel = autoCancel; return this; }
             public Builder SetContentIntent(PendingIntent intent) { n.ContentIntent = intent; return this; }
             public Notification Build() => n;
         }
@@ -27,6 +28,16 @@ namespace Android.App
         /// <summary>The last notification posted: the device's `notification` opens it.</summary>
         internal static Notification Last;
         internal static void Reset() => Last = null;
+
+        /// <summary>The user taps the last notification: its intent is sent, and it goes if it cancels itself.</summary>
+        internal static bool Open()
+        {
+            var n = Last;
+            if (n?.ContentIntent == null) return false;
+            if (n.AutoCancel) Last = null;
+            n.ContentIntent.Send();
+            return true;
+        }
 
         public static NotificationManager FromContext(Context context) => new NotificationManager();
 

@@ -10,16 +10,17 @@ namespace Android.Support.Design.Widget
     public class BottomNavigationView : Android.Widget.FrameLayout
     {
         List<MenuItem> items = new List<MenuItem>();
-        int selected;
+        readonly Android.Support.Design.Internal.BottomNavigationMenuView menuView;
 
-        public BottomNavigationView(Context context) : base(context) { }
+        public BottomNavigationView(Context context) : base(context) { AddView(menuView = new Android.Support.Design.Internal.BottomNavigationMenuView(context)); }
 
         public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;
 
         public void InflateMenu(int resId)
         {
             items = MenuItem.Inflate(resId);
-            selected = items.FirstOrDefault()?.ItemId ?? 0;
+            if (items.Count > 0) items[0].IsChecked = true;
+            menuView.Show(items);
         }
 
         internal bool HasItem(int id) => items.Any(i => i.ItemId == id);
@@ -27,13 +28,15 @@ namespace Android.Support.Design.Widget
         /// <summary>Device: the user taps an item; it stays selected when the listener handles it.</summary>
         internal void Select(int id)
         {
-            var e = new NavigationItemSelectedEventArgs(true, items.First(i => i.ItemId == id));
+            var item = items.First(i => i.ItemId == id);
+            var e = new NavigationItemSelectedEventArgs(true, item);
             NavigationItemSelected?.Invoke(this, e);
-            if (e.Handled) selected = id;
+            if (e.Handled) items.ForEach(i => i.IsChecked = i == item);
         }
 
         public override string Describe() =>
-            (string.Join(" ", items.Select(i => (i.ItemId == selected ? "[*" : "[") + Host.Res.IdName(i.ItemId) + " " + i.Title + "]")) + " " + base.Describe()).Trim();
+            (string.Join(" ", items.Select(i => (i.IsChecked ? "[*" : "[") + Host.Res.IdName(i.ItemId) + " " + i.Title + "]"))
+                + (menuView.ShiftingMode ? " shifting" : "") + " " + base.Describe()).Trim();
 
         internal override void SetAttr(string name, string value)
         {

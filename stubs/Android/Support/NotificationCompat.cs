@@ -10,8 +10,6 @@ namespace Android.Support.V4.App
         public class Builder : Java.Lang.Object
         {
             readonly Notification.Builder builder;
-            internal Bitmap LargeIcon;
-            internal int Priority;
 
             public Builder(Context context) { builder = new Notification.Builder(context); }
 
@@ -20,8 +18,9 @@ namespace Android.Support.V4.App
             public Builder SetContentIntent(PendingIntent intent) { builder.SetContentIntent(intent); return this; }
             public Builder SetSmallIcon(int icon) { builder.SetSmallIcon(icon); return this; }
             public Builder SetAutoCancel(bool autoCancel) { builder.SetAutoCancel(autoCancel); return this; }
-            public Builder SetLargeIcon(Bitmap icon) { LargeIcon = icon; return this; }
-            public Builder SetPriority(int priority) { Priority = priority; return this; }
+            /// <summary>The screen text shows no icons and no heads-up: the notification's title and text are what the device prints.</summary>
+            public Builder SetLargeIcon(Bitmap icon) => this;
+            public Builder SetPriority(int priority) => this;
             public Notification Build() => builder.Build();
         }
     }
