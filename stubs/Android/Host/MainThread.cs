@@ -39,11 +39,6 @@ namespace Android.Host
             }
         }
 
-        public static void Remove(Action run)
-        {
-            lock (gate) queue.RemoveAll(m => m.Run == run);
-        }
-
         internal static void Touch() => Interlocked.Exchange(ref lastActivity, clock.ElapsedMilliseconds);
 
         /// <summary>Runs app code on the main thread with the looper's context; an exception is reported, not thrown.</summary>
