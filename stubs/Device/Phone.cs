@@ -147,6 +147,7 @@ namespace Device
                     break;
                 case "net": Host.NetworkOn = rest == "on"; break;
                 case "install": Host.InstalledApps.Add(rest); break;
+                case "deny": Host.DeniedPermissions.Add(rest); break;
                 case "start":
                     a = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                     var type = Host.FindActivity(a[0]) ?? throw new DeviceError("the app has no activity " + a[0]);

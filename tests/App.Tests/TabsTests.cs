@@ -148,7 +148,7 @@ public class TabsTests : AppTest
         p.Do("menu menu_user");
         Assert.Contains("GET_CONTENT type=image/*", p.Do("tap webviewMain"));
         Assert.Contains("files=content://media/7", p.Do("result ok content://media/7"));
-        Host.DeniedPermissions.Add(Android.Manifest.Permission.WriteExternalStorage);
+        p.Do("deny android.permission.WRITE_EXTERNAL_STORAGE");
         var asked = p.Do("tap webviewMain");
         Assert.Contains("permission request: android.permission.WRITE_EXTERNAL_STORAGE", asked);
         Assert.DoesNotContain("GET_CONTENT", asked);
