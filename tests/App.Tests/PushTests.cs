@@ -17,7 +17,7 @@ public class PushTests : AppTest
         using var p = NewPhone();
         p.Start();
         Assert.Contains("notification: Promo week | Half price tea", p.Do(News + "}"));
-        Assert.Equal(1, new RepositorySqlTBConn().COuntNotification());
+        Assert.True(SpinWait.SpinUntil(() => new RepositorySqlTBConn().COuntNotification() == 1, 5000)); // the app stores it without waiting
         var s = p.Do("notification");
         Assert.StartsWith("NotificationViewer \"Promo week\"", s);
         Assert.Contains("NotTittleTxt  TextView  \"Half price tea\"", s);

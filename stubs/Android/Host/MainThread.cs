@@ -74,6 +74,8 @@ namespace Android.Host
                         Touch();
                         continue;
                     }
+                    // work the app left on the thread pool (a fire-and-forget SQLite write, say) is activity too
+                    if (ThreadPool.PendingWorkItemCount > 0) Touch();
                     var t = clock.ElapsedMilliseconds;
                     var quiet = t - Interlocked.Read(ref lastActivity);
                     if (t - start < capMs && (Http.InFlight > 0 || quiet < quietMs || (pendingOps > 0 && quiet < 1500)))
