@@ -65,17 +65,6 @@ namespace aldevo.Wallet.Activity
             public string cpBalance { get; set; }
         }
 
-        public class MdlBelnoria
-        {
-            public string keyword { get; set; }
-            public string planRenewal { get; set; }
-            public string planType { get; set; }
-            public string amount { get; set; }
-            public string price { get; set; }
-            public string dataMode { get; set; }
-            public string expireDays { get; set; }
-            public string description { get; set; }
-            public string image { get; set; }
-        }
+        public class MdlBelnoria : WalletStepSelectedServices.MdlBelnoria { }
     }
 }
