@@ -53,6 +53,24 @@ namespace aldevo {
 			// aapt resource value: 0x7f13c214
 			public const int ic_bar_ = 2132001300;
 			
+			// aapt resource value: 0x7f13fb80
+			public const int Not_alarm = 2132016000;
+			
+			// aapt resource value: 0x7f13fb81
+			public const int Not_bell = 2132016001;
+			
+			// aapt resource value: 0x7f13fb82
+			public const int Not_card = 2132016002;
+			
+			// aapt resource value: 0x7f13fb83
+			public const int Not_information = 2132016003;
+			
+			// aapt resource value: 0x7f13fb84
+			public const int shadow_bk_Whitecolor = 2132016004;
+			
+			// aapt resource value: 0x7f13fb85
+			public const int shadow_bk_Whitecolor_read = 2132016005;
+			
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -1010,6 +1010,8 @@ namespace aldevo
 
 			public const int largeLabel = 2131296889;
 
+			public const int LatestRecyclerID = 2132016006;
+
 			public const int lcCustomer = 2132007016;
 
 			public const int lcountry = 2131296890;

@@ -171,6 +171,7 @@ namespace aldevo.Fragments
             optionIv = view.FindViewById<ImageView>(Resource.Id.option_iv);
             profile_icon = view.FindViewById<ImageView>(Resource.Id.profile_icon);
             notify_icon = view.FindViewById<ImageView>(Resource.Id.notify_icon);
+            notify_icon.Click += (s, e) => StartActivity(new Intent(Activity, typeof(functionsActivities.NotifyActivity)));
             LoginBtn = view.FindViewById<Button>(Resource.Id.login_btn);
             NotLoginLinear.Visibility = ViewStates.Gone;
             LoginBtn.Visibility = ViewStates.Gone;

@@ -240,6 +240,7 @@ namespace aldevo.Fragments
             optionIv = view.FindViewById<Android.Widget.ImageView>(Resource.Id.optionBtnIcon);
             profile_icon = view.FindViewById<Android.Widget.ImageView>(Resource.Id.profile_icon);
             notify_icon = view.FindViewById<Android.Widget.ImageView>(Resource.Id.notify_icon);
+            notify_icon.Click += (s, e) => StartActivity(new Android.Content.Intent(Activity, typeof(functionsActivities.NotifyActivity)));
 
 
             LoginBtn = view.FindViewById<Android.Widget.Button>(Resource.Id.button_holo);

@@ -209,6 +209,7 @@ namespace aldevo.Fragments
             optionIv = view.FindViewById<ImageView>(Resource.Id.optionIv);
             profile_icon = view.FindViewById<ImageView>(Resource.Id.profile_icon);
             notify_icon = view.FindViewById<ImageView>(Resource.Id.notify_icon);
+            notify_icon.Click += (s, e) => StartActivity(new Intent(Activity, typeof(functionsActivities.NotifyActivity)));
             NotLoginLinear = view.FindViewById<LinearLayout>(Resource.Id.AssnotloginLL);
             LoginBtn = view.FindViewById<Button>(Resource.Id.Assloginbtn);
             NotLoginLinear.Visibility = ViewStates.Gone;

@@ -37,6 +37,7 @@ namespace Android.Widget
             var s = Quote(Text);
             if (Text.Length == 0 && !string.IsNullOrEmpty(Hint)) s += " hint=" + Quote(Hint);
             if (!string.IsNullOrEmpty(Error)) s += " error=" + Quote(Error);
+            if (Style == Android.Graphics.TypefaceStyle.Bold) s += " bold";
             return (s + " " + base.Describe()).Trim();
         }
 
