@@ -27,7 +27,7 @@ namespace aldevo.Dialogs
 
         /// <summary>
         /// Stays null until the async load finishes or if it throws; the delete handler treats null
-        /// as "nothing to delete", not an empty list.
+        /// and an empty list as "nothing to delete".
         /// </summary>
         private System.Collections.Generic.List<MdlSerialProductTEMP> itemsTodoTemp;
 
@@ -92,14 +92,12 @@ namespace aldevo.Dialogs
 
         private void DeleteAllBtn_Click(object sender, EventArgs e)
         {
-            if (itemsTodoTemp == null)
+            if (itemsTodoTemp == null || itemsTodoTemp.Count == 0)
             {
                 Toast.MakeText(this.Activity, "No items found to delete", ToastLength.Short).Show();
             }
             else
             {
-                // Clears the agent temp table without checking the count; a loaded but empty list
-                // still reaches this call.
                 bool deleted = repositorySqlTBConn.DeleteAllAgentTempItems();
                 if (deleted)
                 {
@@ -214,7 +212,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
 
     private void DeleteAllBtn_Click(object sender, EventArgs e)
     {
-        if (itemsTodoTemp == null)
+        if (itemsTodoTemp == null || itemsTodoTemp.Count == 0)
         {
             Toast.MakeText(this.Activity, "No items found to delete", ToastLength.Short).Show();
         }
@@ -345,14 +343,13 @@ public class PendingItemsDialog_Stockist : DialogFragment
             private void DeleteAllBtn_Click(object sender, EventArgs e)
             {
             //customer
-                if (itemsTodoTemp == null)
+                if (itemsTodoTemp == null || itemsTodoTemp.Count == 0)
                 {
                     Toast.MakeText(this.Activity, "No items found to delete", ToastLength.Short).Show();
                 }
                 else
                 {
-                    // Deletes customer temp items and resets PendingCustomerItems, while the null
-                    // guard above depends on the agent items load.
+                    // Deletes customer temp items and resets PendingCustomerItems.
                     bool deleted = repositorySqlTBConn.DeleteAllCustomerTempItems();
                     if (deleted)
                     {

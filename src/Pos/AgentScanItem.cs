@@ -37,7 +37,7 @@ namespace aldevo.Pos
         protected override MdlSerialProduct InStock(string serial) => repository.CheckReservedItems(serial);
         protected override bool InTemp(string serial) => repository.CheckItemAvailableTemp(serial) != null;
         protected override bool TickAll(bool tick) => tick ? repository.UpdateCheckitemsItemTrue() : repository.UpdateCheckitemsItemFalse();
-        protected override bool RemoveSold() => repository.DeleteItemsFromMain() && repository.DeleteAgentTemp();
+        protected override bool RemoveSold() => repository.DelteCheckitemsItem();
 
         protected override async Task<MdlSerialProductTEMP> AddToTemp(MdlSerialProduct stock)
         {

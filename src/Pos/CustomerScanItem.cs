@@ -36,7 +36,7 @@ namespace aldevo.Pos
         protected override MdlSerialProduct InStock(string serial) => repository.CheckReservedItems(serial);
         protected override bool InTemp(string serial) => repository.CheckCustoemrItemAvailableTemp(serial) != null;
         protected override bool TickAll(bool tick) => tick ? repository.UpdateCustomerCheckitemsItemTrue() : repository.UpdateCustomerCheckitemsItemFalse();
-        protected override bool RemoveSold() => repository.DeleteItemsFromMainCustomer() && repository.DeleteCustomerTemp();
+        protected override bool RemoveSold() => repository.DelteCheckitemsItemCustomer();
         protected override void ShowResult() => new CustomerDialogResult().Show(FragmentManager, "dialog");
 
         protected override async Task<CustomerTempSerailMDL> AddToTemp(MdlSerialProduct stock)

@@ -170,7 +170,7 @@ namespace aldevo.Pos
         }
 
         /// <summary>
-        /// Sends the ticked serials; on success the sold serials leave the local stock and the temp list is cleared.
+        /// Sends the ticked serials; on success the sold serials leave the local stock and the temp list; the others stay.
         /// </summary>
         private async void UploadBtn_Click(object sender, EventArgs e)
         {
@@ -196,8 +196,9 @@ namespace aldevo.Pos
                 editor.PutString(TotalKey, ticked.Count.ToString());
                 editor.PutString(PriceKey, total.ToString("0.00"));
                 editor.Commit();
+                repository.DeleteSoldItemsFromMain(ticked.Select(SerialOf).ToList());
                 RemoveSold();
-                items.Clear();
+                items.RemoveAll(ticked.Contains);
                 SelectAllCheckB.Checked = false;
                 await Refresh();
             }

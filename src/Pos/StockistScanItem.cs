@@ -41,7 +41,7 @@ namespace aldevo.Pos
         protected override MdlSerialProduct InStock(string serial) => repository.CheckReservedItems1(serial);
         protected override bool InTemp(string serial) => repository.CheckItemAvailableTemp1(serial) != null;
         protected override bool TickAll(bool tick) => tick ? repository.UpdateCheckitemsItemTrue1() : repository.UpdateCheckitemsItemFalse1();
-        protected override bool RemoveSold() => repository.DeleteItemsFromMain1() && repository.DeleteAgentTemp1();
+        protected override bool RemoveSold() => repository.DelteCheckitemsItem1();
         protected override void ShowResult() => new StockistDialogResult().Show(FragmentManager, "dialog");
 
         protected override async Task<MdlSerialProduct> AddToTemp(MdlSerialProduct stock)

@@ -523,6 +523,18 @@ namespace aldevo.Sqlite
                 return false;
             }
         }
+        public bool DeleteSoldItemsFromMain(List<string> SerialNumbers)
+        {
+            try
+            {
+                SerialNumbers.ForEach(x => sqlConnection.Execute("DELETE FROM AgentSerialTB WHERE SerialNo=?", x));
+                return true;
+            }
+            catch (SQLiteException e)
+            {
+                return false;
+            }
+        }
         public bool DeleteItemsFromMainCustomer()
         {
             try

@@ -146,7 +146,11 @@ public class PosTests : AppTest, IDisposable
         Assert.Matches("receiptnoTxtV  TextView  \"RC\\d+\"", s);
         p.Do("tap DoneBtn");
         Assert.Contains("toast: Item SN1000001 is not in your stock", Add(p, "SN1000001"));
+        Add(p, "SN1000002");
+        p.Do("tap SelectAllCheckB");
+        Assert.Contains("UploadStatuesTxtV  TextView  \"Success\"", p.Do("tap UploadBtn"));
         Assert.DoesNotContain("SN1000001", ServerStock("A1001"));
+        Assert.Contains("SN1000002", ServerStock("M2001"));
         Assert.Contains("SN1000003", ServerStock("M2001"));
     }
 
@@ -171,6 +175,29 @@ public class PosTests : AppTest, IDisposable
         p.Do("tap cardviewPos");
         Assert.StartsWith("PosTabHost", p.Do("tap ViewItemsBtn"));
         Assert.Contains("SN1000004", ServerStock("A1002"));
+    }
+
+    [Fact]
+    public void AnUntickedSerialStaysListedAndIsTransferredNext()
+    {
+        using var p = Pos();
+        p.Do("item tabhost 1");
+        p.Do("type CheckAgentTxt A1002");
+        p.Do("tap CheckAgentBtn");
+        p.Do("tap NextBtn");
+        Add(p, "SN1000002");
+        Add(p, "SN1000004");
+        Add(p, "SN1000005");
+        p.Do("tap SelectAllCheckB");
+        p.Do("tap CheckBItem");
+        Assert.Contains("ResultAgent_totalscanned  TextView  \"2\"", p.Do("tap UploadBtn"));
+        p.Do("tap donebtn");
+        var s = Add(p, "SN1000002");
+        Assert.Contains("toast: Item SN1000002 already scanned", s);
+        Assert.Contains("ItesCountTxtV  TextView  \"1\"", s);
+        p.Do("tap SelectAllCheckB");
+        Assert.Contains("ResultAgent_totalscanned  TextView  \"1\"", p.Do("tap UploadBtn"));
+        Assert.Contains("SN1000002", ServerStock("A1002"));
     }
 
     [Fact]
@@ -207,8 +234,8 @@ public class PosTests : AppTest, IDisposable
         p.Do("back");
         p.Do("tap PendingItemsTxtV");
         Assert.Contains("toast: All Items has been deleted", p.Do("tap DeleteAllBtn"));
-        p.Do("item tabhost 2");
-        Assert.Contains("toast: No items found to delete", p.Do("tap PendingItemsTxtV"));
+        p.Do("tap PendingItemsTxtV");
+        Assert.Contains("toast: No items found to delete", p.Do("tap DeleteAllBtn"));
     }
 
     [Fact]
