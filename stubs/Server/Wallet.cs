@@ -96,8 +96,7 @@ public static class Wallet
             lock (db)
             {
                 var m = db.Member(r.Q("AgentCode"));
-                var lst = db.Transactions.Where(t => Store.Same(t.AgentCode, m?.Code)).Reverse().ToList();
-                return new { Error = m == null, lst = lst.Count > 0 ? lst : null };
+                return new { Error = m == null, lst = db.Transactions.Where(t => Store.Same(t.AgentCode, m?.Code)).Reverse().ToList() };
             }
         });
     }

@@ -33,7 +33,7 @@ public class ListsTests : AppTest
     }
 
     [Fact]
-    public void TransactionHistoryListsTheMembersPayments_OrSaysThereAreNone()
+    public void TransactionHistoryListsTheMembersPayments_OrNone()
     {
         using (var p = NewPhone())
         {
@@ -46,7 +46,8 @@ public class ListsTests : AppTest
         using (var p = NewPhone())
         {
             var s = FromHub(p, "A1002", "bravo123", "btnTransaction");
-            Assert.Contains("toast: You have not purchase anything from Onepay", s);
+            Assert.StartsWith("TransactionHistory \"Transaction History\"", s);
+            Assert.DoesNotContain("toast:", s);
             Assert.DoesNotContain("amttxt", s);
         }
     }

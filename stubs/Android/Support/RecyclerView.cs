@@ -1,7 +1,8 @@
-// Stands in for the support library's RecyclerView (Android.Support.V7.Widget): rows are made and bound through the app's adapter when the adapter is set or its data changes.
+// Stands in for the support library's RecyclerView (Android.Support.V7.Widget): rows are made and bound through the app's adapter on the layout pass after the adapter is set or its data changes.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
+using Android.Host;
 using Android.Views;
 
 namespace Android.Support.V7.Widget
@@ -10,10 +11,11 @@ namespace Android.Support.V7.Widget
     {
         Adapter adapter;
         LayoutManager layout;
+        bool layoutRequested;
 
         public RecyclerView(Context context) : base(context) { }
 
-        public void SetLayoutManager(LayoutManager layout) { this.layout = layout; Build(); }
+        public void SetLayoutManager(LayoutManager layout) { this.layout = layout; RequestLayout(); }
         /// <summary>Rows appear at once: nothing is animated.</summary>
         public void SetItemAnimator(ItemAnimator animator) { }
 
@@ -22,13 +24,21 @@ namespace Android.Support.V7.Widget
             this.adapter?.Views.Remove(this);
             this.adapter = adapter;
             adapter?.Views.Add(this);
-            Build();
+            RequestLayout();
         }
 
         public bool HasFixedSize { get; set; }
 
+        /// <summary>As Android's requestLayout: the rows are laid out once, on the looper after the caller returns.</summary>
+        internal void RequestLayout()
+        {
+            if (layoutRequested) return;
+            layoutRequested = true;
+            MainThread.Post(() => { layoutRequested = false; Build(); });
+        }
+
         /// <summary>The layout pass: one holder per position, bound in order (nothing is laid out without a layout manager).</summary>
-        internal void Build()
+        void Build()
         {
             foreach (var c in Children.ToList()) RemoveView(c);
             if (adapter == null || layout == null) return;
@@ -59,7 +69,7 @@ namespace Android.Support.V7.Widget
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public virtual int GetItemViewType(int position) => 0;
 
-            public void NotifyDataSetChanged() { foreach (var v in Views.ToList()) v.Build(); }
+            public void NotifyDataSetChanged() { foreach (var v in Views.ToList()) v.RequestLayout(); }
             public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
         }
 
