@@ -22,7 +22,7 @@ public static class Registration
         public string PhoneNo { get; set; }
         public string AEmail { get; set; }
         public string Status { get; set; }
-        public string IC { get; set; }
+        public string ICno { get; set; }
         public string CompanyName { get; set; }
     }
 
@@ -57,7 +57,7 @@ public static class Registration
                 db.Members.Add(new Member
                 {
                     Code = code, Password = db.VerifiedPasswords.GetValueOrDefault(code), Name = a.AgentName, PreferedName = a.AgentName,
-                    CompanyName = a.CompanyName ?? "", Email = a.AEmail, Phone = a.PhoneNo, IC = a.IC ?? "", MemberType = "Agent",
+                    CompanyName = a.CompanyName ?? "", Email = a.AEmail, Phone = a.PhoneNo, IC = a.ICno ?? "", MemberType = "Agent",
                     AgentLevel = a.AgentLevel, Status = a.Status, CreatedDate = Store.Now(), ImageUrl = "http://images.example/images/avatar/" + code + ".png"
                 });
                 return new { Error = false, Success = true, a.Status, AgentCode = code };
