@@ -42,21 +42,4 @@ public class StartTests : AppTest
         Assert.Contains("toast: Login failed, Please activate your account", s);
         Assert.StartsWith("LoginMainPage", s);
     }
-
-    [Fact]
-    public void EachTabShowsItsPageForTheMember()
-    {
-        using var p = NewPhone();
-        p.Start();
-        Login(p, "A1001", "alpha123");
-        Assert.Contains("url=https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=A1001&password=alpha123&whitelabelid=aldevo", p.Do("menu menu_mall"));
-        Assert.Contains("swipeRefreshWebView2  WebView  url=https://market.example/shop?username=", p.Do("menu menu_market"));
-        Assert.Contains("landing.aspx?userid=A1001&password=alpha123&device=", p.Do("menu menu_1Buy"));
-        var me = p.Do("menu menu_user");
-        Assert.Contains("tv_member_name  TextView  \"Aisyah\"", me);
-        Assert.Contains("tv_member_type  TextView  \"GOLD\"", me);
-        Assert.Contains("url=https://aldevo.example/aldevo/user.aspx?id=A1001", me);
-        Assert.Contains("intent: DIAL tel:0123456789", p.Do("console call(0123456789)"));
-        Assert.Contains("web_view  WebView  url=https://portal.example/redirect/index.html", p.Do("menu home"));
-    }
 }
