@@ -11,7 +11,6 @@ namespace Android.App
     public class Fragment : Java.Lang.Object
     {
         public Activity Activity { get; internal set; }
-        public Context Context => Activity;
         public string Tag { get; internal set; }
         public View View { get; internal set; }
         public Bundle Arguments { get; set; }

@@ -3,7 +3,7 @@ using Android.Content;
 
 namespace Android.App
 {
-    public enum DownloadVisibility { Visible = 0, VisibleNotifyCompleted = 1, Hidden = 2 }
+    public enum DownloadVisibility { VisibleNotifyCompleted = 1 }
 
     public class DownloadManager : Java.Lang.Object
     {

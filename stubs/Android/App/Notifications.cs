@@ -49,9 +49,9 @@ namespace Android.App
     }
 
     [Flags]
-    public enum PendingIntentFlags { OneShot = 0x40000000, CancelCurrent = 0x10000000, UpdateCurrent = 0x8000000 }
+    public enum PendingIntentFlags { OneShot = 0x40000000, CancelCurrent = 0x10000000 }
 
-    public enum NotificationPriority { Low = -1, Default = 0, High = 1 }
+    public enum NotificationPriority { High = 1 }
 
     public class PendingIntent : Java.Lang.Object
     {

@@ -8,7 +8,7 @@ namespace Android.Content
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BroadcastReceiverAttribute : Attribute { }
 
-    public enum IntentFilterPriority { LowPriority = -1000, HighPriority = 1000 }
+    public enum IntentFilterPriority { HighPriority = 1000 }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {

@@ -16,5 +16,5 @@ namespace Android.OS
         }
     }
 
-    public enum BuildVersionCodes { Kitkat = 19, Lollipop = 21, LollipopMr1 = 22, M = 23, N = 24, O = 26, P = 28 }
+    public enum BuildVersionCodes { Kitkat = 19, Lollipop = 21, LollipopMr1 = 22, P = 28 }
 }

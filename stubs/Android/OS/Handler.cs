@@ -6,7 +6,6 @@ namespace Android.OS
 {
     public class Handler : Java.Lang.Object
     {
-        public bool Post(Action action) { MainThread.Post(action); return true; }
         public bool PostDelayed(Action action, long delayMillis) { MainThread.Post(action, delayMillis); return true; }
     }
 }

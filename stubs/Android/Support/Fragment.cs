@@ -19,7 +19,6 @@ namespace Android.Support.V4.App
         public Context Context => Activity;
         public View View { get; internal set; }
         public string Tag { get; internal set; }
-        public bool IsHidden { get; internal set; }
         public LayoutInflater LayoutInflater => Activity.LayoutInflater;
 
         public virtual void OnAttach(Context context) { }
@@ -35,7 +34,6 @@ namespace Android.Support.V4.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
-        public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
 
@@ -80,7 +78,6 @@ namespace Android.Support.V4.App
         internal FragmentManager(FragmentActivity activity) { this.activity = activity; }
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-        public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
 
         internal void MoveAll(int state) { foreach (var f in Added.ToList()) Move(f, state); }
 
@@ -103,14 +100,6 @@ namespace Android.Support.V4.App
             Add(containerId, f, tag);
         }
 
-        internal void SetHidden(Fragment f, bool hidden)
-        {
-            if (f.IsHidden == hidden) return;
-            f.IsHidden = hidden;
-            if (f.View != null) f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-            f.OnHiddenChanged(hidden);
-        }
-
         void Move(Fragment f, int target)
         {
             if (f.State < 1 && target >= 1) { f.OnAttach(activity); f.OnCreate(null); f.State = 1; }
@@ -122,7 +111,6 @@ namespace Android.Support.V4.App
                 if (f.View != null)
                 {
                     container?.AddView(f.View);
-                    if (f.IsHidden) f.View.Visibility = ViewStates.Gone;
                     f.OnViewCreated(f.View, null);
                 }
                 f.OnActivityCreated(null);
@@ -151,11 +139,7 @@ namespace Android.Support.V4.App
 
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { ops.Add(() => manager.Add(containerViewId, fragment, tag)); return this; }
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { ops.Add(() => manager.Replace(containerViewId, fragment, tag)); return this; }
-        public FragmentTransaction Remove(Fragment fragment) { ops.Add(() => manager.Remove(fragment)); return this; }
-        public FragmentTransaction Show(Fragment fragment) { ops.Add(() => manager.SetHidden(fragment, false)); return this; }
-        public FragmentTransaction Hide(Fragment fragment) { ops.Add(() => manager.SetHidden(fragment, true)); return this; }
 
         /// <summary>Runs on the main looper after the current message, as Android does (no back stack: -1).</summary>
         public int Commit() { MainThread.Post(() => ops.ForEach(op => op())); return -1; }

@@ -12,8 +12,6 @@ namespace Android.Views
 
     public interface IMenu
     {
-        int Size();
-        IMenuItem GetItem(int index);
         void Clear();
     }
 
@@ -39,8 +37,6 @@ namespace Android.Views
     sealed class Menu : Java.Lang.Object, IMenu
     {
         internal readonly List<MenuItem> Items = new List<MenuItem>();
-        public int Size() => Items.Count;
-        public IMenuItem GetItem(int index) => Items[index];
         public void Clear() => Items.Clear();
     }
 
@@ -51,7 +47,7 @@ namespace Android.Views
 
     public enum Keycode { Back = 4, Del = 67 }
 
-    public enum KeyEventActions { Down = 0, Up = 1 }
+    public enum KeyEventActions { Down = 0 }
 
     public class KeyEvent : Java.Lang.Object
     {

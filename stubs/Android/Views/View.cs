@@ -123,9 +123,9 @@ namespace Android.Views
         }
     }
 
-    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+    public enum ViewStates { Visible = 0, Gone = 8 }
     public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 0x2000000, OutsideInset = 0x3000000 }
-    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
+    public enum LayerType { Software = 1, Hardware = 2 }
     public enum SoundEffects { Click = 0 }
 
     public class WindowManagerBadTokenException : Java.Lang.Exception

@@ -35,9 +35,9 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-    public enum ImeAction { None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
+    public enum ImeAction { Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
+    public enum HideSoftInputFlags { None = 0 }
+    public enum ShowFlags { }
 
     /// <summary>The soft keyboard: the device types into fields directly, so it only keeps whether it is up.</summary>
     public class InputMethodManager : Java.Lang.Object

@@ -41,7 +41,7 @@ namespace Android.Webkit
 
         public string Message() => message;
 
-        public enum MessageLevel { Log, Warning, Error }
+        public enum MessageLevel { Log }
     }
 
     public interface IValueCallback

@@ -118,9 +118,9 @@ namespace Android.Webkit
         public void SetAppCacheEnabled(bool flag) => AppCacheEnabled = flag;
         public void SetRenderPriority(RenderPriority priority) => Priority = priority;
 
-        public enum PluginState { On, OnDemand, Off }
-        public enum RenderPriority { Normal, High, Low }
+        public enum PluginState { On }
+        public enum RenderPriority { High = 1 }
     }
 
-    public enum CacheModes { Default = -1, Normal = 0, CacheElseNetwork = 1, NoCache = 2, CacheOnly = 3 }
+    public enum CacheModes { Default = -1, Normal = 0, CacheElseNetwork = 1, NoCache = 2 }
 }

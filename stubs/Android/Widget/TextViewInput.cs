@@ -87,7 +87,7 @@ namespace Android.Text
     }
 
     [Flags]
-    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3 }
+    public enum InputTypes { ClassNumber = 2 }
 }
 
 namespace Java.Lang

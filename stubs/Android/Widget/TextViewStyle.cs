@@ -16,5 +16,5 @@ namespace Android.Widget
 
 namespace Android.Graphics
 {
-    public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
+    public enum TypefaceStyle { Normal = 0, Bold = 1 }
 }
