@@ -22,7 +22,7 @@ namespace aldevo.functionsActivities
     [Activity(Label = "WalletStepThree1")]
     public class WalletStepThree : AppCompatActivity
     {
-        static string MemberID, prodcode, prodsubcode, category, subcategory, product, proddesc, AgentCode, amt, prodname, balance, _prodcode, _prodsubcode, _category, _subcategory, _product, _proddesc, _prodname ,_Amt, _balance;
+        string MemberID, prodcode, prodsubcode, category, subcategory, product, proddesc, AgentCode, amt, prodname, balance, _prodcode, _prodsubcode, _category, _subcategory, _product, _proddesc, _prodname ,_Amt, _balance;
         string MID, TID, AuthKey, Channel;
         string _MID, _TID, _Channel;
         private Android.Support.V7.Widget.Toolbar toolbar;
@@ -33,8 +33,9 @@ namespace aldevo.functionsActivities
         ISharedPreferences prefs;
         ISharedPreferencesEditor editor;
         double newamttv;
+        TextView balancetv, categorytv, subcategorytv, amttv1;
         // The product lists write the picked amount here, also before the form is first shown.
-        public static TextView balancetv, prodcodetv = new TextView(Application.Context), prodsubcodetv = new TextView(Application.Context), categorytv, subcategorytv, producttv = new TextView(Application.Context), proddesctv = new TextView(Application.Context), amttv1;
+        public static TextView prodcodetv = new TextView(Application.Context), prodsubcodetv = new TextView(Application.Context), producttv = new TextView(Application.Context), proddesctv = new TextView(Application.Context);
         string amount, dataMode, description, expireDays, planRenewal, planType, price, keyword;
         public static EditText amttv = new EditText(Application.Context);
         ProgressDialog progress;
@@ -121,6 +122,17 @@ namespace aldevo.functionsActivities
             bottomNavigation = FindViewById<BottomNavigationView>(Resource.Id.bottom_navigation);
             BottomNavigationViewUtils.SetShiftMode(bottomNavigation, false, false);
 
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            // The product lists write the views of the form on top; Submit reads its own amount.
+            prodcodetv = FindViewById<TextView>(Resource.Id.tvprodcode);
+            prodsubcodetv = FindViewById<TextView>(Resource.Id.tvprodsubcode);
+            producttv = FindViewById<TextView>(Resource.Id.tvproduct);
+            proddesctv = FindViewById<TextView>(Resource.Id.tvproddesc);
+            amttv = FindViewById<EditText>(Resource.Id.txtamount);
         }
 
         private async void Submit_Click(object sender, EventArgs e)
@@ -340,19 +352,37 @@ namespace aldevo.functionsActivities
         }
 
         /// <summary>
-        /// Takes the amount picked in a product list as the product to pay.
+        /// Opens the form with the amount picked in a product list as the product to pay.
         /// </summary>
         internal static void setAmount(string product, string prodcode, string prodsubcode, string proddesc, string amt, string category, string subcategory)
         {
-            _product = product; _prodcode = prodcode; _prodsubcode = prodsubcode; _proddesc = proddesc; _Amt = amt; _category = category; _subcategory = subcategory;
+            Intent intent = new Intent(Application.Context, typeof(WalletStepThree));
+            intent.AddFlags(ActivityFlags.NewTask);
+            intent.PutExtra("product", product);
+            intent.PutExtra("prodcode", prodcode);
+            intent.PutExtra("prodsubcode", prodsubcode);
+            intent.PutExtra("proddesc", proddesc);
+            intent.PutExtra("amt", amt);
+            intent.PutExtra("category", category);
+            intent.PutExtra("subcategory", subcategory);
+            Application.Context.StartActivity(intent);
         }
     }
 
     /// <summary>
-    /// The Belnoria plan and top-up payment: the same form, which reads the plan extras.
+    /// The Belnoria plan and top-up payment: the same form, which reads the plan extras
+    /// (keyword, price) or the top-up's (TOPUPNAME, TOPUPDENO) as its product and amount.
     /// </summary>
     [Activity(Label = "WalletStepThreeBelnoria")]
     public class WalletStepThreeBelnoria : WalletStepThree
     {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            string product = Intent.Extras.GetString("keyword", Intent.Extras.GetString("TOPUPNAME", ""));
+            Intent.PutExtra("product", product);
+            Intent.PutExtra("prodcode", product);
+            Intent.PutExtra("amt", Intent.Extras.GetString("price", Intent.Extras.GetString("TOPUPDENO", "")));
+            base.OnCreate(savedInstanceState);
+        }
     }
 }

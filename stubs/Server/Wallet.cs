@@ -23,19 +23,8 @@ public static class Wallet
         public string BillName { get; set; }
     }
 
-    static readonly Dictionary<string, (string Category, string Subcategory)> Lists = new()
-    {
-        ["MobilePrepaid"] = ("Prepaid Reload", "Mobile Prepaid"),
-        ["InternetPrepaid"] = ("Prepaid Reload", "Internet Prepaid"),
-        ["IDDSTD"] = ("Prepaid Reload", "IDD/STD"),
-        ["PrepaidTV"] = ("Prepaid Reload", "Prepaid TV"),
-        ["Entertainment"] = ("Prepaid Reload", "Entertainment"),
-        ["Ewallet"] = ("Prepaid Reload", "E-Wallet"),
-        ["Others"] = ("Prepaid Reload", "Others"),
-        ["Electricity"] = ("Bill payment", "Electricity"),
-        ["water"] = ("Bill payment", "Water"),
-        ["BPEntertainment"] = ("Bill payment", "Entertainment"),
-    };
+    // The app's GetOnePayProduct{name} routes; each lists the products of the category and subcategory it is asked for.
+    static readonly string[] Lists = { "MobilePrepaid", "InternetPrepaid", "IDDSTD", "PrepaidTV", "Entertainment", "Ewallet", "Others", "Electricity", "water", "BPEntertainment" };
 
     public static void Map(WebApplication app, Store db)
     {
@@ -44,8 +33,8 @@ public static class Wallet
         app.Get("OnePayProduct/GetOnePayByProduct", r => Providers(db.Products.Where(p => Match(p, r.Q("category"), r.Q("subcategory")))));
         app.Get("OnepayProduct/GetOtherthanBillList", r => Rows(db.Products.Where(p => !p.IsBill && OfProduct(p, r))));
         app.Get("OnePayProduct/GetOnePayByProductDesc", r => Rows(db.Products.Where(p => OfProduct(p, r))));
-        foreach (var (name, list) in Lists)
-            app.Get("OnepayProduct/GetOnePayProduct" + name, r => Providers(db.Products.Where(p => Match(p, list.Category, list.Subcategory))));
+        foreach (var name in Lists)
+            app.Get("OnepayProduct/GetOnePayProduct" + name, r => Providers(db.Products.Where(p => Match(p, r.Q("category"), r.Q("subcategory")))));
 
         app.Get("Belnoria/BelnoriaPackages", r => new
         {

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
 using Device;
 using Xunit;
 
@@ -14,6 +16,10 @@ public class WalletTests : AppTest
         p.Do("start WalletStepOne");
         return p;
     }
+
+    /// <summary>The balance step one shows, in ringgit.</summary>
+    static decimal Balance(string screen) =>
+        decimal.Parse(Regex.Match(screen, "wallet_listItemCPBalance  TextView  \"RM ([0-9.]+)\"").Groups[1].Value, CultureInfo.InvariantCulture);
 
     [Fact]
     public void StepOne_ShowsBalanceAndTiles_TileOpensStepTwo()
@@ -40,6 +46,20 @@ public class WalletTests : AppTest
         Assert.Contains("\"RM 5.00\"", s);
         Assert.Contains("\"RM 30.00\"", s);
         Assert.DoesNotContain("hotlink.png", s);
+        s = p.Do("item rc 2");
+        Assert.Contains("tvproduct  TextView  \"Digi\"", s);
+        Assert.Contains("txtamount  EditText  \"30.00\"", s);
+        p.Do("type etAccount 0123456789");
+        Assert.Contains("Payment is successful", p.Do("tap btnSubmit"));
+    }
+
+    [Fact]
+    public void EwalletTile_ListsItsOwnProducts()
+    {
+        using var p = Wallet();
+        var s = p.Do("item ocRecyclerID 0");
+        Assert.Contains("\"Touch n Go\"", s);
+        Assert.DoesNotContain("Digi", s);
     }
 
     [Fact]
@@ -60,11 +80,28 @@ public class WalletTests : AppTest
         s = p.Do("item airtimeRecyclerID 2");
         Assert.Contains("topupdeno  EditText  \"RM 10\"", s);
         s = p.Do("tap buttontopup");
-        Assert.Contains("WalletStepThreeBelnoria", s);
+        Assert.Contains("tvproduct  TextView  \"Airtime RM10\"", s);
+        Assert.Contains("txtamount  EditText  \"10\"", s);
         p.Do("back");
         s = p.Do("tap rb_data");
         s = p.Do("item ocRecyclerID 1");
-        Assert.Contains("WalletStepThreeBelnoria", s);
+        Assert.Contains("tvproduct  TextView  \"DATA15\"", s);
+        Assert.Contains("txtamount  EditText  \"15.00\"", s);
+    }
+
+    [Fact]
+    public void TopUp_PaysTheDenomination()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 0");
+        p.Do("tap rb_call");
+        p.Do("item airtimeRecyclerID 1");
+        p.Do("tap buttontopup");
+        p.Do("type etAccount 0123456789");
+        p.Do("tap btnSubmit");
+        p.Do("dialog OK");
+        var s = p.Do("start TransactionHistory");
+        Assert.Matches("amttxt  TextView  \"5.00\"\\s+prodsubcodetxt  TextView  \"Airtime RM5\"", s);
     }
 
     [Fact]
@@ -76,13 +113,15 @@ public class WalletTests : AppTest
         Assert.Contains("dataamttv  TextView  \"10GB\"", s);
         Assert.Contains("producttv  TextView  \"Data\"", s);
         s = p.Do("tap purchasebtn");
-        Assert.Contains("WalletStepThreeBelnoria", s);
+        Assert.Contains("tvproduct  TextView  \"DATA15\"", s);
+        Assert.Contains("txtamount  EditText  \"15.00\"", s);
     }
 
     [Fact]
     public void Pay_Succeeds_ReturnsToStepOne_AndShowsInHistory()
     {
         using var p = Wallet();
+        var before = Balance(p.Do("screen"));
         p.Do("item mRecylcerID 2");
         var s = p.Do("item ocRecyclerID 0");
         Assert.Contains("WalletStepThree", s);
@@ -91,9 +130,32 @@ public class WalletTests : AppTest
         s = p.Do("tap btnSubmit");
         Assert.Contains("Payment is successful", s);
         s = p.Do("dialog OK");
-        Assert.Contains("WalletStepOne", s);
+        Assert.Equal(before - 12.34m, Balance(s));
         s = p.Do("start TransactionHistory");
         Assert.Contains("\"12.34\"", s);
+    }
+
+    [Fact]
+    public void TwoOpenForms_EachPaysItsOwnProductAndAmount()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 1.11");
+        p.Do("tap btnSubmit");
+        p.Do("dialog OK");
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 4");
+        p.Do("type txtamount 2.22");
+        p.Do("back");
+        p.Do("menu up");
+        p.Do("menu up");
+        p.Do("tap btnSubmit");
+        p.Do("dialog OK");
+        var s = p.Do("start TransactionHistory");
+        Assert.Matches("#0\\s+amttxt  TextView  \"1.11\"\\s+prodsubcodetxt  TextView  \"TNB\"", s);
+        Assert.DoesNotContain("2.22", s);
     }
 
     [Fact]

@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using Android.OS;
 using Android.Preferences;
 using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
+using Android.Widget;
+using Newtonsoft.Json;
 using aldevo.Adapters;
+using aldevo.Models;
 using aldevo.Wallet.Adapter;
 using aldevo.Wallet.Model;
+using static aldevo.MainActivity_MVVM.URLSource;
 
 namespace aldevo.Wallet.Activity
 {
@@ -27,8 +33,12 @@ namespace aldevo.Wallet.Activity
             SupportActionBar.Title = "Wallet";
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
 
-            // The stored balance is in cents.
-            string cpBalance = PreferenceManager.GetDefaultSharedPreferences(this).GetString("cpBalance", "");
+            // The balance is in cents: the server's is stored; where the request fails the stored one shows.
+            var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
+            CashpoolBalance current = GetCashpoolBalance(prefs.GetString("MemberID", ""));
+            if (current != null && !current.Error)
+                prefs.Edit().PutString("cpBalance", current.retBalance).Commit();
+            string cpBalance = prefs.GetString("cpBalance", "");
             setBalance(string.IsNullOrEmpty(cpBalance) ? 0 : Convert.ToDouble(cpBalance) / 100);
 
             Show(Resource.Id.cpbalance, 1, new GetBalanceAdapter(this, balance));
@@ -44,6 +54,22 @@ namespace aldevo.Wallet.Activity
             RecyclerView rv = FindViewById<RecyclerView>(id);
             rv.SetLayoutManager(new GridLayoutManager(this, columns));
             rv.SetAdapter(adapter);
+        }
+
+        CashpoolBalance GetCashpoolBalance(string AgentCode)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api("https://wallet-api.example/ws/api/Spinpool/GetCashpoolBalance?AgentCode=" + AgentCode)));
+            request.Method = "GET";
+            try
+            {
+                using (HttpWebResponse httpResponse = request.GetResponse() as HttpWebResponse)
+                    return JsonConvert.DeserializeObject<CashpoolBalance>(new StreamReader(httpResponse.GetResponseStream()).ReadToEnd());
+            }
+            catch (WebException we)
+            {
+                Toast.MakeText(this, we.Message, ToastLength.Short).Show();
+                return null;
+            }
         }
 
         /// <summary>

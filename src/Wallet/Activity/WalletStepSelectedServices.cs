@@ -288,8 +288,8 @@ namespace aldevo.Wallet.Activity
                         var Count = mdl.lst.Count;
                         Log.Debug("", Count.ToString());
 
-                        // The bill adapter is attached only when there is more than one product.
-                        // With zero or one product the grid stays empty.
+                        // The bill adapter is attached when there is at least one product. With
+                        // none the grid stays empty.
                         if (mdl.lst.Count > 0)
                         {
                             bpAdapter = new WalletStepTwoAdapter(this, category, subcategory, mdl.lst);
