@@ -275,8 +275,8 @@ public class PendingItemsDialog_Stockist : DialogFragment
             private RepositorySqlTBConn repositorySqlTBConn;
 
             /// <summary>
-            /// Typed and loaded like the agent list because GetAllAgentTempItems is called, even
-            /// though deletion targets the customer table.
+            /// The customer's pending serials, loaded by GetAllCustomerTempItems; deletion targets the
+            /// customer table.
             /// </summary>
             private System.Collections.Generic.List<CustomerTempSerailMDL> itemsTodoTemp;
 

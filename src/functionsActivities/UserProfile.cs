@@ -213,8 +213,8 @@ namespace aldevo.functionsActivities
         }
 
         /// <summary>
-        /// Only the image-picker request is handled, and only when the picker returned a result
-        /// with data. A cancel or an empty result is ignored.
+        /// The file-chooser request (FILECHOOSER_RESULTCODE) hands the picked file to mUploadMessage,
+        /// only when the picker returned a result with data. A cancel or an empty result is ignored.
         /// </summary>
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
@@ -357,8 +357,6 @@ namespace aldevo.functionsActivities
                                 intent.SetType("image/*");
 
                                 // The result arrives in OnActivityResult under request code 1.
-                                // That handler only acts on PickImageId (1000), and mUploadMessage
-                                // is not answered there.
                                 activity.StartActivityForResult(Intent.CreateChooser(intent, "Image Chooser"), FILECHOOSER_RESULTCODE);
                             }
                             else

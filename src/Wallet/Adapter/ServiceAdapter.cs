@@ -92,7 +92,7 @@ namespace aldevo.Wallet.Adapter
             {
                 ItemClick(this, position);
             }
-            // The category goes on as given, "Belnoria" or "Onepay".
+            // The category goes on as given: "Belnoria Packages", "Prepaid Reload" or "Pay Your Bills".
             wallet.PutExtra("category", this.mProduct[position].category.ToString());
             wallet.PutExtra("subcategory", this.mProduct[position].subcategory.ToString());
             context.StartActivity(wallet);
