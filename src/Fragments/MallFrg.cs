@@ -94,7 +94,7 @@ namespace aldevo.Fragments
                 webView.RestoreState(savedInstanceState);
                 if (MLoggedIn)
                 {
-                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=" + MemberID + "&password=" + MemberPass + "&whitelabelid=aldevo");
+                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=" + Uri.EscapeDataString(MemberID) + "&password=" + Uri.EscapeDataString(MemberPass) + "&whitelabelid=aldevo");
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace aldevo.Fragments
             {
                 if (MLoggedIn)
                 {
-                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=" + MemberID + "&password=" + MemberPass + "&whitelabelid=aldevo");
+                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=" + Uri.EscapeDataString(MemberID) + "&password=" + Uri.EscapeDataString(MemberPass) + "&whitelabelid=aldevo");
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace aldevo.Fragments
             MemberPass = preference.GetString("MemberPass", "NoAgent");
             if (MLoggedIn)
             {
-                webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=" + MemberID + "&password=" + MemberPass + "&whitelabelid=aldevo");
+                webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=" + Uri.EscapeDataString(MemberID) + "&password=" + Uri.EscapeDataString(MemberPass) + "&whitelabelid=aldevo");
             }
             else
             {
@@ -290,7 +290,7 @@ namespace aldevo.Fragments
                 var message = consoleMessage.Message();
                
                 System.Console.WriteLine("WebView URL : " + webView.Url?.Split('?')[0]);
-                if (message.Contains("browser"))
+                if (message.Contains("browser") && message.Contains("mid="))
                 {
                     ISharedPreferences preference = PreferenceManager.GetDefaultSharedPreferences(context.Activity);
                     var usr = preference.GetString("MemberID", "NoAgent");
@@ -300,10 +300,10 @@ namespace aldevo.Fragments
                     string MemberPass = pass;
 
                     var mid = message.Substring(message.IndexOf("mid=") + 4);
-                    mid = mid.Substring(0, 6);
+                    mid = mid.Substring(0, Math.Min(6, mid.Length));
 
 
-                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog4_aldevo/s.aspx?id=" + MemberID + "&password=" + MemberPass+ "&mid=" + mid + "&rid=null&rtype=null");
+                    webView.LoadUrl("https://www.shop-portal.example/meldetia_catalog4_aldevo/s.aspx?id=" + Uri.EscapeDataString(MemberID) + "&password=" + Uri.EscapeDataString(MemberPass)+ "&mid=" + mid + "&rid=null&rtype=null");
                 }
 
                 switch (message)

@@ -77,7 +77,7 @@ namespace aldevo.Fragments
                 else
                 {
 
-                    webView.LoadUrl(@"http://www.catalog-portal.example/meldetia_catalog3_aldevo/landing.aspx?userid=" + MemberID + "&password=" + MemberPass + "&device=" + deviceid + "&whitelabelid=aldevo");
+                    webView.LoadUrl(@"https://www.catalog-portal.example/meldetia_catalog3_aldevo/landing.aspx?userid=" + Uri.EscapeDataString(MemberID) + "&password=" + Uri.EscapeDataString(MemberPass) + "&device=" + deviceid + "&whitelabelid=aldevo");
                 }
             }
             else
@@ -176,7 +176,7 @@ namespace aldevo.Fragments
             deviceid = GetDeviceId();
             if (MLoggedIn)
             {
-                webView.LoadUrl(@"http://www.catalog-portal.example/meldetia_catalog3_aldevo/landing.aspx?userid=" + MemberID + "&password=" + MemberPass + "&device=" + deviceid + "&whitelabelid=aldevo");
+                webView.LoadUrl(@"https://www.catalog-portal.example/meldetia_catalog3_aldevo/landing.aspx?userid=" + Uri.EscapeDataString(MemberID) + "&password=" + Uri.EscapeDataString(MemberPass) + "&device=" + deviceid + "&whitelabelid=aldevo");
             }
             else
             {
@@ -237,7 +237,7 @@ namespace aldevo.Fragments
             {
                 base.OnPageFinished(view, url);
                 refreshLayout.Refreshing = false;
-                System.Console.WriteLine(url);
+                System.Console.WriteLine(url?.Split('?')[0]);
                 try
                 {
                     if (CrossConnectivity.Current.IsConnected)
@@ -271,7 +271,7 @@ namespace aldevo.Fragments
             public override bool OnConsoleMessage(Android.Webkit.ConsoleMessage consoleMessage)
             {
                 string message = consoleMessage.Message();
-                System.Console.WriteLine("WebView URL : " + OneBuyFrg.webView.Url);
+                System.Console.WriteLine("WebView URL : " + OneBuyFrg.webView.Url?.Split('?')[0]);
                 switch (message)
                 {
                     case "sms":

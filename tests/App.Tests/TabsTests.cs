@@ -184,4 +184,39 @@ public class TabsTests : AppTest
         Assert.Contains("tvMemberCode  TextView  \"GUEST\"", profile);
         Assert.Contains("LoginMainUO", p.Do("tap buttonLogin"));
     }
+
+    [Fact]
+    public void OneBuyGoesOverHttpsAndLogsNoPassword()
+    {
+        using var p = Member();
+        var log = new StringWriter();
+        Console.SetOut(log);
+        Assert.Contains("url=https://www.catalog-portal.example/meldetia_catalog3_aldevo/landing.aspx?userid=A1001&password=alpha123&device=", p.Do("menu menu_1Buy"));
+        p.Do("console hello");
+        Assert.Contains("WebView URL : https://www.catalog-portal.example/meldetia_catalog3_aldevo/landing.aspx", log.ToString());
+        Assert.DoesNotContain("alpha123", log.ToString());
+    }
+
+    [Fact]
+    public void MallAndOneBuyCarryAPasswordWithSignsIntact()
+    {
+        using var p = Member();
+        Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context).Edit().PutString("MemberPass", "pa&ss #1+2").Commit();
+        Assert.Contains("index.aspx?id=A1001&password=pa%26ss%20%231%2B2&whitelabelid=aldevo", p.Do("menu menu_mall"));
+        Assert.Contains("s.aspx?id=A1001&password=pa%26ss%20%231%2B2&mid=654321&rid=null", p.Do("console open browser mid=654321"));
+        Assert.Contains("landing.aspx?userid=A1001&password=pa%26ss%20%231%2B2&device=", p.Do("menu menu_1Buy"));
+    }
+
+    [Fact]
+    public void MallBrowserMessageWithShortOrNoMid()
+    {
+        using var p = Member();
+        p.Do("menu menu_mall");
+        var none = p.Do("console browser ready");
+        Assert.DoesNotContain("exception", none);
+        Assert.Contains("url=https://www.shop-portal.example/meldetia_catalog3_aldevo/apps/index.aspx?id=A1001", none);
+        var shortMid = p.Do("console open browser mid=12");
+        Assert.DoesNotContain("exception", shortMid);
+        Assert.Contains("s.aspx?id=A1001&password=alpha123&mid=12&rid=null", shortMid);
+    }
 }
