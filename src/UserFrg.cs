@@ -567,7 +567,14 @@ namespace aldevo
                 });
                 aleartdialog.SetButton("Share", async (aa, exa) =>
                 {
-                    activity.StartActivity(i);
+                    try
+                    {
+                        activity.StartActivity(i);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                        Toast.MakeText(activity.Context, "Sorry something went wrong | Please try again", ToastLength.Short).Show();
+                    }
                 });
                 aleartdialog.Show();
             }

@@ -421,7 +421,7 @@ namespace aldevo.Fragments
 
             /// <summary>
             /// Launches i only after the user confirms. StartActivity runs later, inside the click
-            /// handler, so exceptions from it are not caught by the callers' try blocks.
+            /// handler, so a launch that no app takes is caught there, not by the callers' try blocks.
             /// </summary>
             private void CreateAlertDialog(Android.Content.Intent i)
             {
@@ -436,7 +436,14 @@ namespace aldevo.Fragments
                 });
                 aleartdialog.SetButton("Share", async (aa, exa) =>
                 {
-                    context.StartActivity(i);
+                    try
+                    {
+                        context.StartActivity(i);
+                    }
+                    catch (Android.Content.ActivityNotFoundException)
+                    {
+                        Android.Widget.Toast.MakeText(context.Context, "Sorry something went wrong | Please try again", Android.Widget.ToastLength.Short).Show();
+                    }
                 });
                 aleartdialog.Show();
             }

@@ -302,7 +302,14 @@ namespace aldevo.Fragments
                 aleartdialog.SetButton2("cancel ", (s, ev) => { aleartdialog.Hide(); });
                 aleartdialog.SetButton("Share", async (aa, exa) =>
                 {
-                    context.StartActivity(i);
+                    try
+                    {
+                        context.StartActivity(i);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                        Toast.MakeText(context.Context, "Sorry something went wrong | Please try again", ToastLength.Short).Show();
+                    }
                 });
                 aleartdialog.Show();
             }

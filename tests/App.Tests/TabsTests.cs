@@ -219,4 +219,22 @@ public class TabsTests : AppTest
         Assert.DoesNotContain("exception", shortMid);
         Assert.Contains("s.aspx?id=A1001&password=alpha123&mid=12&rid=null", shortMid);
     }
+
+    [Theory]
+    [InlineData("home", "whatsapp")]
+    [InlineData("menu_mall", "whatsapp")]
+    [InlineData("menu_market", "whatsapp")]
+    [InlineData("menu_1Buy", "whatsapp")]
+    [InlineData("menu_user", "whatsapp(join me)")]
+    public void ShareThatNoAppTakesShowsToast(string tab, string message)
+    {
+        using var p = Member();
+        p.Do("menu " + tab);
+        p.Do("install com.whatsapp");
+        Assert.Contains("dialog \"Share\"", p.Do("console " + message));
+        Host.InstalledApps.Remove("com.whatsapp");
+        var s = p.Do("dialog Share");
+        Assert.DoesNotContain("exception", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+    }
 }
