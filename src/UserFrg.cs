@@ -93,8 +93,10 @@ namespace aldevo
 
             if (!string.IsNullOrEmpty(imageUrl) & isLoggedIn)
             {
-                Bitmap bitmap = GetImageBitmapFromUrl(imageUrl);
-                iv_profile.SetImageBitmap(bitmap);
+                System.Threading.Tasks.Task.Run(() => GetImageBitmapFromUrl(imageUrl)).ContinueWith(t =>
+                {
+                    if (t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion) iv_profile.SetImageBitmap(t.Result);
+                }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             }
 
             RetryBtn.Click += RetryBtn_Click;
@@ -235,7 +237,7 @@ namespace aldevo
                     {
                         if (Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.Lollipop || Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.LollipopMr1)
                         {
-                            mUploadMessage.OnReceiveValue(result);
+                            mUploadMessage.OnReceiveValue((int)Build.VERSION.SdkInt < 21 ? (Java.Lang.Object)data?.Data : result);
                             mUploadMessage = null;
 
                         }
@@ -247,6 +249,11 @@ namespace aldevo
                             mUploadMessage = null;
 
                         }
+                    }
+                    else
+                    {
+                        mUploadMessage.OnReceiveValue(null);
+                        mUploadMessage = null;
                     }
 
 
@@ -270,7 +277,7 @@ namespace aldevo
             IRestResponse response = client.Execute(restRequest);
             Console.WriteLine(response.Content);
 
-            MdlUser agentLevel = Newtonsoft.Json.JsonConvert.DeserializeObject<MdlUser>(response.Content);
+            MdlUser agentLevel = Newtonsoft.Json.JsonConvert.DeserializeObject<MdlUser>(response.Content) ?? new MdlUser();
             if (string.IsNullOrEmpty(agentLevel.AgentLevel))
             {
                 agentLevel.AgentLevel = "MEMBER";
@@ -338,6 +345,14 @@ namespace aldevo
             public CustomWebChromeClient(UserFrg activity)
             {
                 this.activity = activity;
+                callback = (uploadMsg, acceptType, capture) =>
+                {
+                    activity.mUploadMessage = uploadMsg;
+                    Intent i = new Intent(Intent.ActionGetContent);
+                    i.AddCategory(Intent.CategoryOpenable);
+                    i.SetType("image/*");
+                    activity.StartActivityForResult(Intent.CreateChooser(i, "Image Chooser"), UserFrg.FILECHOOSER_RESULTCODE);
+                };
             }
             private Action<IValueCallback, Java.Lang.String, Java.Lang.String> callback;
             public override bool OnShowFileChooser(WebView webView, IValueCallback filePathCallback, WebChromeClient.FileChooserParams fileChooserParams)
@@ -374,6 +389,7 @@ namespace aldevo
 
 
                             activity.interactWithFragment.OnProfileStorage();
+                            filePathCallback.OnReceiveValue(null);
 
                         }
                     }
@@ -479,7 +495,14 @@ namespace aldevo
                     editor.Commit();
                     editor.Apply();
 
-                    activity.StartActivity(mapIntent);
+                    try
+                    {
+                        activity.StartActivity(mapIntent);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                        Toast.MakeText(activity.Activity, "Not Installed", ToastLength.Short).Show();
+                    }
                 }
                 else if (respond.Equals("notification"))
                 {

@@ -237,4 +237,38 @@ public class TabsTests : AppTest
         Assert.DoesNotContain("exception", s);
         Assert.Contains("toast: Sorry something went wrong | Please try again", s);
     }
+
+    [Fact]
+    public void UserTabOfflineShowsHeaderAndConnectionPanel()
+    {
+        using var p = Member();
+        p.Do("net off");
+        var user = p.Do("menu menu_user");
+        Assert.DoesNotContain("exception", user);
+        Assert.Contains("tv_member_code  TextView  \"A1001\"", user);
+        Assert.Contains("Connectionlinear  LinearLayout", user);
+    }
+
+    [Fact]
+    public void UserFileInputCancelTellsThePageAndOpensAgain()
+    {
+        using var p = Member();
+        p.Do("menu menu_user");
+        p.Do("tap webviewMain");
+        Assert.Contains("files=none", p.Do("result cancel"));
+        Assert.Contains("GET_CONTENT type=image/*", p.Do("tap webviewMain"));
+        Assert.Contains("files=content://media/9", p.Do("result ok content://media/9"));
+        p.Do("deny android.permission.WRITE_EXTERNAL_STORAGE");
+        Assert.Contains("files=none", p.Do("tap webviewMain"));
+    }
+
+    [Fact]
+    public void UserMapWithoutMapsAppShowsToast()
+    {
+        using var p = Member();
+        p.Do("menu menu_user");
+        var s = p.Do("console map(Shah Alam)");
+        Assert.DoesNotContain("exception", s);
+        Assert.Contains("toast: Not Installed", s);
+    }
 }
