@@ -107,7 +107,7 @@ namespace aldevo.Adapters
                 Amt = itemView.FindViewById<TextView>(Resource.Id.tAmount);
                 this.listener = listener;
 
-                string action = itemView.Context.GetString(Resource.Id.tref);
+                string action = prodcode.Text;
                 // LayoutPosition is read at tap time, so the reported position follows recycled
                 // holders.
                 itemView.Click += (sender, e) => listener(base.LayoutPosition);
