@@ -106,11 +106,12 @@ namespace aldevo.Dialogs
 
             /// <summary>
             /// Although the button id is btnRetry, this posts the values currently shown; the
-            /// returned model is discarded.
+            /// returned model is discarded, and a network or JSON error is shown as a toast.
             /// </summary>
             private async void btnViewResponse_Click(object sender, EventArgs e)
             {
-
+              try
+              {
               await   PostWalletResponse(
                  cpBalanceTv.Text,
                 ErrMsgTv.Text,
@@ -121,7 +122,11 @@ namespace aldevo.Dialogs
                 ResultTv.Text,
                 TxnIDTv.Text
                   );
-
+              }
+              catch (Exception ex)
+              {
+                  Toast.MakeText(this.Activity, "Connection error: " + ex.Message, ToastLength.Short).Show();
+              }
             }
 
             /// <summary>
