@@ -74,6 +74,7 @@ namespace aldevo.Encryption
             catch (System.Exception e)
             {
                 Log.Error("MYAPP", "encryption exception", e);
+                throw;
             }
 
             return map;
@@ -175,6 +176,7 @@ namespace aldevo.Encryption
             catch (Throwable e)
             {
                 e.PrintStackTrace();
+                throw;
             }
 
             return map;
@@ -226,7 +228,7 @@ namespace aldevo.Encryption
         public static void keystoreTest()
         { //needs Android API 23+:
             KeyGenerator keyGenerator = KeyGenerator.GetInstance("AES", "AndroidKeyStore");
-            KeyGenParameterSpec keyGenParameterSpec = new KeyGenParameterSpec.Builder("MyKeyAlias", KeyStorePurpose.Sign)
+            KeyGenParameterSpec keyGenParameterSpec = new KeyGenParameterSpec.Builder("MyKeyAlias", KeyStorePurpose.Encrypt | KeyStorePurpose.Decrypt)
                     .SetBlockModes("GCM")
                     .SetEncryptionPaddings("NoPadding")
                     .SetUserAuthenticationRequired(true)

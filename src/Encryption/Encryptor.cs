@@ -34,13 +34,14 @@ namespace aldevo.Encryption
         }
 
         public Java.Lang.String decryptText
-   (byte[] encryptedData, byte[] encryptionIV)
+   (string alias, byte[] encryptedData, byte[] encryptionIV)
         {
 
             Cipher CipherObject = Cipher.GetInstance(TRANSFORMATION);
 
             GCMParameterSpec CipherSpecs = new
                 GCMParameterSpec(128, encryptionIV);
+            CipherObject.Init(CipherMode.DecryptMode, getSecretKey(alias), CipherSpecs);
 
             return new Java.Lang.String(CipherObject.DoFinal(encryptedData), "UTF-8");
 
@@ -61,6 +62,7 @@ namespace aldevo.Encryption
         {
 
             KeyStore keyStore = KeyStore.GetInstance(ANDROID_KEY_STORE);
+            keyStore.Load(null);
             KeyStore.IEntry entryRetrieved = keyStore.GetEntry(alias, null);
             return ((KeyStore.SecretKeyEntry)entryRetrieved).SecretKey;
         }

@@ -4,7 +4,7 @@ using System;
 namespace Android.Security.Keystore
 {
     [Flags]
-    public enum KeyStorePurpose { Sign = 4 }
+    public enum KeyStorePurpose { Encrypt = 1, Decrypt = 2, Sign = 4 }
 
     public class KeyGenParameterSpec
     {
