@@ -103,14 +103,16 @@ namespace aldevo.MVVM
         }
 
         /// <summary>
-        /// GetLastLocation returns null when no fix is cached. Then only "NULL" is shown, nothing
-        /// is saved and the screen stays open.
+        /// GetLastLocation returns null when no fix is cached. Then "NULL" is shown and location
+        /// updates are requested; the first fix is saved through OnLocationChanged.
         /// </summary>
         public async void OnConnected(Bundle connectionHint)
         {
             Location lastLocation =
             LocationServices.FusedLocationApi.GetLastLocation(googleApiClient);
             textLastLocation.Text = lastLocation == null ? "NULL" : DescribeLocation(lastLocation);
+            if (lastLocation == null)
+                await RequestLocationUpdates();
         }
 
         /// <summary>

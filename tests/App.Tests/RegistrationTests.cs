@@ -76,4 +76,15 @@ public class RegistrationTests : AppTest
         Assert.Equal(3.139, double.Parse(Prefs().GetString("LatitudeStr", "")));
         Assert.Equal(101.6869, double.Parse(Prefs().GetString("LongitudeStr", "")));
     }
+
+    [Fact]
+    public void UserLocationWithoutACachedFixWaitsForTheFirstUpdate()
+    {
+        using var p = NewPhone();
+        p.Start();
+        Assert.Contains("intent: location settings", p.Do("start UserLocation"));
+        p.Do("gps 3.139 101.6869");
+        Assert.DoesNotContain("UserLocation", p.Do("result ok"));
+        Assert.Equal(101.6869, double.Parse(Prefs().GetString("LongitudeStr", "")));
+    }
 }
