@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using Android.App;
 using Android.Content;
+using Android.OS;
 using Android.Preferences;
 using Android.Support.V7.App;
 using Firebase.Messaging;
@@ -117,7 +118,7 @@ namespace aldevo.PushNotification
             }
             catch (Exception x)
             {
-
+                Log.Error(TAG, "Push message not handled: " + x);
             }
 
         }
@@ -141,29 +142,29 @@ namespace aldevo.PushNotification
 
                         if (string.IsNullOrWhiteSpace(result))
                         {
-                            Toast.MakeText(this, "Error L401 Login failed , Please try again", ToastLength.Short).Show();
+                            new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Error L401 Login failed , Please try again", ToastLength.Short).Show());
                             return false;
                         }
                         else
                         {
                             if (GetAgentInfoSNData.Error)
                             {
-                                Toast.MakeText(this, "Error L402 Login failed , Please try again", ToastLength.Short).Show();
+                                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Error L402 Login failed , Please try again", ToastLength.Short).Show());
                                 return false;
                             }
                             else if (!GetAgentInfoSNData.ValidApk)
                             {
-                                Toast.MakeText(this, "Login failed, Please update your app", ToastLength.Short).Show();
+                                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Login failed, Please update your app", ToastLength.Short).Show());
                                 return false;
                             }
                             else if (!GetAgentInfoSNData.Existed)
                             {
-                                Toast.MakeText(this, "Login failed, Please Check your Id and Password", ToastLength.Short).Show();
+                                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Login failed, Please Check your Id and Password", ToastLength.Short).Show());
                                 return false;
                             }
                             else if (!GetAgentInfoSNData.AgentActive)
                             {
-                                Toast.MakeText(this, "Login failed, Please activate your account", ToastLength.Short).Show();
+                                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Login failed, Please activate your account", ToastLength.Short).Show());
                                 return false;
                             }
                             else if (GetAgentInfoSNData.AgentActive)
@@ -176,50 +177,51 @@ namespace aldevo.PushNotification
                                         {
                                             if (repositorySqlTBConn.InsertAllSerailNumbers(GetAgentInfoSNData.SerialData.lst))
                                             {
-                                                Toast.MakeText(this, "ECoool", ToastLength.Short).Show();
+                                                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "ECoool", ToastLength.Short).Show());
                                                 return true;
                                             }
                                             else
                                             {
-                                                Toast.MakeText(this, "Error LS401 failed to download data, Please try again", ToastLength.Short).Show();
+                                                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Error LS401 failed to download data, Please try again", ToastLength.Short).Show());
                                                 return false;
                                             }
                                         }
                                         else
                                         {
-                                            Toast.MakeText(this, "Check out Meldetia Catalog to purchase some items", ToastLength.Short).Show();
+                                            new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Check out Meldetia Catalog to purchase some items", ToastLength.Short).Show());
                                             return true;
                                         }
 
                                     }
                                     else
                                     {
-                                        Toast.MakeText(this, "Check out Meldetia Catalog to purchase some items", ToastLength.Short).Show();
+                                        new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Check out Meldetia Catalog to purchase some items", ToastLength.Short).Show());
                                         return true;
                                     }
                                 }
                                 else
                                 {
-                                    Toast.MakeText(this, "Error LS402 failed to download data, Please try again", ToastLength.Short).Show();
+                                    new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Error LS402 failed to download data, Please try again", ToastLength.Short).Show());
                                     return false;
                                 }
 
                             }
                             else
                             {
-                                Toast.MakeText(this, "zLogin failed, Please activate your account", ToastLength.Short).Show();
+                                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "zLogin failed, Please activate your account", ToastLength.Short).Show());
                                 return false;
                             }
                         }
                     }
                     else if (response1.StatusCode == System.Net.HttpStatusCode.RequestTimeout)
                     {
-                        Toast.MakeText(this, "Connection Timeout: LG01", ToastLength.Short).Show();
+                        new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Connection Timeout: LG01", ToastLength.Short).Show());
                         return false;
                     }
                     else
                     {
-                        Toast.MakeText(this, "Connection Timeout: LG02" + response1.StatusCode, ToastLength.Short).Show();
+                        var statusText = "Connection Timeout: LG02" + response1.StatusCode;
+                        new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, statusText, ToastLength.Short).Show());
                         return false;
                     }
 
@@ -227,7 +229,7 @@ namespace aldevo.PushNotification
             }
             catch (WebException ex)
             {
-                Toast.MakeText(this, "Connection Timeout LG03", ToastLength.Short).Show();
+                new Handler(Looper.MainLooper).Post(() => Toast.MakeText(this, "Connection Timeout LG03", ToastLength.Short).Show());
                 return false;
             }
 

@@ -131,4 +131,17 @@ public class PushTests : AppTest
         try { p.Do("token"); } finally { Console.SetError(err); }
         Assert.Contains("D/MyFirebaseIIDService: FCM token: fcm-", log.ToString());
     }
+
+    [Fact]
+    public void APushThatCannotBeReadIsLogged()
+    {
+        using var p = NewPhone();
+        p.Start();
+        var log = new StringWriter();
+        var err = Console.Error;
+        Console.SetError(log);
+        try { p.Do("push {\"Title\":\"Promo\",\"NSCode\":\"seven\",\"Type\":\"News\"}"); } finally { Console.SetError(err); }
+        Assert.Contains("E/MyFirebaseMsgService: Push message not handled", log.ToString());
+        Assert.Equal(0, new RepositorySqlTBConn().COuntNotification());
+    }
 }
