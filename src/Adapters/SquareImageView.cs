@@ -15,12 +15,12 @@ namespace aldevo.Adapters
         }
 
         /// <summary>
-        /// The measured size is reapplied exactly as the base ImageView computed it.
+        /// The height is set to the width the base ImageView measured, so the view is square.
         /// </summary>
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {
             base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
-            SetMeasuredDimension(MeasuredWidth, MeasuredHeight);
+            SetMeasuredDimension(MeasuredWidth, MeasuredWidth);
         }
     }
 }

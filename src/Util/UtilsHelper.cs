@@ -62,7 +62,7 @@ namespace aldevo.Util
                 var uri = Android.Net.Uri.Parse(url);
 
 
-                var response = httpClient.GetAsync(url).Result;
+                var response = await httpClient.GetAsync(url);
                 if (response.IsSuccessStatusCode)
                 {
                     var fileBytes = await response.Content.ReadAsByteArrayAsync();
