@@ -63,7 +63,7 @@ namespace aldevo
 			MemberID = prefs.GetString("MemberID", "");
             repositorySqlTBConn = new RepositorySqlTBConn();
             var results = repositorySqlTBConn.GetAgentProfileInfo();
-            WebviewMain.LoadUrl("http://portal-cloud.example/app/history.aspx?id="+results.MemberCode);
+            WebviewMain.LoadUrl("https://portal-cloud.example/app/history.aspx?id="+results.MemberCode);
             if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
@@ -135,6 +135,7 @@ namespace aldevo
 			public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
 			{
 				base.OnReceivedError(view, request, error);
+				if (!request.IsForMainFrame) return;
 
 				Toast.MakeText(view.Context, "Error 001", ToastLength.Long).Show();
 				view.Visibility = ViewStates.Gone;

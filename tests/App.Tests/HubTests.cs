@@ -18,7 +18,7 @@ public class HubTests : AppTest
     [Theory]
     [InlineData("cardViewIncome", "achievementActivity \"Income\"", "https://portal.example/portal/income.aspx?id=A1001", "back")]
     [InlineData("cardViewBonus", "BounceActivity \"Bonuses\"", "http://portal-app.example/portal/bonus.aspx?id=A1001", "menu up")]
-    [InlineData("carViewStockHistory", "StockistHistory \"Stock History\"", "http://portal-cloud.example/app/history.aspx?id=A1001", "menu up")]
+    [InlineData("carViewStockHistory", "StockistHistory \"Stock History\"", "https://portal-cloud.example/app/history.aspx?id=A1001", "menu up")]
     [InlineData("carViewTransaction", "Transaction \"Transaction History\"", "https://portal.example/app/phistory.aspx?id=A1001", "back")]
     [InlineData("TermsCardView", "TermsAndConditions \"Terms and conditions\"", "https://portal.example/app/agreement.aspx", "menu up")]
     [InlineData("cardViewSalesKit", "SalesKit \"Sales material\"", "https://portal.example/app/salesmaterial.aspx", "menu up")]
