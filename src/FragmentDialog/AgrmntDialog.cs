@@ -120,6 +120,7 @@ namespace aldevo.FragmentDialog
             public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
             {
                 base.OnReceivedError(view, request, error);
+                if (!request.IsForMainFrame) return;
                 Toast.MakeText(view.Context, "Error 001: Plese Check your internet connection", ToastLength.Long).Show();
                 view.Visibility = ViewStates.Gone;
 

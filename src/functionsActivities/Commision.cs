@@ -129,6 +129,7 @@ namespace aldevo.functionsActivities
             public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
             {
                 base.OnReceivedError(view, request, error);
+                if (!request.IsForMainFrame) return;
 
                 Android.Widget.Toast.MakeText(view.Context, "Error 001", Android.Widget.ToastLength.Short).Show();
                 view.Visibility = ViewStates.Gone;

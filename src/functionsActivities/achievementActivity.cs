@@ -152,6 +152,7 @@ namespace aldevo.functionsActivities
             public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
             {
                 base.OnReceivedError(view, request, error);
+                if (!request.IsForMainFrame) return;
 
                 Toast.MakeText(view.Context, "Error 001", ToastLength.Long).Show();
                 view.Visibility = ViewStates.Gone;
