@@ -307,16 +307,6 @@ namespace aldevo
 
                     ((Android.App.DownloadManager)context.GetSystemService(Context.DownloadService)).Enqueue(request);
                 }
-                else
-                {
-                    Android.Net.Uri source = Android.Net.Uri.Parse(url);
-                    Android.App.DownloadManager.Request request = new Android.App.DownloadManager.Request(source);
-                    request.AllowScanningByMediaScanner();
-                    request.SetNotificationVisibility((Android.App.DownloadVisibility.VisibleNotifyCompleted));
-                  
-                    request.SetDestinationInExternalPublicDir(Android.OS.Environment.DirectoryDownloads, source.LastPathSegment);
-                    ((Android.App.DownloadManager)context.GetSystemService(Context.DownloadService)).Enqueue(request);
-                }
                 view.LoadUrl(url);
                 return true;
             }

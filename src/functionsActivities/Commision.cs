@@ -152,16 +152,6 @@ namespace aldevo.functionsActivities
                     DownloadManager manager = (DownloadManager)context.GetSystemService(Context.DownloadService);
                     manager.Enqueue(request);
                 }
-                else
-                {
-                    Android.Net.Uri uri = Android.Net.Uri.Parse(url);
-                    DownloadManager.Request request = new DownloadManager.Request(uri);
-                    request.AllowScanningByMediaScanner();
-                    request.SetNotificationVisibility(DownloadVisibility.VisibleNotifyCompleted);
-                    request.SetDestinationInExternalPublicDir(Android.OS.Environment.DirectoryDownloads, uri.LastPathSegment);
-                    DownloadManager manager = (DownloadManager)context.GetSystemService(Context.DownloadService);
-                    manager.Enqueue(request);
-                }
                 
                 view.LoadUrl(url);
 

@@ -149,4 +149,20 @@ public class HubTests : AppTest
         s = p.Do("tap radio_google");
         Assert.Contains("radio_zxing  RadioButton  unchecked", s);
     }
+
+    [Fact]
+    public void SalesKitAndCommissionLinksToPagesAreShownNotDownloaded()
+    {
+        using var p = Hub();
+        p.Do("tap cardViewSalesKit");
+        var s = p.Do("page https://portal.example/app/brochure.aspx");
+        Assert.Contains("web  WebView  url=https://portal.example/app/brochure.aspx", s);
+        Assert.DoesNotContain("download:", s);
+        Assert.Contains("download: https://portal.example/files/kit.pdf -> Download/kit.pdf", p.Do("page https://portal.example/files/kit.pdf"));
+        p.Do("menu up");
+        p.Do("tap cardViewCommission");
+        s = p.Do("page https://agent-portal.example/portal/detail.aspx");
+        Assert.Contains("webviewMain  WebView  url=https://agent-portal.example/portal/detail.aspx", s);
+        Assert.DoesNotContain("download:", s);
+    }
 }
