@@ -101,18 +101,23 @@ namespace aldevo.functionsActivities
                     IsPictureUrl = true,
                 };
 
-                // The response string is not inspected, so the toast below appears whatever the
-                // server returned; a network failure throws out of this async void handler
-                // instead.
-                var agentResult = await UploadAgentItems();
-                Toast.MakeText(this, "Notification has been sent", ToastLength.Short).Show();
+                // An error status or a network failure throws, and the user is told to try again.
+                try
+                {
+                    var agentResult = await UploadAgentItems();
+                    Toast.MakeText(this, "Notification has been sent", ToastLength.Short).Show();
+                }
+                catch (Exception)
+                {
+                    Toast.MakeText(this, "Sorry something went wrong | Please try again", ToastLength.Short).Show();
+                }
             }
         }
 
         /// <summary>
         /// Posts the last built template as JSON to the send-to-all endpoint and returns the raw
-        /// response body; it must be called only after SendNotiBtn_Click has set
-        /// notificationTemplateSend.
+        /// response body (an error status throws); it must be called only after SendNotiBtn_Click
+        /// has set notificationTemplateSend.
         /// </summary>
         public async Task<string> UploadAgentItems()
         {
@@ -124,6 +129,7 @@ namespace aldevo.functionsActivities
 
             HttpResponseMessage responseAgent = await client.PostAsync(url,
             new StringContent(jsonAgent, System.Text.Encoding.UTF8, "application/json"));
+            responseAgent.EnsureSuccessStatusCode();
 
             var resultAgent = await responseAgent.Content.ReadAsStringAsync();
 
@@ -223,8 +229,9 @@ namespace aldevo.functionsActivities
                         Intent intent = new Intent(MediaStore.ActionImageCapture);
 
                         // The file is stored on AppCamera, which is what OnActivityResult reads,
-                        // but its folder comes from this activity's own _dir field; a random Guid
+                        // in the shared Pictures folder (_dir, created here); a random Guid
                         // keeps each capture's file name distinct.
+                        _dir = new Java.IO.File(Directory.CreateDirectory(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/Pictures").FullName);
                         AppCamera._file = new Java.IO.File(_dir, string.Format("karma_{0}.jpg", Guid.NewGuid()));
                         intent.PutExtra(MediaStore.ExtraOutput, Android.Net.Uri.FromFile(AppCamera._file));
                         StartActivityForResult(intent, REQUEST_CAMERA);

@@ -165,4 +165,65 @@ public class HubTests : AppTest
         Assert.Contains("webviewMain  WebView  url=https://agent-portal.example/portal/detail.aspx", s);
         Assert.DoesNotContain("download:", s);
     }
+
+    /// <summary>While it lives, the app's API calls reach a server that answers every request with this status and body.</summary>
+    sealed class OtherServer : IDisposable
+    {
+        readonly System.Net.HttpListener listener = new();
+        readonly string api = Environment.GetEnvironmentVariable("API_SERVER");
+
+        public OtherServer(int status, string body)
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            var url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            _ = Task.Run(async () =>
+            {
+                while (listener.IsListening)
+                {
+                    var c = await listener.GetContextAsync();
+                    c.Response.StatusCode = status;
+                    var b = System.Text.Encoding.UTF8.GetBytes(body);
+                    await c.Response.OutputStream.WriteAsync(b);
+                    c.Response.Close();
+                }
+            });
+            Environment.SetEnvironmentVariable("API_SERVER", url.TrimEnd('/'));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("API_SERVER", api);
+            listener.Close();
+        }
+    }
+
+    [Fact]
+    public void NotificationPhotoGoesToPictures_SendFailureIsToldNotCrashed()
+    {
+        using var p = Hub();
+        p.Do("tap NotiClickRelative");
+        p.Do("tap UploadImgLinear");
+        Assert.Matches("intent: android.media.action.IMAGE_CAPTURE output=file://\\S*/sdcard/Pictures/karma_", p.Do("dialog Take Photo"));
+        Assert.Contains("UploadImg  ImageView  image=jpeg", p.Do("result ok"));
+        p.Do("type NotiTittleETxt Hello");
+        p.Do("type NotiSubtittleETxt Sub");
+        p.Do("type NotiDescETxt Body");
+        p.Do("tap radio_News");
+        p.Do("net off");
+        var s = p.Do("tap SendNotiBtn");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        p.Do("net on");
+        using (new OtherServer(500, "Server Error"))
+        {
+            s = p.Do("tap SendNotiBtn");
+            Assert.DoesNotContain("toast: Notification has been sent", s);
+            Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        }
+        Assert.Contains("toast: Notification has been sent", p.Do("tap SendNotiBtn"));
+    }
 }
