@@ -56,9 +56,8 @@ namespace aldevo.functionsActivities
                 DateTime today = DateTime.Today;
                 // DatePickerDialog months are zero-based, so December (12) is passed as 11.
                 DatePickerDialog dialog = new DatePickerDialog(this, OnDateSetFrom, today.Year, (today.Month) - 1, today.Day);
-                // MinDate takes epoch milliseconds, but DateTime.Millisecond is only 0-999, so the
-                // minimum lands around 1 January 1970 and earlier dates stay selectable.
-                dialog.DatePicker.MinDate = today.Millisecond;
+                // MinDate takes epoch milliseconds: today's, so no earlier date can be picked.
+                dialog.DatePicker.MinDate = new DateTimeOffset(today).ToUnixTimeMilliseconds();
 
                 dialog.Show();
             };

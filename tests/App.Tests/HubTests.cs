@@ -226,4 +226,13 @@ public class HubTests : AppTest
         }
         Assert.Contains("toast: Notification has been sent", p.Do("tap SendNotiBtn"));
     }
+
+    [Fact]
+    public void RankDatePickerStartsToday()
+    {
+        using var p = Hub();
+        p.Do("tap cardViewRank");
+        p.Do("tap SearchViewFromTV");
+        Assert.Contains("SearchViewFromTV  TextView  \"" + DateTime.Today.ToLongDateString() + "\"", p.Do("date 2020-01-01"));
+    }
 }
