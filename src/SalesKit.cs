@@ -198,7 +198,7 @@ namespace aldevo
                     CreateFolder();
                     DateTime thisDay = DateTime.Now;
                     string currDate = thisDay.ToLongDateString();
-                    Directory.CreateDirectory(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/FolderName");
+                    Directory.CreateDirectory(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/Belnoria");
                     var myFilePath = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/Belnoria/" + System.IO.Path.GetFileName(fileName) + "_" + currDate + "_.pdf";
                     var pdfAsBytes = Android.Util.Base64.Decode(base64PDf.Replace("data:application/pdf;base64,", ""), 0);
                     var os = new Java.IO.FileOutputStream(myFilePath, false);
