@@ -56,9 +56,17 @@ namespace aldevo.functionsActivities
         }
         private async void Redirect_Click(object sender, EventArgs e)
         {
-            // The result is ignored and the screen finishes either way.
-            var returndata = await RegisterAgentPost();
-            Finish();
+            // The result is ignored and the screen finishes once the post is answered; a network
+            // failure or a body that is not JSON keeps the screen open with a toast.
+            try
+            {
+                var returndata = await RegisterAgentPost();
+                Finish();
+            }
+            catch (Exception)
+            {
+                Toast.MakeText(this, "Sorry something went wrong | Please try again", ToastLength.Short).Show();
+            }
         }
 
         /// <summary>

@@ -235,4 +235,24 @@ public class HubTests : AppTest
         p.Do("tap SearchViewFromTV");
         Assert.Contains("SearchViewFromTV  TextView  \"" + DateTime.Today.ToLongDateString() + "\"", p.Do("date 2020-01-01"));
     }
+
+    [Fact]
+    public void RedirectFailureKeepsTheScreenWithAToast()
+    {
+        using var p = NewPhone();
+        p.Start();
+        p.Do("start RedirectActivity NewAgentNameEdit=Rita NewAgentPhoneEdit=0119990000 NewAgentEmail=rita@mail.example");
+        p.Do("net off");
+        var s = p.Do("tap button_redirect");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        p.Do("net on");
+        using (new OtherServer(502, "<html>Bad Gateway</html>"))
+        {
+            s = p.Do("tap button_redirect");
+            Assert.DoesNotContain("exception:", s);
+            Assert.StartsWith("RedirectActivity", s);
+        }
+        Assert.DoesNotContain("RedirectActivity", p.Do("tap button_redirect"));
+    }
 }
