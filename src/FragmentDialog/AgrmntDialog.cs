@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -141,7 +142,7 @@ namespace aldevo.FragmentDialog
 
 
 
-        private void AgreeBtn_Click(object sender, EventArgs e)
+        private async void AgreeBtn_Click(object sender, EventArgs e)
         {
             if (AgreedCheck.Checked == true)
             {
@@ -162,9 +163,17 @@ namespace aldevo.FragmentDialog
 
                 };
 
-                handler.PostDelayed(myAction, 800);
-
-                AgreementUpdate(Agreement_Version, MemberCode);
+                // Marked agreed and dismissed only once the server has recorded the signing;
+                // else the page comes back so the member can try again.
+                if (await AgreementUpdate(Agreement_Version, MemberCode))
+                {
+                    handler.PostDelayed(myAction, 800);
+                }
+                else
+                {
+                    webviewMain.Visibility = ViewStates.Visible;
+                    animation_view.Visibility = ViewStates.Gone;
+                }
 
 
             }
@@ -188,7 +197,7 @@ namespace aldevo.FragmentDialog
         }
 
 
-        public bool AgreementUpdate(string Agreement_Version, string MemberCode)
+        public async Task<bool> AgreementUpdate(string Agreement_Version, string MemberCode)
         {
             var request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://portal.example/app_ws/api/Agreement/SignAgreement?AgreementVersion=" + Agreement_Version + "&AgentCode=" + MemberCode + ""));
             request.ContentType = "text/html";
@@ -198,7 +207,7 @@ namespace aldevo.FragmentDialog
 
             try
             {
-                using (var response = request.GetResponse() as HttpWebResponse)
+                using (var response = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
@@ -253,6 +262,12 @@ namespace aldevo.FragmentDialog
             {
 
                 Toast.MakeText(this.Activity, "Connection Timeout LG03", ToastLength.Short).Show();
+                return false;
+            }
+            catch (JsonException ex)
+            {
+
+                Toast.MakeText(this.Activity, "failed, Please try again", ToastLength.Short).Show();
                 return false;
             }
 
