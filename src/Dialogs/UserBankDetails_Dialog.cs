@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -85,8 +86,8 @@ namespace aldevo.Dialogs
             }
             catch (Exception e1) { }
 
-            // A synchronous network call on the UI thread while the view is being created; it can
-            // block for up to the 5 second timeout.
+            // Started without awaiting, so the view is shown at once and filled in when the
+            // answer comes (at most after the 5 second timeout).
             CheckAgentInfo(memberID);
 
             DoneBtn = view.FindViewById<Button>(Resource.Id.DoneBtn);
@@ -95,7 +96,7 @@ namespace aldevo.Dialogs
             return view;
         }
 
-        public string CheckAgentInfo(string memberID)
+        public async Task<string> CheckAgentInfo(string memberID)
         {
             var httpWebRequest = (System.Net.HttpWebRequest)WebRequest.Create(new Uri(MainActivity_MVVM.URLSource.Api("https://api.example/ws/api/Bank/GetAgentBankDetails?AgentCode=" + Uri.EscapeDataString(memberID ?? string.Empty))));
             httpWebRequest.ContentType = "text/html";
@@ -104,9 +105,9 @@ namespace aldevo.Dialogs
 
             try
             {
-                // Blocking call; on a WebException only a toast is shown and the fields stay
-                // empty.
-                using (var response = httpWebRequest.GetResponse() as System.Net.HttpWebResponse)
+                // On a WebException or a body that is not JSON only a toast is shown and the
+                // fields stay empty.
+                using (var response = await httpWebRequest.GetResponseAsync() as System.Net.HttpWebResponse)
                 {
 
                     if (response.StatusCode == HttpStatusCode.OK)
@@ -175,6 +176,11 @@ namespace aldevo.Dialogs
             catch (WebException e1)
             {
                 Toast.MakeText(this.Activity, "Connection Timeout C1", ToastLength.Short).Show();
+                return e1.ToString();
+            }
+            catch (JsonException e1)
+            {
+                Toast.MakeText(this.Activity, "Error...!!!", ToastLength.Short).Show();
                 return e1.ToString();
             }
         }

@@ -255,4 +255,42 @@ public class HubTests : AppTest
         }
         Assert.DoesNotContain("RedirectActivity", p.Do("tap button_redirect"));
     }
+
+    [Fact]
+    public void AgreementThatTheServerDidNotRecordKeepsTheDialog()
+    {
+        var dir = Directory.CreateTempSubdirectory("phone").FullName;
+        using var p = Hub(dir: dir);
+        p.Do("tap cardViewAgreement");
+        p.Do("tap AgreedCheck");
+        p.Do("net off");
+        var s = p.Do("tap AgreeBtn");
+        Assert.Contains("toast: Connection Timeout LG03", s);
+        Assert.Contains("AgreeBtn", s);
+        Assert.Contains("webview  WebView", s);
+        Assert.DoesNotContain("MemberAgreed", string.Concat(Directory.GetFiles(Path.Combine(dir, "shared_prefs")).Select(File.ReadAllText)));
+        p.Do("net on");
+        Assert.DoesNotContain("AgreeBtn", p.Do("tap AgreeBtn"));
+        Assert.Contains("\"MemberAgreed\":[\"bool\",true]", string.Concat(Directory.GetFiles(Path.Combine(dir, "shared_prefs")).Select(File.ReadAllText)));
+    }
+
+    [Fact]
+    public void BankDetailsAndAgreementTellAnAnswerThatIsNotJson()
+    {
+        using var p = Hub();
+        using (new OtherServer(200, "<html>Sign in to the network</html>"))
+        {
+            var s = p.Do("tap bankDeitailsbtn");
+            Assert.DoesNotContain("exception:", s);
+            Assert.Contains("toast: Error...!!!", s);
+            Assert.Contains("bankNameTxtv  TextView  \"\"", s);
+            p.Do("tap DoneBtn");
+            p.Do("tap cardViewAgreement");
+            p.Do("tap AgreedCheck");
+            s = p.Do("tap AgreeBtn");
+            Assert.DoesNotContain("exception:", s);
+            Assert.Contains("toast: failed, Please try again", s);
+            Assert.Contains("AgreeBtn", s);
+        }
+    }
 }
