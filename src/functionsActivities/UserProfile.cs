@@ -99,8 +99,8 @@ namespace aldevo.functionsActivities
             WebviewMain.Settings.UseWideViewPort = true;
             WebviewMain.Settings.LoadWithOverviewMode = true;
 
-            // This chooser client is built and its lambda captures mUploadMessage, but only
-            // CustomWebChromeClient is set on the WebView below.
+            // This chooser client is not set on the WebView; its lambda, which captures
+            // mUploadMessage, is the callback CustomWebChromeClient opens the chooser with.
             var wvChromeClient = new FileChooserWebChromeClient((uploadMsg, acceptType, capture) =>
             {
                 // This callback is used to show the file chooser on the mobile
@@ -114,7 +114,7 @@ namespace aldevo.functionsActivities
                 StartActivityForResult(Intent.CreateChooser(intent, "File Chooser"), FILECHOOSER_RESULTCODE);
             });
             WebviewMain.SetWebViewClient(new CustomWebViewClient(this));
-            WebviewMain.SetWebChromeClient(new CustomWebChromeClient(this));
+            WebviewMain.SetWebChromeClient(new CustomWebChromeClient(this, wvChromeClient.openFileChooser));
 
             WebviewMain.Settings.JavaScriptEnabled = true;
 
@@ -325,9 +325,10 @@ namespace aldevo.functionsActivities
 
 
             Action<IValueCallback, Java.Lang.String, Java.Lang.String> callback;
-            public CustomWebChromeClient(UserProfile activity)
+            public CustomWebChromeClient(UserProfile activity, Action<IValueCallback, Java.Lang.String, Java.Lang.String> callback)
             {
                 this.activity = activity;
+                this.callback = callback;
 
             }
 
