@@ -293,4 +293,18 @@ public class HubTests : AppTest
             Assert.Contains("AgreeBtn", s);
         }
     }
+
+    [Fact]
+    public void TermsTransactionAndSalesKitPagesRunTheirOwnClientOffline()
+    {
+        using var p = Hub();
+        p.Do("net off");
+        foreach (var tile in new[] { "TermsCardView", "carViewTransaction", "cardViewSalesKit" })
+        {
+            var s = p.Do("tap " + tile);
+            Assert.Contains("toast: Error 001", s);
+            Assert.DoesNotContain("web  WebView", s);
+            p.Do("menu up");
+        }
+    }
 }
