@@ -489,16 +489,22 @@ namespace aldevo.functionsActivities
                     Android.Net.Uri gmmIntentUri =
                         Android.Net.Uri.Parse("geo:0,0?q=" + mapVal);
                     Intent mapIntent = new Intent(Intent.ActionView, gmmIntentUri);
-                    // Pinning the package means only that maps app can take the intent.
-                    // StartActivity is not wrapped here, so if the app is not installed,
-                    // ActivityNotFoundException escapes OnConsoleMessage.
+                    // Pinning the package means only that maps app can take the intent; if it is
+                    // not installed, the user is told instead.
                     mapIntent.SetPackage("com.google.android.apps.maps");
 
 
                     editor.PutBoolean("openMedia", true);
                     editor.Commit();
                     editor.Apply();
-                    activity.StartActivity(mapIntent);
+                    try
+                    {
+                        activity.StartActivity(mapIntent);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                        Toast.MakeText(activity, "Sorry something went wrong | Please try again", ToastLength.Short).Show();
+                    }
                 }
                 else if (msgConsole.Equals("notification") || msgConsole.Contains("data:image"))
                 {

@@ -307,4 +307,18 @@ public class HubTests : AppTest
             p.Do("menu up");
         }
     }
+
+    [Fact]
+    public void ProfileMapWithoutTheMapsAppIsToldNotCrashed()
+    {
+        using var p = NewPhone();
+        p.Start();
+        Login(p, "A1001", "alpha123");
+        p.Do("start UserProfile");
+        var s = p.Do("console map(Main St)");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        p.Do("install com.google.android.apps.maps");
+        Assert.Contains("intent: VIEW geo:0,0?q=Main St package=com.google.android.apps.maps", p.Do("console map(Main St)"));
+    }
 }
