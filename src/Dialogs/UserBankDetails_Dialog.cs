@@ -98,6 +98,8 @@ namespace aldevo.Dialogs
 
         public async Task<string> CheckAgentInfo(string memberID)
         {
+            // Taken before the request: a dialog closed meanwhile no longer has its activity.
+            var activity = this.Activity;
             var httpWebRequest = (System.Net.HttpWebRequest)WebRequest.Create(new Uri(MainActivity_MVVM.URLSource.Api("https://api.example/ws/api/Bank/GetAgentBankDetails?AgentCode=" + Uri.EscapeDataString(memberID ?? string.Empty))));
             httpWebRequest.ContentType = "text/html";
             httpWebRequest.Method = "GET";
@@ -126,14 +128,14 @@ namespace aldevo.Dialogs
                         else if (r.Error == true)
                         {
 
-                            Toast.MakeText(this.Activity, "There is no bank account details, Call Hq for more information.", ToastLength.Short).Show();
+                            Toast.MakeText(activity, "There is no bank account details, Call Hq for more information.", ToastLength.Short).Show();
 
                         }
                         else if (r.Existed == true)
                         {
                             // Re-fetches the preferences and editor, which are then not used to
                             // write anything.
-                            prefs = PreferenceManager.GetDefaultSharedPreferences(this.Activity);
+                            prefs = PreferenceManager.GetDefaultSharedPreferences(activity);
                             editor = prefs.Edit();
 
                             AgentBankDetails agentBankDetails = new AgentBankDetails();
@@ -151,19 +153,19 @@ namespace aldevo.Dialogs
                         }
                         else
                         {
-                            Toast.MakeText(this.Activity, "Error...!!!", ToastLength.Short).Show();
+                            Toast.MakeText(activity, "Error...!!!", ToastLength.Short).Show();
                         }
 
                         return responseBody;
                     }
                     else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
-                        Toast.MakeText(this.Activity, "Connection Timeout:", ToastLength.Short).Show();
+                        Toast.MakeText(activity, "Connection Timeout:", ToastLength.Short).Show();
                         return response.StatusCode.ToString();
                     }
                     else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
-                        Toast.MakeText(this.Activity, "Connection Timeout:" + response.StatusCode.ToString(), ToastLength.Short).Show();
+                        Toast.MakeText(activity, "Connection Timeout:" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return response.StatusCode.ToString();
                     }
                     else
@@ -175,12 +177,12 @@ namespace aldevo.Dialogs
             }
             catch (WebException e1)
             {
-                Toast.MakeText(this.Activity, "Connection Timeout C1", ToastLength.Short).Show();
+                Toast.MakeText(activity, "Connection Timeout C1", ToastLength.Short).Show();
                 return e1.ToString();
             }
             catch (JsonException e1)
             {
-                Toast.MakeText(this.Activity, "Error...!!!", ToastLength.Short).Show();
+                Toast.MakeText(activity, "Error...!!!", ToastLength.Short).Show();
                 return e1.ToString();
             }
         }

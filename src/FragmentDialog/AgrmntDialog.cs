@@ -199,6 +199,8 @@ namespace aldevo.FragmentDialog
 
         public async Task<bool> AgreementUpdate(string Agreement_Version, string MemberCode)
         {
+            // Taken before the request: a dialog closed meanwhile no longer has its activity.
+            var activity = this.Activity;
             var request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://portal.example/app_ws/api/Agreement/SignAgreement?AgreementVersion=" + Agreement_Version + "&AgentCode=" + MemberCode + ""));
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -241,18 +243,18 @@ namespace aldevo.FragmentDialog
                         else
                         {
 
-                            Toast.MakeText(this.Activity, "failed, Please try again", ToastLength.Short).Show();
+                            Toast.MakeText(activity, "failed, Please try again", ToastLength.Short).Show();
                             return false;
                         }
                     }
                     else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
-                        Android.Widget.Toast.MakeText(this.Activity, "Connection Timeout: LG01", ToastLength.Short).Show();
+                        Android.Widget.Toast.MakeText(activity, "Connection Timeout: LG01", ToastLength.Short).Show();
                         return false;
                     }
                     else
                     {
-                        Toast.MakeText(this.Activity, "Connection Timeout: LG02" + response.StatusCode, ToastLength.Short).Show();
+                        Toast.MakeText(activity, "Connection Timeout: LG02" + response.StatusCode, ToastLength.Short).Show();
                         return false;
                     }
                 }
@@ -261,13 +263,13 @@ namespace aldevo.FragmentDialog
             catch (WebException ex)
             {
 
-                Toast.MakeText(this.Activity, "Connection Timeout LG03", ToastLength.Short).Show();
+                Toast.MakeText(activity, "Connection Timeout LG03", ToastLength.Short).Show();
                 return false;
             }
             catch (JsonException ex)
             {
 
-                Toast.MakeText(this.Activity, "failed, Please try again", ToastLength.Short).Show();
+                Toast.MakeText(activity, "failed, Please try again", ToastLength.Short).Show();
                 return false;
             }
 
