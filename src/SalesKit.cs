@@ -198,7 +198,7 @@ namespace aldevo
                     CreateFolder();
                     DateTime thisDay = DateTime.Now;
                     string currDate = thisDay.ToLongDateString();
-                    Directory.CreateDirectory(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/FolderName");
+                    Directory.CreateDirectory(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/Belnoria");
                     var myFilePath = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/Belnoria/" + System.IO.Path.GetFileName(fileName) + "_" + currDate + "_.pdf";
                     var pdfAsBytes = Android.Util.Base64.Decode(base64PDf.Replace("data:application/pdf;base64,", ""), 0);
                     var os = new Java.IO.FileOutputStream(myFilePath, false);
@@ -275,6 +275,7 @@ namespace aldevo
             public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
             {
                 base.OnReceivedError(view, request, error);
+                if (!request.IsForMainFrame) return;
 
                 Toast.MakeText(view.Context, "Error 001", ToastLength.Long).Show();
                 view.Visibility = ViewStates.Gone;
@@ -304,16 +305,6 @@ namespace aldevo
 
                     request.SetDestinationInExternalPublicDir(Android.OS.Environment.DirectoryDownloads, source.LastPathSegment);
 
-                    ((Android.App.DownloadManager)context.GetSystemService(Context.DownloadService)).Enqueue(request);
-                }
-                else
-                {
-                    Android.Net.Uri source = Android.Net.Uri.Parse(url);
-                    Android.App.DownloadManager.Request request = new Android.App.DownloadManager.Request(source);
-                    request.AllowScanningByMediaScanner();
-                    request.SetNotificationVisibility((Android.App.DownloadVisibility.VisibleNotifyCompleted));
-                  
-                    request.SetDestinationInExternalPublicDir(Android.OS.Environment.DirectoryDownloads, source.LastPathSegment);
                     ((Android.App.DownloadManager)context.GetSystemService(Context.DownloadService)).Enqueue(request);
                 }
                 view.LoadUrl(url);

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -85,8 +86,8 @@ namespace aldevo.Dialogs
             }
             catch (Exception e1) { }
 
-            // A synchronous network call on the UI thread while the view is being created; it can
-            // block for up to the 5 second timeout.
+            // Started without awaiting, so the view is shown at once and filled in when the
+            // answer comes (at most after the 5 second timeout).
             CheckAgentInfo(memberID);
 
             DoneBtn = view.FindViewById<Button>(Resource.Id.DoneBtn);
@@ -95,8 +96,10 @@ namespace aldevo.Dialogs
             return view;
         }
 
-        public string CheckAgentInfo(string memberID)
+        public async Task<string> CheckAgentInfo(string memberID)
         {
+            // Taken before the request: a dialog closed meanwhile no longer has its activity.
+            var activity = this.Activity;
             var httpWebRequest = (System.Net.HttpWebRequest)WebRequest.Create(new Uri(MainActivity_MVVM.URLSource.Api("https://api.example/ws/api/Bank/GetAgentBankDetails?AgentCode=" + Uri.EscapeDataString(memberID ?? string.Empty))));
             httpWebRequest.ContentType = "text/html";
             httpWebRequest.Method = "GET";
@@ -104,9 +107,9 @@ namespace aldevo.Dialogs
 
             try
             {
-                // Blocking call; on a WebException only a toast is shown and the fields stay
-                // empty.
-                using (var response = httpWebRequest.GetResponse() as System.Net.HttpWebResponse)
+                // On a WebException or a body that is not JSON only a toast is shown and the
+                // fields stay empty.
+                using (var response = await httpWebRequest.GetResponseAsync() as System.Net.HttpWebResponse)
                 {
 
                     if (response.StatusCode == HttpStatusCode.OK)
@@ -125,14 +128,14 @@ namespace aldevo.Dialogs
                         else if (r.Error == true)
                         {
 
-                            Toast.MakeText(this.Activity, "There is no bank account details, Call Hq for more information.", ToastLength.Short).Show();
+                            Toast.MakeText(activity, "There is no bank account details, Call Hq for more information.", ToastLength.Short).Show();
 
                         }
                         else if (r.Existed == true)
                         {
                             // Re-fetches the preferences and editor, which are then not used to
                             // write anything.
-                            prefs = PreferenceManager.GetDefaultSharedPreferences(this.Activity);
+                            prefs = PreferenceManager.GetDefaultSharedPreferences(activity);
                             editor = prefs.Edit();
 
                             AgentBankDetails agentBankDetails = new AgentBankDetails();
@@ -150,19 +153,19 @@ namespace aldevo.Dialogs
                         }
                         else
                         {
-                            Toast.MakeText(this.Activity, "Error...!!!", ToastLength.Short).Show();
+                            Toast.MakeText(activity, "Error...!!!", ToastLength.Short).Show();
                         }
 
                         return responseBody;
                     }
                     else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
-                        Toast.MakeText(this.Activity, "Connection Timeout:", ToastLength.Short).Show();
+                        Toast.MakeText(activity, "Connection Timeout:", ToastLength.Short).Show();
                         return response.StatusCode.ToString();
                     }
                     else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
-                        Toast.MakeText(this.Activity, "Connection Timeout:" + response.StatusCode.ToString(), ToastLength.Short).Show();
+                        Toast.MakeText(activity, "Connection Timeout:" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return response.StatusCode.ToString();
                     }
                     else
@@ -174,7 +177,12 @@ namespace aldevo.Dialogs
             }
             catch (WebException e1)
             {
-                Toast.MakeText(this.Activity, "Connection Timeout C1", ToastLength.Short).Show();
+                Toast.MakeText(activity, "Connection Timeout C1", ToastLength.Short).Show();
+                return e1.ToString();
+            }
+            catch (JsonException e1)
+            {
+                Toast.MakeText(activity, "Error...!!!", ToastLength.Short).Show();
                 return e1.ToString();
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -120,6 +121,7 @@ namespace aldevo.FragmentDialog
             public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
             {
                 base.OnReceivedError(view, request, error);
+                if (!request.IsForMainFrame) return;
                 Toast.MakeText(view.Context, "Error 001: Plese Check your internet connection", ToastLength.Long).Show();
                 view.Visibility = ViewStates.Gone;
 
@@ -140,7 +142,7 @@ namespace aldevo.FragmentDialog
 
 
 
-        private void AgreeBtn_Click(object sender, EventArgs e)
+        private async void AgreeBtn_Click(object sender, EventArgs e)
         {
             if (AgreedCheck.Checked == true)
             {
@@ -161,9 +163,17 @@ namespace aldevo.FragmentDialog
 
                 };
 
-                handler.PostDelayed(myAction, 800);
-
-                AgreementUpdate(Agreement_Version, MemberCode);
+                // Marked agreed and dismissed only once the server has recorded the signing;
+                // else the page comes back so the member can try again.
+                if (await AgreementUpdate(Agreement_Version, MemberCode))
+                {
+                    handler.PostDelayed(myAction, 800);
+                }
+                else
+                {
+                    webviewMain.Visibility = ViewStates.Visible;
+                    animation_view.Visibility = ViewStates.Gone;
+                }
 
 
             }
@@ -187,8 +197,10 @@ namespace aldevo.FragmentDialog
         }
 
 
-        public bool AgreementUpdate(string Agreement_Version, string MemberCode)
+        public async Task<bool> AgreementUpdate(string Agreement_Version, string MemberCode)
         {
+            // Taken before the request: a dialog closed meanwhile no longer has its activity.
+            var activity = this.Activity;
             var request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://portal.example/app_ws/api/Agreement/SignAgreement?AgreementVersion=" + Agreement_Version + "&AgentCode=" + MemberCode + ""));
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -197,7 +209,7 @@ namespace aldevo.FragmentDialog
 
             try
             {
-                using (var response = request.GetResponse() as HttpWebResponse)
+                using (var response = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
@@ -231,18 +243,18 @@ namespace aldevo.FragmentDialog
                         else
                         {
 
-                            Toast.MakeText(this.Activity, "failed, Please try again", ToastLength.Short).Show();
+                            Toast.MakeText(activity, "failed, Please try again", ToastLength.Short).Show();
                             return false;
                         }
                     }
                     else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
-                        Android.Widget.Toast.MakeText(this.Activity, "Connection Timeout: LG01", ToastLength.Short).Show();
+                        Android.Widget.Toast.MakeText(activity, "Connection Timeout: LG01", ToastLength.Short).Show();
                         return false;
                     }
                     else
                     {
-                        Toast.MakeText(this.Activity, "Connection Timeout: LG02" + response.StatusCode, ToastLength.Short).Show();
+                        Toast.MakeText(activity, "Connection Timeout: LG02" + response.StatusCode, ToastLength.Short).Show();
                         return false;
                     }
                 }
@@ -251,7 +263,13 @@ namespace aldevo.FragmentDialog
             catch (WebException ex)
             {
 
-                Toast.MakeText(this.Activity, "Connection Timeout LG03", ToastLength.Short).Show();
+                Toast.MakeText(activity, "Connection Timeout LG03", ToastLength.Short).Show();
+                return false;
+            }
+            catch (JsonException ex)
+            {
+
+                Toast.MakeText(activity, "failed, Please try again", ToastLength.Short).Show();
                 return false;
             }
 

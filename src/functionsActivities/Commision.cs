@@ -129,6 +129,7 @@ namespace aldevo.functionsActivities
             public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
             {
                 base.OnReceivedError(view, request, error);
+                if (!request.IsForMainFrame) return;
 
                 Android.Widget.Toast.MakeText(view.Context, "Error 001", Android.Widget.ToastLength.Short).Show();
                 view.Visibility = ViewStates.Gone;
@@ -142,16 +143,6 @@ namespace aldevo.functionsActivities
             public override bool ShouldOverrideUrlLoading(WebView view, string url)
             {
                 if (url.EndsWith(".pdf"))
-                {
-                    Android.Net.Uri uri = Android.Net.Uri.Parse(url);
-                    DownloadManager.Request request = new DownloadManager.Request(uri);
-                    request.AllowScanningByMediaScanner();
-                    request.SetNotificationVisibility(DownloadVisibility.VisibleNotifyCompleted);
-                    request.SetDestinationInExternalPublicDir(Android.OS.Environment.DirectoryDownloads, uri.LastPathSegment);
-                    DownloadManager manager = (DownloadManager)context.GetSystemService(Context.DownloadService);
-                    manager.Enqueue(request);
-                }
-                else
                 {
                     Android.Net.Uri uri = Android.Net.Uri.Parse(url);
                     DownloadManager.Request request = new DownloadManager.Request(uri);

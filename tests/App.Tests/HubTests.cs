@@ -18,7 +18,7 @@ public class HubTests : AppTest
     [Theory]
     [InlineData("cardViewIncome", "achievementActivity \"Income\"", "https://portal.example/portal/income.aspx?id=A1001", "back")]
     [InlineData("cardViewBonus", "BounceActivity \"Bonuses\"", "http://portal-app.example/portal/bonus.aspx?id=A1001", "menu up")]
-    [InlineData("carViewStockHistory", "StockistHistory \"Stock History\"", "http://portal-cloud.example/app/history.aspx?id=A1001", "menu up")]
+    [InlineData("carViewStockHistory", "StockistHistory \"Stock History\"", "https://portal-cloud.example/app/history.aspx?id=A1001", "menu up")]
     [InlineData("carViewTransaction", "Transaction \"Transaction History\"", "https://portal.example/app/phistory.aspx?id=A1001", "back")]
     [InlineData("TermsCardView", "TermsAndConditions \"Terms and conditions\"", "https://portal.example/app/agreement.aspx", "menu up")]
     [InlineData("cardViewSalesKit", "SalesKit \"Sales material\"", "https://portal.example/app/salesmaterial.aspx", "menu up")]
@@ -148,5 +148,177 @@ public class HubTests : AppTest
         Assert.Contains("radio_google  RadioButton  unchecked", s);
         s = p.Do("tap radio_google");
         Assert.Contains("radio_zxing  RadioButton  unchecked", s);
+    }
+
+    [Fact]
+    public void SalesKitAndCommissionLinksToPagesAreShownNotDownloaded()
+    {
+        using var p = Hub();
+        p.Do("tap cardViewSalesKit");
+        var s = p.Do("page https://portal.example/app/brochure.aspx");
+        Assert.Contains("web  WebView  url=https://portal.example/app/brochure.aspx", s);
+        Assert.DoesNotContain("download:", s);
+        Assert.Contains("download: https://portal.example/files/kit.pdf -> Download/kit.pdf", p.Do("page https://portal.example/files/kit.pdf"));
+        p.Do("menu up");
+        p.Do("tap cardViewCommission");
+        s = p.Do("page https://agent-portal.example/portal/detail.aspx");
+        Assert.Contains("webviewMain  WebView  url=https://agent-portal.example/portal/detail.aspx", s);
+        Assert.DoesNotContain("download:", s);
+    }
+
+    /// <summary>While it lives, the app's API calls reach a server that answers every request with this status and body.</summary>
+    sealed class OtherServer : IDisposable
+    {
+        readonly System.Net.HttpListener listener = new();
+        readonly string api = Environment.GetEnvironmentVariable("API_SERVER");
+
+        public OtherServer(int status, string body)
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            var url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            _ = Task.Run(async () =>
+            {
+                while (listener.IsListening)
+                {
+                    var c = await listener.GetContextAsync();
+                    c.Response.StatusCode = status;
+                    var b = System.Text.Encoding.UTF8.GetBytes(body);
+                    await c.Response.OutputStream.WriteAsync(b);
+                    c.Response.Close();
+                }
+            });
+            Environment.SetEnvironmentVariable("API_SERVER", url.TrimEnd('/'));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("API_SERVER", api);
+            listener.Close();
+        }
+    }
+
+    [Fact]
+    public void NotificationPhotoGoesToPictures_SendFailureIsToldNotCrashed()
+    {
+        using var p = Hub();
+        p.Do("tap NotiClickRelative");
+        p.Do("tap UploadImgLinear");
+        Assert.Matches("intent: android.media.action.IMAGE_CAPTURE output=file://\\S*/sdcard/Pictures/karma_", p.Do("dialog Take Photo"));
+        Assert.Contains("UploadImg  ImageView  image=jpeg", p.Do("result ok"));
+        p.Do("type NotiTittleETxt Hello");
+        p.Do("type NotiSubtittleETxt Sub");
+        p.Do("type NotiDescETxt Body");
+        p.Do("tap radio_News");
+        p.Do("net off");
+        var s = p.Do("tap SendNotiBtn");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        p.Do("net on");
+        using (new OtherServer(500, "Server Error"))
+        {
+            s = p.Do("tap SendNotiBtn");
+            Assert.DoesNotContain("toast: Notification has been sent", s);
+            Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        }
+        Assert.Contains("toast: Notification has been sent", p.Do("tap SendNotiBtn"));
+    }
+
+    [Fact]
+    public void RankDatePickerStartsToday()
+    {
+        using var p = Hub();
+        p.Do("tap cardViewRank");
+        p.Do("tap SearchViewFromTV");
+        Assert.Contains("SearchViewFromTV  TextView  \"" + DateTime.Today.ToLongDateString() + "\"", p.Do("date 2020-01-01"));
+    }
+
+    [Fact]
+    public void RedirectFailureKeepsTheScreenWithAToast()
+    {
+        using var p = NewPhone();
+        p.Start();
+        p.Do("start RedirectActivity NewAgentNameEdit=Rita NewAgentPhoneEdit=0119990000 NewAgentEmail=rita@mail.example");
+        p.Do("net off");
+        var s = p.Do("tap button_redirect");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        p.Do("net on");
+        using (new OtherServer(502, "<html>Bad Gateway</html>"))
+        {
+            s = p.Do("tap button_redirect");
+            Assert.DoesNotContain("exception:", s);
+            Assert.StartsWith("RedirectActivity", s);
+        }
+        Assert.DoesNotContain("RedirectActivity", p.Do("tap button_redirect"));
+    }
+
+    [Fact]
+    public void AgreementThatTheServerDidNotRecordKeepsTheDialog()
+    {
+        var dir = Directory.CreateTempSubdirectory("phone").FullName;
+        using var p = Hub(dir: dir);
+        p.Do("tap cardViewAgreement");
+        p.Do("tap AgreedCheck");
+        p.Do("net off");
+        var s = p.Do("tap AgreeBtn");
+        Assert.Contains("toast: Connection Timeout LG03", s);
+        Assert.Contains("AgreeBtn", s);
+        Assert.Contains("webview  WebView", s);
+        Assert.DoesNotContain("MemberAgreed", string.Concat(Directory.GetFiles(Path.Combine(dir, "shared_prefs")).Select(File.ReadAllText)));
+        p.Do("net on");
+        Assert.DoesNotContain("AgreeBtn", p.Do("tap AgreeBtn"));
+        Assert.Contains("\"MemberAgreed\":[\"bool\",true]", string.Concat(Directory.GetFiles(Path.Combine(dir, "shared_prefs")).Select(File.ReadAllText)));
+    }
+
+    [Fact]
+    public void BankDetailsAndAgreementTellAnAnswerThatIsNotJson()
+    {
+        using var p = Hub();
+        using (new OtherServer(200, "<html>Sign in to the network</html>"))
+        {
+            var s = p.Do("tap bankDeitailsbtn");
+            Assert.DoesNotContain("exception:", s);
+            Assert.Contains("toast: Error...!!!", s);
+            Assert.Contains("bankNameTxtv  TextView  \"\"", s);
+            p.Do("tap DoneBtn");
+            p.Do("tap cardViewAgreement");
+            p.Do("tap AgreedCheck");
+            s = p.Do("tap AgreeBtn");
+            Assert.DoesNotContain("exception:", s);
+            Assert.Contains("toast: failed, Please try again", s);
+            Assert.Contains("AgreeBtn", s);
+        }
+    }
+
+    [Fact]
+    public void TermsTransactionAndSalesKitPagesRunTheirOwnClientOffline()
+    {
+        using var p = Hub();
+        p.Do("net off");
+        foreach (var tile in new[] { "TermsCardView", "carViewTransaction", "cardViewSalesKit" })
+        {
+            var s = p.Do("tap " + tile);
+            Assert.Contains("toast: Error 001", s);
+            Assert.DoesNotContain("web  WebView", s);
+            p.Do("menu up");
+        }
+    }
+
+    [Fact]
+    public void ProfileMapWithoutTheMapsAppIsToldNotCrashed()
+    {
+        using var p = NewPhone();
+        p.Start();
+        Login(p, "A1001", "alpha123");
+        p.Do("start UserProfile");
+        var s = p.Do("console map(Main St)");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
+        p.Do("install com.google.android.apps.maps");
+        Assert.Contains("intent: VIEW geo:0,0?q=Main St package=com.google.android.apps.maps", p.Do("console map(Main St)"));
     }
 }
