@@ -4,7 +4,7 @@ namespace aldevo.Models
 {
      public class AgentSerailNMDL
     {
-		[PrimaryKey,AutoIncrement] 
+		[PrimaryKey] 
 		public string SerialNumber { get; set; }
 		/// <summary>
 		/// The length limit of 50 applies only to ItemPrice, the property below it.

@@ -25,7 +25,8 @@ public string ShortDesc { get; set; }
         public string BuyerAgent { get; set; }
 
         public string SellerAgent { get; set; }
-        public DateTime CreatedAt { get { return CreatedAt.ToLocalTime(); } }
+        DateTime createdAt;
+        public DateTime CreatedAt { get { return createdAt.ToLocalTime(); } }
         public bool Checked { get; set; }
 
 

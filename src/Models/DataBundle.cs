@@ -2,7 +2,7 @@ namespace aldevo.Models
 {
     public class DataBundle
     {
-        public DataBundle DataBundleInfo { get; set; }
+        public DataBundleInfo DataBundleInfo { get; set; }
     }
     public class DataBundleInfo
     {
@@ -10,10 +10,7 @@ namespace aldevo.Models
         public string price { get; set; }
         public string validityDays { get; set; }
         public string comeWith { get; set; }
-        /// <summary>
-        /// Get-only, and no constructor here sets it, so it defaults to null.
-        /// </summary>
-        public string allowRenewPlan { get; }
+        public string allowRenewPlan { get; set; }
         public string allowStopPlan { get; set; }
         public string backgroundColor { get; set; }
 
