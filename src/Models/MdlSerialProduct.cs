@@ -17,6 +17,7 @@ namespace aldevo.Models
     [Table("AgentSerialTEMPTB")]
     public class MdlSerialProductTEMP
     {
+        [PrimaryKey]
         public string SerialNo { get; set; }
         public string ShortDesc { get; set; }
         public decimal SellPrice_1 { get; set; }

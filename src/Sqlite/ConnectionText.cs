@@ -102,7 +102,7 @@ namespace aldevo.Sqlite
         {
             try
             {
-                await sqlConnection.ExecuteAsync("Update AgentSerialTB Set ReservedItem='" + false + "' where SerialNo in (Select SerialNo from AgentSerialTEMPTB WHERE Checked='" + true + "') ");
+                await sqlConnection.ExecuteAsync("Update AgentSerialTB Set ReservedItem=? where SerialNo in (Select SerialNo from AgentSerialTEMPTB WHERE Checked='" + true + "') ", false);
 
                 await sqlConnection.ExecuteAsync("DELETE FROM AgentSerialTEMPTB WHERE Checked='" + true + "'");
 
@@ -123,14 +123,14 @@ namespace aldevo.Sqlite
 
         }
 
-        public String UpdateRecord(String path)
+        public String UpdateRecord(String path, String ItemSerialNumber)
         {
 
             try
             {
                 var connection = new SQLiteConnection(path, storeDateTimeAsTicks: true);
 
-                int res = connection.Execute("UPDATE AgentSerialTEMPTB SET Checked= true WHERE ItemSerialNumber=?", path);
+                int res = connection.Execute("UPDATE AgentSerialTEMPTB SET Checked= true WHERE SerialNo=?", ItemSerialNumber);
 
                 return res.ToString();
             }
@@ -146,8 +146,8 @@ namespace aldevo.Sqlite
             try
             {
                 var db = new SQLiteConnection(path, storeDateTimeAsTicks: true);
-                if (db.Insert(data) != 0)
-                    db.Update(data);
+                if (db.Update(data) == 0)
+                    db.Insert(data);
                 return "Single data file inserted or updated";
             }
             catch (SQLiteException ex)
@@ -168,12 +168,12 @@ namespace aldevo.Sqlite
 
         public async Task DeleteAllToDoItems(MdlSerialProductTEMP todoItem)
         {
-            await sqlConnection.DeleteAsync(sqlConnection);
+            await sqlConnection.DeleteAllAsync<MdlSerialProductTEMP>();
         }
 
         public bool deleteTablePerson(MdlSerialProductTEMP person)
         {
-            using (var connection = new SQLiteConnection(Path.Combine(DatabaseFilePathRetriever.GetPath(), "Persons.db"), storeDateTimeAsTicks: true))
+            using (var connection = new SQLiteConnection(DatabaseFilePathRetriever.ConnectionText(), storeDateTimeAsTicks: true))
             {
                 connection.Delete(person);
                 return true;
@@ -182,9 +182,9 @@ namespace aldevo.Sqlite
 
         public bool DeleteAllData()
         {
-            using (var connection = new SQLiteConnection(Path.Combine(DatabaseFilePathRetriever.GetPath(), "AgentSerialTEMPTB.db"), storeDateTimeAsTicks: true))
+            using (var connection = new SQLiteConnection(DatabaseFilePathRetriever.ConnectionText(), storeDateTimeAsTicks: true))
             {
-                connection.Delete(connection);
+                connection.DeleteAll<MdlSerialProductTEMP>();
                 return true;
             }
         }

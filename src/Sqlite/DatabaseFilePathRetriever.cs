@@ -40,7 +40,7 @@ namespace aldevo.Sqlite
 
         public static string ConnectionText()
         {
-            return Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DBTesting.db3");
         }
     }
 }
