@@ -63,7 +63,7 @@ namespace aldevo.Sqlite
         {
             try
             {
-                return await sqlConnection.ExecuteAsync("select sum(cast(SellPrice_1 as double)) from AgentSerialTEMPTB");
+                return await sqlConnection.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from AgentSerialTEMPTB");
             }
             catch (SQLiteException SQLiteException)
             {
@@ -105,10 +105,11 @@ namespace aldevo.Sqlite
             {
                 try
                 {
-                    await sqlConnection.ExecuteAsync("Update AgentSerialTB Set ReservedItem='" + false.ToString() + "' where SerialNo in (Select rr.SerialNo from AgentSerialTEMPTB rr WHERE rr.Checked='" + true.ToString() + "') ");
+                    await sqlConnection.ExecuteAsync("Update AgentSerialTB Set ReservedItem=? where SerialNo in (Select rr.SerialNo from AgentSerialTEMPTB rr WHERE rr.Checked='" + true.ToString() + "') ", false);
                 }
                 catch (SQLiteException SQLiteException)
                 {
+                    return false;
                 }
                 await sqlConnection.ExecuteAsync("DELETE FROM AgentSerialTEMPTB WHERE Checked='" + true.ToString() + "'");
                 return true;
@@ -120,12 +121,12 @@ namespace aldevo.Sqlite
             }
             catch (Exception e) { return false; }
         }
-        public string UpdateRecord(String path)
+        public string UpdateRecord(String path, String ItemSerialNumber)
         {
             try
             {
                 var db = new SQLite.SQLiteConnection(path, true);
-                var result = db.Execute("UPDATE AgentSerialTEMPTB SET Checked= true WHERE ItemSerialNumber=?", path);
+                var result = db.Execute("UPDATE AgentSerialTEMPTB SET Checked= true WHERE SerialNo=?", ItemSerialNumber);
                 return result.ToString();
             }
             catch (SQLiteException e)
@@ -138,9 +139,9 @@ namespace aldevo.Sqlite
             try
             {
                 var db = new SQLite.SQLiteConnection(path, true);
-                if (db.Insert(data) != 0)
+                if (db.Update(data) == 0)
                 {
-                    db.Update(data);
+                    db.Insert(data);
                 }
                 return "Single data file inserted or updated";
             }
@@ -160,11 +161,11 @@ namespace aldevo.Sqlite
 
         public async Task DeleteAllToDoItems(MdlSerialProductTEMP todoItem)
         {
-            await sqlConnection.DeleteAsync(sqlConnection);
+            await sqlConnection.DeleteAllAsync<MdlSerialProductTEMP>();
         }
         public bool deleteTablePerson(MdlSerialProductTEMP person)
         {
-            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(System.IO.Path.Combine(DatabaseFilePathRetriever.GetPath(), "Persons.db"), true))
+            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentTempSerialN(), true))
             {
                 conn.Delete(person);
             }
@@ -172,9 +173,9 @@ namespace aldevo.Sqlite
         }
         public bool DeleteAllData()
         {
-            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(System.IO.Path.Combine(DatabaseFilePathRetriever.GetPath(), "AgentSerialTEMPTB.db"), true))
+            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentTempSerialN(), true))
             {
-                conn.Delete(conn);
+                conn.DeleteAll<MdlSerialProductTEMP>();
             }
             return true;
         }
@@ -208,7 +209,7 @@ namespace aldevo.Sqlite
 
             try
             {
-                await sqlConnection.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnection.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem=? WHERE SerialNo=?", true, ItemSerialNumber);
             }
             catch (SQLiteException SQLiteException)
             {
@@ -227,11 +228,11 @@ namespace aldevo.Sqlite
 
         public async Task DeleteAllToDoItems(MdlSerialProduct todoItem)
         {
-            await sqlConnection.DeleteAsync(sqlConnection);
+            await sqlConnection.DeleteAllAsync<MdlSerialProduct>();
         }
         public bool deleteTablePerson(MdlSerialProduct person)
         {
-            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(System.IO.Path.Combine(DatabaseFilePathRetriever.GetPath(), "AgentSerialTEMPTB.db"), true))
+            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), true))
             {
                 conn.Delete(person);
             }
@@ -239,9 +240,9 @@ namespace aldevo.Sqlite
         }
         public bool DeleteAllData()
         {
-            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(System.IO.Path.Combine(DatabaseFilePathRetriever.GetPath(), "AgentSerialTEMPTB.db"), true))
+            using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), true))
             {
-                conn.Delete(conn);
+                conn.DeleteAll<MdlSerialProduct>();
             }
             return true;
         }
