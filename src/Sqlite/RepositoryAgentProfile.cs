@@ -39,8 +39,8 @@ namespace aldevo.Sqlite
         public bool deleteTablePerson(MdlLogin person)
         {
             
-            // Each call opens Persons.db and closes it when the block ends.
-            using (var conn = new SQLiteConnection(Path.Combine(DatabaseFilePathRetriever.GetPath(), "Persons.db"), true))
+            // Each call opens the agent profile database and closes it when the block ends.
+            using (var conn = new SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentProfile(), true))
             {
                 // SQLite-net matches the row by the MdlLogin primary key.
                 conn.Delete(person);
@@ -52,10 +52,9 @@ namespace aldevo.Sqlite
 
         public bool DeleteAllData()
         {
-            using (var conn = new SQLiteConnection(Path.Combine(DatabaseFilePathRetriever.GetPath(), "Persons.db"), true))
+            using (var conn = new SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentProfile(), true))
             {
-                // Clears MdlLogin rows in Persons.db only; the agent profile database keeps its
-                // rows.
+                // Clears the MdlLogin rows of the agent profile database.
                 conn.DeleteAll<MdlLogin>();
                 return true;
 

@@ -25,6 +25,7 @@ namespace aldevo.Sqlite
             // adds the table or its missing columns and keeps existing rows.
             sqlConnection = new SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), storeDateTimeAsTicks: true);
             sqlConnection.CreateTable<MdlSerialProduct>();
+            sqlConnection.CreateTable<AgentSerailNMDL>();
 
             sqlConnectionSync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), storeDateTimeAsTicks: true);
             sqlConnectionSync.CreateTableAsync<MdlSerialProduct>();
@@ -41,7 +42,7 @@ namespace aldevo.Sqlite
         #region ToDoItem Methods
         public virtual void AddSerialNItem(List<MdlSerialProduct> entities)
         {
-            sqlConnection.Insert(entities);
+            sqlConnection.InsertAll(entities);
         }
         public void AddSerialNItemNoList(MdlSerialProduct entities)
         {
@@ -63,7 +64,7 @@ namespace aldevo.Sqlite
             try
             {
 
-                sqlConnection.Execute("UPDATE AgentSerialTB SET ReservedItem='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                sqlConnection.Execute("UPDATE AgentSerialTB SET ReservedItem=? WHERE SerialNo=?", false, ItemSerialNumber);
             }
             catch (SQLiteException e)
             {
@@ -83,7 +84,7 @@ namespace aldevo.Sqlite
 
                 // The serial number is bound as a parameter, and every row carrying it is changed,
                 // not only one.
-                sqlConnection.Execute("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                sqlConnection.Execute("UPDATE AgentSerialTB SET ReservedItem=? WHERE SerialNo=?", true, ItemSerialNumber);
             }
             catch (SQLiteException e)
             {
@@ -117,15 +118,15 @@ namespace aldevo.Sqlite
         }
         public void DeleteAllToDoItems(AgentSerailNMDL todoItem)
         {
-            sqlConnection.Delete(sqlConnection);
+            sqlConnection.DeleteAll<AgentSerailNMDL>();
         }
 
 
         public bool deleteTablePerson(AgentSerailNMDL person)
         {
             // reinitialize database connection and pass path to where your database is saved
-            String databasePath = Path.Combine(DatabaseFilePathRetriever.GetPath(), "Persons.db");
-            // A separate connection on Persons.db, closed when the block ends; true is returned
+            String databasePath = DatabaseFilePathRetriever.GetPathAgentSerialN();
+            // A separate connection on the AgentSerialN database, closed when the block ends; true is returned
             // whenever Delete does not throw.
             using (SQLiteConnection conn = new SQLiteConnection(databasePath, storeDateTimeAsTicks: true))
             {
@@ -134,10 +135,10 @@ namespace aldevo.Sqlite
             }
         }
         public bool DeleteAllData() {
-            string databasePath = Path.Combine(DatabaseFilePathRetriever.GetPath(), "Persons.db");
+            string databasePath = DatabaseFilePathRetriever.GetPathAgentSerialN();
             using (SQLiteConnection conn = new SQLiteConnection(databasePath, storeDateTimeAsTicks: true))
             {
-                conn.Delete(conn);
+                conn.DeleteAll<AgentSerailNMDL>();
                 return true;
             }
         }

@@ -133,15 +133,14 @@ namespace aldevo.Sqlite
                 return false;
             }
         }
-        public string UpdateRecord(string path)
+        public string UpdateRecord(string path, string ItemSerialNumber)
         {
 
             try
             {
                 var db = new SQLiteConnection(path);
-                // The path argument is also bound as the serial number, and the literal true is
-                // not the "True" text the other methods write.
-                var resp = db.Execute("UPDATE CustomerSerialTEMPTB SET Checked= true WHERE ItemSerialNumber=?", path);
+                // The literal true is not the "True" text the other methods write.
+                var resp = db.Execute("UPDATE CustomerSerialTEMPTB SET Checked= true WHERE SerialNo=?", ItemSerialNumber);
                 return resp.ToString();
             }
             catch (SQLiteException ex)
@@ -156,10 +155,10 @@ namespace aldevo.Sqlite
 
 
                 var db = new SQLiteConnection(path);
-                // Insert returns the number of rows added, so Update runs only after a successful
-                // insert; a duplicate key throws and returns the message instead.
-                if (db.Insert(data) != 0)
-                    db.Update(data);
+                // Update returns the number of rows changed, so Insert runs only when no row has
+                // this key yet.
+                if (db.Update(data) == 0)
+                    db.Insert(data);
 
                 return "Single data file inserted or updated";
 
@@ -188,9 +187,8 @@ namespace aldevo.Sqlite
         }
         public bool deleteTablePerson(CustomerTempSerailMDL person)
         {
-            // Opens a file by name under GetPath(), which need not be the file the async
-            // connection uses.
-            var path = Path.Combine(DatabaseFilePathRetriever.GetPath(), "CustomerSerialTEMPTB.db");
+            // Opens the same file the async connection uses.
+            var path = DatabaseFilePathRetriever.GetPathCustomerTempSerialN();
             using (var conn = new SQLiteConnection(path))
             {
                 conn.Delete(person);
@@ -200,7 +198,7 @@ namespace aldevo.Sqlite
 
         public bool DeleteAllData()
         {
-            var path = Path.Combine(DatabaseFilePathRetriever.GetPath(), "CustomerSerialTEMPTB.db");
+            var path = DatabaseFilePathRetriever.GetPathCustomerTempSerialN();
             using (var conn = new SQLiteConnection(path))
             {
                 conn.DeleteAll<CustomerTempSerailMDL>();
