@@ -126,8 +126,8 @@ namespace aldevo.Sqlite
         {
             // reinitialize database connection and pass path to where your database is saved
             String databasePath = DatabaseFilePathRetriever.GetPathAgentSerialN();
-            // A separate connection on the AgentSerialN database, closed when the block ends; true is returned
-            // whenever Delete does not throw.
+            // A separate connection on the AgentSerialN database, closed when the block ends; true
+            // is returned whenever Delete does not throw.
             using (SQLiteConnection conn = new SQLiteConnection(databasePath, storeDateTimeAsTicks: true))
             {
                 conn.Delete(person);
