@@ -33,19 +33,16 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
         private WalletStepOne walletStepTwoBelnoria;
         List<MdlBelnoria> lst;
         /// <summary>
-        /// Sets only lst. IEList and context, used by binding and clicks, come from the first
-        /// constructor.
+        /// The activity is also the context, and lst the list that binding and clicks read.
         /// </summary>
         public BelnoriaAdapter1(WalletStepOne walletStepTwoBelnoria, List<MdlBelnoria> lst)
         {
             this.walletStepTwoBelnoria = walletStepTwoBelnoria;
             this.lst = lst;
+            context = walletStepTwoBelnoria;
+            IEList = lst;
         }
         string imgURL;
-        /// <summary>
-        /// amount and keyword share one TextView, so the keyword assignment below overwrites the
-        /// amount text.
-        /// </summary>
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             WalletStepTwoAdpByPlanTypeHolder vh = holder as WalletStepTwoAdpByPlanTypeHolder;
@@ -66,10 +63,9 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
             return new WalletStepTwoAdpByPlanTypeHolder(itemView, OnClick);
         }
         /// <summary>
-        /// The count comes from lst, while binding and clicks index IEList. The two lists must have
-        /// the same length.
+        /// Counts IEList, the list that binding and clicks index.
         /// </summary>
-        public override int ItemCount => lst.Count();
+        public override int ItemCount => IEList.Count();
 
         class WalletStepTwoAdpByPlanTypeHolder : RecyclerView.ViewHolder
         {
@@ -87,8 +83,7 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
                 // The planRenewal view uses the id planRenewalKHA, not planRenewal.
                 planRenewal = itemView.FindViewById<TextView>(Resource.Id.planRenewalKHA);
                 planType = itemView.FindViewById<TextView>(Resource.Id.planType);
-                // This resolves the same id as keyword, so both fields refer to one TextView.
-                amount = itemView.FindViewById<TextView>(Resource.Id.keyword);
+                amount = itemView.FindViewById<TextView>(Resource.Id.amount);
                 price = itemView.FindViewById<TextView>(Resource.Id.price);
                 dataMode = itemView.FindViewById<TextView>(Resource.Id.dataMode);
                 expireDays = itemView.FindViewById<TextView>(Resource.Id.expireDays);
@@ -119,9 +114,9 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
             intent.PutExtra("planRenewal", IEList[position].planRenewal.ToString());
             intent.PutExtra("planType", IEList[position].planType.ToString());
             intent.PutExtra("price", IEList[position].price.ToString());
-            // This repeats the "planType" key, replacing the item's value with the adapter's
-            // planType field, which neither constructor sets.
-            intent.PutExtra("planType", planType);
+            // The item's plan type stays unless the adapter's planType field, which neither
+            // constructor sets, holds one.
+            intent.PutExtra("planType", planType ?? IEList[position].planType);
             context.StartActivity(intent);
         }
     }
