@@ -36,12 +36,15 @@ namespace aldevo.Wallet.Adapter
         }
 
         /// <summary>
-        /// This overload leaves context and IEList null, so binding or ItemCount then throws.
+        /// The activity is also the context, and lst the list that binding and ItemCount read.
         /// </summary>
         public WalletAirtimeAdapter(WalletStepSelectedServices walletStepTwoBelnoria, string planType, List<WalletStepSelectedServices.MdlBelnoriaAirtime> lst)
         {
             this.walletStepTwoBelnoria = walletStepTwoBelnoria;
             this.lst = lst;
+            this.planType = planType;
+            context = walletStepTwoBelnoria;
+            IEList = lst;
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
@@ -61,13 +64,6 @@ namespace aldevo.Wallet.Adapter
             h.rel.SetBackgroundResource(Resource.Drawable.RecyclerBoxWhite);
             h.amount.SetTextColor(Android.Graphics.Color.Red);
 
-            // A handler is added on each bind, so a recycled row ends up with several; each one
-            // sets index and redraws the whole list.
-            h.rel.Click += (a, c) =>
-            {
-                index = position;
-                NotifyDataSetChanged();
-            };
             // The highlight follows index, so exactly one row is drawn selected after the redraw.
             if (index == position)
             {
@@ -94,14 +90,12 @@ namespace aldevo.Wallet.Adapter
             return new WalletStepTwoAdpByPlanTypeHolder(itemView, onClick);
         }
 
-        /// <summary>
-        /// Throws if IEList is null, as with the three-argument constructor.
-        /// </summary>
         public override int ItemCount { get { return IEList.Count(); } }
         // Event handler for item clicks:
         public event EventHandler<int> ItemClick;
         /// <summary>
-        /// Passes the tapped row's name and amount through setTopupDeno.
+        /// Passes the tapped row's name and amount through setTopupDeno, then makes it the
+        /// highlighted row and redraws the list. The holder's one click handler calls it.
         /// </summary>
         void onClick(int position)
         {
@@ -112,6 +106,8 @@ namespace aldevo.Wallet.Adapter
             var tdeno = IEList[position].topupdeno.ToString();
 
             WalletStepSelectedServices.setTopupDeno(tname, tdeno);
+            index = position;
+            NotifyDataSetChanged();
         }
 
         internal class WalletStepTwoAdpByPlanTypeHolder : RecyclerView.ViewHolder
