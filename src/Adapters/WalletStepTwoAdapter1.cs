@@ -46,9 +46,8 @@ namespace aldevo.Adapters
         }
 
         /// <summary>
-        /// This constructor leaves IEList and context unset, while binding, counting and clicking
-        /// all read IEList and context, so an adapter built this way fails as soon as it is laid
-        /// out.
+        /// The activity is also the context, and lst the list that binding, counting and clicking
+        /// read.
         /// </summary>
         public WalletStepTwoAdapter1( WalletStepTwo walletStepTwoBelnoria , string category , string subcategory , List<MdlWallet> lst)
         {
@@ -56,6 +55,8 @@ namespace aldevo.Adapters
             this.category = category;
             this.subcategory = subcategory;
             this.lst = lst;
+            context = walletStepTwoBelnoria;
+            IEList = lst;
         }
 
 
@@ -105,15 +106,11 @@ namespace aldevo.Adapters
                 product = itemView.FindViewById<TextView>(Resource.Id.productTxt);
                 prodcode = itemView.FindViewById<TextView>(Resource.Id.prodcodetxt);
                 prodsubcode = itemView.FindViewById<TextView>(Resource.Id.prodsubcodetxt);
-                // proddesc is looked up with the same id as product, so both fields point at one
-                // view.
-                proddesc = itemView.FindViewById<TextView>(Resource.Id.productTxt);
+                proddesc = itemView.FindViewById<TextView>(Resource.Id.proddesctxt);
                 amt = itemView.FindViewById<TextView>(Resource.Id.amttxt);
                 image = itemView.FindViewById<ImageView>(Resource.Id.imageimg);
 
 
-                // Hiding proddesc here hides the product view too, because both fields share one
-                // view.
                 proddesc.Visibility = ViewStates.Gone;
                 prodcode.Visibility = ViewStates.Gone;
                 prodsubcode.Visibility = ViewStates.Gone;
@@ -278,7 +275,7 @@ namespace aldevo.Adapters
                 product = itemView.FindViewById<TextView>(Resource.Id.productTxt);
                 prodcode = itemView.FindViewById<TextView>(Resource.Id.prodcodetxt);
                 prodsubcode = itemView.FindViewById<TextView>(Resource.Id.prodsubcodetxt);
-                proddesc = itemView.FindViewById<TextView>(Resource.Id.productTxt);
+                proddesc = itemView.FindViewById<TextView>(Resource.Id.proddesctxt);
                 amt = itemView.FindViewById<TextView>(Resource.Id.amttxt);
                 image = itemView.FindViewById<ImageView>(Resource.Id.imageimg);
                 rel = itemView.FindViewById<RelativeLayout>(Resource.Id.relImg);
@@ -315,11 +312,12 @@ namespace aldevo.Adapters
 
 
 
-            // ToString on a null field throws here, so every field of the tapped item must be
-            // non-null; the bind path tolerates a null prodsubcode but this one does not.
+            // ToString on a null field throws here, so every field of the tapped item but
+            // prodsubcode must be non-null; a null prodsubcode, which binding allows too, passes
+            // as "".
             var product = lst[position].product.ToString();
             var prodcode = lst[position].prodcode.ToString();
-            var prodsubcode = lst[position].prodsubcode.ToString();
+            var prodsubcode = lst[position].prodsubcode?.ToString() ?? "";
             var proddesc = lst[position].proddesc.ToString();
             var amt = lst[position].Amt.ToString();
 
@@ -371,8 +369,7 @@ namespace aldevo.Adapters
         }
 
         /// <summary>
-        /// This constructor fills only lst; ItemCount falls back to it, but binding and clicks read
-        /// IEList and context, which stay null.
+        /// The activity is also the context, and lst the list that binding and clicks read.
         /// </summary>
         public WalletStepTwoAdapterByProduct(WalletStepTwoBelnoria walletStepTwoBelnoria, string category, string subcategory, List<MdlWallet> lst)
         {
@@ -380,6 +377,8 @@ namespace aldevo.Adapters
             this.category = category;
             this.subcategory = subcategory;
             this.lst = lst;
+            context = walletStepTwoBelnoria;
+            IEList = lst;
         }
 
 
@@ -428,7 +427,7 @@ namespace aldevo.Adapters
                 product = itemView.FindViewById<TextView>(Resource.Id.productTxt);
                 prodcode = itemView.FindViewById<TextView>(Resource.Id.prodcodetxt);
                 prodsubcode = itemView.FindViewById<TextView>(Resource.Id.prodsubcodetxt);
-                proddesc = itemView.FindViewById<TextView>(Resource.Id.productTxt);
+                proddesc = itemView.FindViewById<TextView>(Resource.Id.proddesctxt);
                 amt = itemView.FindViewById<TextView>(Resource.Id.amttxt);
                 image = itemView.FindViewById<ImageView>(Resource.Id.imageimg);
 
