@@ -194,4 +194,26 @@ public class WalletTests : AppTest
         Assert.Contains("You are not allowed to make any purchases", s);
         Assert.DoesNotContain("dialog", s);
     }
+
+    [Fact]
+    public void Denomination_WithoutSubcode_OpensTheForm()
+    {
+        using var p = Wallet();
+        p.Do("item oRecyclerID 0");
+        var s = p.Do("item SelectBankRecycler 2");
+        Assert.Contains("\"RM 5.00\"", s);
+        s = p.Do("item rc 1");
+        Assert.Contains("tvproduct  TextView  \"Celcom Xpax\"", s);
+        Assert.Contains("txtamount  EditText  \"5.00\"", s);
+    }
+
+    [Fact]
+    public void Denominations_ShowTheAmountOnly()
+    {
+        using var p = Wallet();
+        p.Do("item oRecyclerID 0");
+        var s = p.Do("item SelectBankRecycler 0");
+        Assert.Contains("amttxt  TextView  \"RM 5.00\"", s);
+        Assert.DoesNotContain("proddesctxt", s);
+    }
 }
