@@ -22,7 +22,7 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
 {
     /// <summary>
     /// Grid adapter showing one image per plan. Binding, counting and clicks all read IEList and
-    /// context, which only the first constructor sets.
+    /// context, which both constructors set.
     /// </summary>
     public class WalletStepTwoAdpByPlanType : RecyclerView.Adapter
     {
@@ -39,12 +39,16 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
         private WalletStepSelectedServices walletStepTwoBelnoria;
         List<WalletStepSelectedServices.MdlBelnoria> lst;
         /// <summary>
-        /// Keeps only the activity and lst. The planType argument is not stored.
+        /// The activity is also the context, and lst the list that binding, counting and clicks
+        /// read.
         /// </summary>
         public WalletStepTwoAdpByPlanType(WalletStepSelectedServices walletStepTwoBelnoria, string planType,List<WalletStepSelectedServices.MdlBelnoria> lst)
         {
             this.walletStepTwoBelnoria = walletStepTwoBelnoria;
             this.lst = lst;
+            this.planType = planType;
+            context = walletStepTwoBelnoria;
+            IEList = lst;
         }
         string imgURL;
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
@@ -66,9 +70,6 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
 
             return new WalletStepTwoAdpByPlanTypeHolder(itemView, OnClick);
         }
-        /// <summary>
-        /// Throws if IEList is null, as it is after the second constructor.
-        /// </summary>
         public override int ItemCount => IEList.Count();
 
         class WalletStepTwoAdpByPlanTypeHolder : RecyclerView.ViewHolder
