@@ -88,8 +88,9 @@ public class HubTests : AppTest
         Assert.Contains("spinner1  Spinner  \"Mercury\" rows=[Mercury|Venus|Earth|Mars|Jupiter|Saturn|Uranus|Neptune]", s);
         Assert.Contains("spinner1  Spinner  \"Mars\"", p.Do("item spinner1 3"));
         p.Do("tap SearchViewFromTV");
-        s = p.Do("date 2027-03-05");
-        Assert.Contains("SearchViewFromTV  TextView  \"" + new DateTime(2027, 3, 5).ToLongDateString() + "\"", s);
+        var day = DateTime.Today.AddDays(30);
+        s = p.Do("date " + day.ToString("yyyy-MM-dd"));
+        Assert.Contains("SearchViewFromTV  TextView  \"" + day.ToLongDateString() + "\"", s);
     }
 
     [Fact]
