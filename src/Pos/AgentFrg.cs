@@ -259,7 +259,7 @@ namespace aldevo.Pos
 
 
             }
-            catch (WebException ex)
+            catch (Exception ex) when (ex is WebException || ex is JsonException)
             {
 
                 Toast.MakeText(Activity, "Connection Timeout C1", ToastLength.Short).Show();
@@ -306,7 +306,7 @@ namespace aldevo.Pos
 
         /// <summary>
         /// A null or empty result counts as cancelled. On a hit the text is also stored in the
-        /// shared scan result before the lookup runs.
+        /// shared scan result before the lookup runs; the seller's own code is refused, as when typed.
         /// </summary>
         void HandleScanResult(ZXing.Result result)
         {
@@ -314,7 +314,10 @@ namespace aldevo.Pos
             if (result != null && !string.IsNullOrEmpty(result.Text))
             {
                 LoginMainPage.AgentsSellerBuyer.ScanResultte = result.Text;
-                CheckAgentInfo(result.Text);
+                if (AgentSellerCode_Login != result.Text)
+                    CheckAgentInfo(result.Text);
+                else
+                    msg = "Something went wrong, Can't scan for this agent";
             }
             else
             {
@@ -376,9 +379,9 @@ namespace aldevo.Pos
 
                 Intent newIntent = new Intent(Activity, typeof(AgentScanItem));
 
-                // This overwrites the saved buyer code with the current text of the field. After a
-                // typed lookup that text can differ from the MemberCode saved during the lookup.
-                editor.PutString("AgentBuyerCode_AgentFrg", CheckAgentTxt.Text);
+                // The buyer code is the looked-up member's code shown on screen, the same MemberCode
+                // the lookup saved, not the text left in the field by an earlier typed check.
+                editor.PutString("AgentBuyerCode_AgentFrg", AgentIDETxt.Text);
                 editor.PutString("AgentBuyerID_AgentFrg", AgentIDETxt.Text);
                 editor.PutString("AgentBuyerName_AgentFrg", AgentNameTxtV.Text);
                 scanErrorTxtV.Visibility = ViewStates.Gone;

@@ -245,7 +245,7 @@ namespace aldevo.Pos
 
 
             }
-            catch (WebException ex)
+            catch (Exception ex) when (ex is WebException || ex is JsonException)
             {
 
                 Toast.MakeText(Activity, ex.Message, ToastLength.Short).Show();
@@ -288,7 +288,7 @@ namespace aldevo.Pos
 
         /// <summary>
         /// A null or empty result counts as cancelled. Otherwise the text is stored in the shared
-        /// scan result and sent for lookup with AgentCode.
+        /// scan result and, unless it is the seller's own code, sent for lookup with AgentCode.
         /// </summary>
         void HandleScanResult(ZXing.Result result)
         {
@@ -296,7 +296,10 @@ namespace aldevo.Pos
             if (result != null && !string.IsNullOrEmpty(result.Text))
             {
                 LoginMainPage.AgentsSellerBuyer.ScanResultte = result.Text;
-                CheckAgentInfo(result.Text, AgentCode);
+                if (AgentSellerCode_Login != result.Text)
+                    CheckAgentInfo(result.Text, AgentCode);
+                else
+                    msg = "Something went wrong, Can't scan for this agent";
             }
             else
             {
@@ -358,9 +361,9 @@ namespace aldevo.Pos
 
                 Intent newIntent = new Intent(Activity, typeof(StockistScanItem));
 
-                // The saved code is taken from the text field at this moment, under the "1" keys
+                // The saved code is the looked-up agent's code shown on screen, under the "1" keys
                 // that StockistScanItem follows on from.
-                editor.PutString("AgentBuyerCode_AgentFrg1", CheckAgentTxt.Text);
+                editor.PutString("AgentBuyerCode_AgentFrg1", AgentIDETxt.Text);
                 editor.PutString("AgentBuyerID_AgentFrg1", AgentIDETxt.Text);
                 editor.PutString("AgentBuyerName_AgentFrg1", AgentNameTxtV.Text);
                 scanErrorTxtV.Visibility = ViewStates.Gone;

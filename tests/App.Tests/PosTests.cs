@@ -280,4 +280,43 @@ public class PosTests : AppTest, IDisposable
         p.Do("net on");
         Assert.Contains("SN1000001", ServerStock("A1001"));
     }
+
+    static Android.Content.ISharedPreferences Prefs() => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
+
+    static Phone ZxingPos()
+    {
+        var p = NewPhone();
+        p.Start();
+        Login(p, "A1001", "alpha123");
+        p.Do("start UtilityActivity");
+        p.Do("tap radio_zxing");
+        p.Do("start PosTabHost");
+        return p;
+    }
+
+    [Fact]
+    public void AScanAfterATypedCheckIsTheBuyerSavedAndTheSellersOwnCodeIsRefused()
+    {
+        using var p = ZxingPos();
+        p.Do("type CheckAgentTxt A1002");
+        p.Do("tap CheckAgentBtn");
+        p.Do("tap scanImgBtn");
+        var s = p.Do("scan A1001");
+        Assert.Contains("toast: Something went wrong, Can't scan for this agent", s);
+        Assert.Contains("AgentIDETxt  TextView  \"A1002\"", s);
+        p.Do("tap scanImgBtn");
+        Assert.Contains("AgentIDETxt  TextView  \"M2001\"", p.Do("scan M2001"));
+        Assert.StartsWith("AgentScanItem", p.Do("tap NextBtn"));
+        Assert.Equal("M2001", Prefs().GetString("AgentBuyerCode_AgentFrg", ""));
+        p.Do("back");
+        p.Do("item tabhost 1");
+        p.Do("type CheckAgentTxt A1002");
+        p.Do("tap CheckAgentBtn");
+        p.Do("tap scanImgBtn");
+        Assert.Contains("toast: Something went wrong, Can't scan for this agent", p.Do("scan A1001"));
+        p.Do("tap scanImgBtn");
+        Assert.Contains("AgentIDETxt  TextView  \"A1003\"", p.Do("scan A1003"));
+        Assert.StartsWith("StockistScanItem", p.Do("tap NextBtn"));
+        Assert.Equal("A1003", Prefs().GetString("AgentBuyerCode_AgentFrg1", ""));
+    }
 }
