@@ -212,7 +212,7 @@ namespace aldevo.Dialogs
                     }
                 }
             }
-            catch (WebException e)
+            catch (Exception e) when (e is WebException || e is JsonException)
             {
                 Toast.MakeText(this.Activity, "Connection Timeout V4", ToastLength.Short).Show();
 

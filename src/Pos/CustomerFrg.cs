@@ -206,13 +206,14 @@ namespace aldevo.Pos
         }
 
         /// <summary>
-        /// Opens a date picker preset to today. The picker's month is zero-based, hence Month - 1.
+        /// Opens a date picker preset to today, which is also the latest date of birth it takes. The
+        /// picker's month is zero-based, hence Month - 1.
         /// </summary>
         private void CustomerDOBTxtV_Click(object sender, EventArgs e)
         {
             DateTime CurrentDate = DateTime.Today;
             DatePickerDialog datePickerDialog = new DatePickerDialog(Activity, OnDateSet, CurrentDate.Year, CurrentDate.Month - 1, CurrentDate.Day);
-            datePickerDialog.DatePicker.MinDate = CurrentDate.Millisecond;
+            datePickerDialog.DatePicker.MaxDate = new DateTimeOffset(CurrentDate).ToUnixTimeMilliseconds();
             datePickerDialog.Show();
         }
 
@@ -352,10 +353,10 @@ namespace aldevo.Pos
                 }
 
             }
-            catch (WebException ex)
+            catch (Exception ex) when (ex is WebException || ex is JsonException)
             {
-                // Any WebException, including HTTP error statuses, ends up here with the same
-                // toast. checkedsuccess keeps its previous value.
+                // Any WebException, including HTTP error statuses, and a body that is not JSON end
+                // up here with the same toast. checkedsuccess keeps its previous value.
                 Toast.MakeText(Activity, "Connection Timeout C1", ToastLength.Short).Show();
                 return ex.ToString();
             }
@@ -428,9 +429,17 @@ namespace aldevo.Pos
                 {
                     // Registration sends only the first name, mobile, email and referral ID. Last
                     // name, IC, company and date of birth are not part of the request.
-                    customerProfileMdlGeneral = await RegisterCustomer();
+                    try
+                    {
+                        customerProfileMdlGeneral = await RegisterCustomer();
+                    }
+                    catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException || ex is JsonException)
+                    {
+                        customerProfileMdlGeneral = null;
+                    }
 
-                    if (customerProfileMdlGeneral.Error == false)
+                    // No reply (network failure, empty or non-JSON body) counts as a failed try.
+                    if (customerProfileMdlGeneral?.Error == false)
                     {
                         if(customerProfileMdlGeneral.ICNOExistedBefore == false)
                         {
@@ -451,10 +460,11 @@ namespace aldevo.Pos
                             }
                             else if (customerProfileMdlGeneral.Success == true)
                             {
-                                // On success the new card number replaces any earlier one under
-                                // the same key before moving on to item scanning.
+                                // On success the new card number, name and mobile (as the lookup
+                                // code) replace any earlier customer's before moving on to item scanning.
                                 CustomerProfileMdl mdl = customerProfileMdlGeneral.mdl;
                                 Intent intent = new Intent(Activity, typeof(CustomerScanItem));
+                                editor.PutString("AgentBuyerCode_AgentFrg", mdl.Contact_No);
                                 editor.PutString("AgentBuyerDetailsCardNo_CustomerFrg", mdl.cardno);
                                 editor.PutString("CustomerFirstLastName_CustomerFrg", mdl.First_Name + " " + mdl.Last_Name);
                                 editor.Commit();
@@ -507,7 +517,7 @@ namespace aldevo.Pos
 
         /// <summary>
         /// Posts the new customer as JSON and returns the parsed reply. Network errors are not
-        /// caught here and go up to the caller.
+        /// caught here and go up to the caller, which treats them as a failed try.
         /// </summary>
         public async Task<CustomerProfileMdlGeneral> RegisterCustomer()
         {

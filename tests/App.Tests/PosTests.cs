@@ -319,4 +319,60 @@ public class PosTests : AppTest, IDisposable
         Assert.StartsWith("StockistScanItem", p.Do("tap NextBtn"));
         Assert.Equal("A1003", Prefs().GetString("AgentBuyerCode_AgentFrg1", ""));
     }
+
+    [Fact]
+    public void ARegisteredCustomerReplacesTheLookedUpOneAndOlderBirthDatesAreTaken()
+    {
+        using var p = Pos();
+        p.Do("item tabhost 2");
+        p.Do("type CheckACustomerTxt 920304-10-1234");
+        p.Do("tap CheckBtn");
+        p.Do("tap RegisterCustomerTxtV");
+        p.Do("tap CustomerDOBTxtV");
+        Assert.Contains("CustomerDOBTxtV  TextView  \"01/05/1965\"", p.Do("date 1965-05-01"));
+        p.Do("type CustomerNameETxt ana");
+        p.Do("type ContactNoTxt 01155550000");
+        p.Do("type emailEtext ana@mail.example");
+        Assert.StartsWith("CustomerScanItem", p.Do("tap NextBtn"));
+        Assert.Equal("01155550000", Prefs().GetString("AgentBuyerCode_AgentFrg", ""));
+        Assert.Equal("ANA ", Prefs().GetString("CustomerFirstLastName_CustomerFrg", ""));
+    }
+
+    [Fact]
+    public void AnErrorPageInsteadOfJsonIsReportedAsAFailure()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var bad = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        var builder = WebApplication.CreateBuilder();
+        Microsoft.AspNetCore.Hosting.HostingAbstractionsWebHostBuilderExtensions.UseUrls(builder.WebHost, bad);
+        var page = builder.Build();
+        page.MapFallback(() => Microsoft.AspNetCore.Http.Results.Content("<html>Service Unavailable</html>", "text/html"));
+        page.StartAsync().Wait();
+        try
+        {
+            using var p = Pos();
+            Environment.SetEnvironmentVariable("API_SERVER", bad);
+            p.Do("type CheckAgentTxt M2001");
+            Assert.Contains("toast: Connection Timeout C1", p.Do("tap CheckAgentBtn"));
+            p.Do("item tabhost 1");
+            p.Do("type CheckAgentTxt A1002");
+            Assert.Contains("toast: Unexpected character", p.Do("tap CheckAgentBtn"));
+            p.Do("item tabhost 2");
+            p.Do("type CheckACustomerTxt 01198765432");
+            Assert.Contains("toast: Connection Timeout C1", p.Do("tap CheckBtn"));
+            p.Do("type CustomerNameETxt ana");
+            p.Do("type ContactNoTxt 01155550000");
+            p.Do("type emailEtext ana@mail.example");
+            Assert.Contains("toast: Error CR 002: Please try again", p.Do("tap NextBtn"));
+            p.Do("start UtilityActivity");
+            p.Do("tap cardviewPos");
+            Assert.Contains("toast: Connection Timeout V4", p.Do("tap ViewItemsBtn"));
+        }
+        finally
+        {
+            page.StopAsync().Wait();
+        }
+    }
 }

@@ -22,7 +22,8 @@ namespace Android.App
         internal override bool SetDate(DateTime date)
         {
             var min = DateTime.UnixEpoch.AddMilliseconds(DatePicker.MinDate).ToLocalTime().Date;
-            DatePicker.DateTime = date < min ? min : date;
+            var max = DateTime.UnixEpoch.AddMilliseconds(DatePicker.MaxDate).ToLocalTime().Date;
+            DatePicker.DateTime = date < min ? min : date > max ? max : date;
             callBack?.Invoke(this, new DateSetEventArgs(DatePicker.DateTime));
             Dismiss();
             return true;
@@ -42,8 +43,9 @@ namespace Android.Widget
     {
         public DatePicker(Context context) : base(context) { }
 
-        /// <summary>Milliseconds since the epoch.</summary>
-        public long MinDate { get; set; }
+        /// <summary>Milliseconds since the epoch; by default 1 January 1900 and 31 December 2100, as on Android.</summary>
+        public long MinDate { get; set; } = -2208988800000;
+        public long MaxDate { get; set; } = 4133894400000;
         internal DateTime DateTime;
     }
 }
