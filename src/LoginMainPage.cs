@@ -40,6 +40,7 @@ namespace aldevo
             public static string AgentSeller;
             public static int PendingAgentItems;
             public static int PendingCustomerItems;
+            public static int PendingStockistItems;
         }
 
         protected override void OnCreate(Bundle savedInstanceState)

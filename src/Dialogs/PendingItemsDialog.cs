@@ -218,13 +218,12 @@ public class PendingItemsDialog_Stockist : DialogFragment
         }
         else
         {
-            // Uses the stockist delete, yet it resets the agent pending counter below rather than
-            // a stockist one.
+            // Uses the stockist delete and resets the stockist pending counter.
             bool deleted = repositorySqlTBConn.DeleteAllAgentTempItems1();
             if (deleted)
             {
                 Toast.MakeText(this.Activity, "All Items has been deleted", ToastLength.Short).Show();
-                LoginMainPage.AgentsSellerBuyer.PendingAgentItems = 0;
+                LoginMainPage.AgentsSellerBuyer.PendingStockistItems = 0;
                 Dismiss();
             }
         }
@@ -307,14 +306,8 @@ public class PendingItemsDialog_Stockist : DialogFragment
                 View view = inflater.Inflate(Resource.Layout.Pending_Items_Layout, container, false);
 
                 repositorySqlTBConn = new RepositorySqlTBConn();
-                // The load is not awaited, so the null check just below almost always runs before
-                // it finishes and shows the toast on every open.
+                // The load is not awaited; once it has finished it says when there is nothing to delete.
                 LoadAgentItemsLocalDB();
-
-                if (itemsTodoTemp == null)
-                {
-                    Toast.MakeText(this.Activity, "No items found to delete", ToastLength.Short).Show();
-                }
 
                 CloseBtn = (ImageView)view.FindViewById(Resource.Id.btnCloseDialog);
                 CloseBtn.Click += CloseBtn_Click;
@@ -383,6 +376,11 @@ public class PendingItemsDialog_Stockist : DialogFragment
                     var count = itemsTodoTemp.Count;
                 }
                 catch (Exception e1) { }
+
+                if (itemsTodoTemp == null || itemsTodoTemp.Count == 0)
+                {
+                    Toast.MakeText(this.Activity, "No items found to delete", ToastLength.Short).Show();
+                }
 
             }
 

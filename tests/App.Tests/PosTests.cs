@@ -375,4 +375,32 @@ public class PosTests : AppTest, IDisposable
             page.StopAsync().Wait();
         }
     }
+
+    [Fact]
+    public void PendingDialogsCountAndWarnOnlyForTheirOwnList()
+    {
+        using var p = Pos();
+        p.Do("item tabhost 2");
+        p.Do("type CheckACustomerTxt 01198765432");
+        p.Do("tap CheckBtn");
+        p.Do("tap NextBtn");
+        Add(p, "SN1000005");
+        Assert.Contains("PendingItemsTxtV  TextView  \"Pending items: 1\"", p.Do("back"));
+        Assert.DoesNotContain("toast: No items found to delete", p.Do("tap PendingItemsTxtV"));
+        p.Do("tap btnCloseDialog");
+        p.Do("item tabhost 1");
+        p.Do("type CheckAgentTxt A1002");
+        p.Do("tap CheckAgentBtn");
+        p.Do("tap NextBtn");
+        Add(p, "SN1000002");
+        p.Do("back");
+        // The counters as scanned lists on the Member and Agent tabs leave them.
+        aldevo.LoginMainPage.AgentsSellerBuyer.PendingAgentItems = 1;
+        aldevo.LoginMainPage.AgentsSellerBuyer.PendingStockistItems = 1;
+        p.Do("tap PendingItemsTxtV");
+        Assert.Contains("toast: All Items has been deleted", p.Do("tap DeleteAllBtn"));
+        Assert.Equal(1, aldevo.LoginMainPage.AgentsSellerBuyer.PendingAgentItems);
+        Assert.Equal(0, aldevo.LoginMainPage.AgentsSellerBuyer.PendingStockistItems);
+        aldevo.LoginMainPage.AgentsSellerBuyer.PendingAgentItems = 0;
+    }
 }
