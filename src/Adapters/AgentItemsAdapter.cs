@@ -34,6 +34,7 @@ namespace aldevo.Adapters
         {
             public View ItemViews { get; private set; }
             public CheckBox ItemSelectCheckB;
+            public bool CheckedChangeAttached;
             public TextView ItemSerialTxt;
             public TextView ItemNameTxtV;
             public TextView ItemPriceTxtv;
@@ -96,15 +97,16 @@ namespace aldevo.Adapters
             repository = new RepositorySqlTBConn();
 
 
-            // The handler is attached only while the checkbox has no click listeners;
-            // CheckedChange is not a click listener, so this check alone does not stop repeat
-            // attachment on rebinding.
-            if (!holders.ItemSelectCheckB.HasOnClickListeners)
+            // The holder's flag attaches the CheckedChange handler only once per holder, so
+            // rebinding adds no second one.
+            if (!holders.CheckedChangeAttached)
             {
+                holders.CheckedChangeAttached = true;
 
                 holders.ItemSelectCheckB.CheckedChange += async (a, c) =>
                 {
-                    Toast.MakeText(activity, "Checked : " + IEList.ElementAt(position).SerialNo, ToastLength.Short).Show();
+                    // The serial shown in the row, which follows each bind.
+                    Toast.MakeText(activity, "Checked : " + holders.ItemSerialTxt.Text, ToastLength.Short).Show();
 
                     // The row index comes from the tag, not the captured position, so it follows
                     // rebinding.

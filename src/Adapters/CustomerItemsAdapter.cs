@@ -33,6 +33,7 @@ namespace aldevo.Adapters
         {
             public View ItemViews { get; private set; }
             public CheckBox ItemSelectCheckB;
+            public bool CheckedChangeAttached;
             public TextView ItemSerialTxt;
             public TextView ItemNameTxtV;
             public TextView ItemPriceTxtv;
@@ -79,10 +80,11 @@ namespace aldevo.Adapters
 
             repository = new RepositorySqlTBConn();
 
-            // CheckedChange is not a click listener, so this check does not keep more handlers
-            // from being added when the holder is bound again.
-            if (!holders.ItemSelectCheckB.HasOnClickListeners)
+            // The holder's flag attaches the CheckedChange handler only once per holder, so
+            // rebinding adds no second one.
+            if (!holders.CheckedChangeAttached)
             {
+                holders.CheckedChangeAttached = true;
                 holders.ItemSelectCheckB.CheckedChange += async (a, c) =>
                 {
                     var CheckedItem = (int)holders.ItemSelectCheckB.Tag;

@@ -72,12 +72,14 @@ namespace aldevo.Adapters
 
             repository = new RepositorySqlTBConn();
 
-            // This guard is meant to attach the CheckedChange handler only once per holder.
-            if (!viewHolder.ItemSelectCheckB.HasOnClickListeners)
+            // The holder's flag attaches the CheckedChange handler only once per holder.
+            if (!viewHolder.CheckedChangeAttached)
             {
+                viewHolder.CheckedChangeAttached = true;
                 viewHolder.ItemSelectCheckB.CheckedChange += async (a, c) =>
                 {
-                    Toast.MakeText(activity, "Checked : " + IEList.ElementAt(position).SerialNo, ToastLength.Short).Show();
+                    // The serial shown in the row, which follows each bind.
+                    Toast.MakeText(activity, "Checked : " + viewHolder.ItemSerialTxt.Text, ToastLength.Short).Show();
                     // The handler reads the index from the Tag rather than from the captured
                     // position, so it follows the row currently bound to this holder.
                     int CheckedItem = (int)viewHolder.ItemSelectCheckB.Tag;
@@ -151,6 +153,7 @@ namespace aldevo.Adapters
         {
             public View ItemViews { get; private set; }
             public CheckBox ItemSelectCheckB;
+            public bool CheckedChangeAttached;
             public TextView ItemSerialTxt;
             public TextView ItemNameTxtV;
             public TextView ItemPriceTxtv;
