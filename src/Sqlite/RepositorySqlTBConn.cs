@@ -484,9 +484,11 @@ namespace aldevo.Sqlite
         {
             try
             {
-                var items = sqlConnection.Execute("select  max (datetime(CreatedDate,'YYYY-MM-DD')) FROM AgentSerialTB  LIMIT 1");
+                // CreatedDate is stored as ticks, so the latest one is read back as a DateTime and
+                // written in SQLite's datetime form; an empty table gives 0001-01-01 00:00:00.
+                var items = sqlConnection.ExecuteScalar<DateTime>("select  max (CreatedDate) FROM AgentSerialTB  LIMIT 1");
 
-                return items.ToString();
+                return items.ToString("yyyy-MM-dd HH:mm:ss");
 
             }
             catch (SQLiteException e)
@@ -566,8 +568,8 @@ namespace aldevo.Sqlite
         {
             try
             {
-                sqlConnection.Execute("Select COUNT(SerialNo) from AgentSerialTB GROUP BY item_code HAVING COUNT(SerialNo) < 1");
-                return true;
+                // True when the stock table holds at least one serial.
+                return sqlConnection.ExecuteScalar<int>("Select COUNT(SerialNo) from AgentSerialTB") > 0;
             }
             catch (SQLiteException e)
             {
@@ -588,9 +590,10 @@ namespace aldevo.Sqlite
         }
         public bool DeleteAllData()
         {
-            using (SQLiteConnection conn = new  SQLiteConnection(System.IO.Path.Combine(DatabaseFilePathRetriever.GetPath(), "AgentSerialTEMPTB.db"), true))
+            // The agent temp table lives in the app's one database file, like every other table.
+            using (SQLiteConnection conn = new  SQLiteConnection(DatabaseFilePathRetriever.GetPathAgentTempSerialN(), true))
             {
-                conn.Delete(conn);
+                conn.DeleteAll<MdlSerialProductTEMP>();
                 return true;
             }
         }
@@ -644,14 +647,16 @@ namespace aldevo.Sqlite
         }
         public virtual bool DelNotificatyion(NotificationHistory todoItem)
         {
-            sqlConnectionSync.DeleteAsync(todoItem);
+            // NotificationHistory has no primary key, so the row goes by its NSCode.
+            sqlConnectionSync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", todoItem.NSCode);
             return true;
         }
         public bool UpdateNotificatyion(string NSCode)
         {
             try
             {
-                sqlConnection.Execute("Update NotificationHistoryTB WHERE NSCode=?", NSCode);
+                // Marks the notification read, the one change the app makes to a stored one.
+                sqlConnection.Execute("Update NotificationHistoryTB SET StatusRead=? WHERE NSCode=?", true, NSCode);
                 return true;
             }
             catch (SQLiteException e)
@@ -675,7 +680,7 @@ namespace aldevo.Sqlite
         }
         public async Task NotificationItemTemp(List<NotificationHistory> NotificationTemo)
         {
-            await sqlConnectionSync.InsertAsync(NotificationTemo);
+            await sqlConnectionSync.InsertAllAsync(NotificationTemo);
         }
 
         public bool updateNotification(NotificationHistory MemberProf)
@@ -1115,9 +1120,9 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         }
         public bool DeleteAllData1()
         {
-            using (SQLiteConnection conn = new SQLiteConnection(System.IO.Path.Combine(DatabaseFilePathRetriever.GetPath(), "StockistSerialTEMPTB.db"), true))
+            using (SQLiteConnection conn = new SQLiteConnection(DatabaseFilePathRetriever.GetPath(), true))
             {
-                conn.Delete(conn);
+                conn.DeleteAll<MdlSerialProductStockistTEMP>();
                 return true;
             }
         }
@@ -1193,9 +1198,10 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         {
             try
             {
-                // Every exception is swallowed, so the caller cannot tell whether anything was
-                // deleted.
-                await sqlConnectionSync.DeleteAsync(todoItem);
+                // NotificationHistory has no primary key, so each row goes by its NSCode. Every
+                // exception is swallowed, so the caller cannot tell whether anything was deleted.
+                foreach (var item in todoItem)
+                    await sqlConnectionSync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", item.NSCode);
             }
             catch
             {

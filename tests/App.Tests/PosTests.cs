@@ -403,4 +403,35 @@ public class PosTests : AppTest, IDisposable
         Assert.Equal(0, aldevo.LoginMainPage.AgentsSellerBuyer.PendingStockistItems);
         aldevo.LoginMainPage.AgentsSellerBuyer.PendingAgentItems = 0;
     }
+
+    /// <summary>Repository methods that no screen calls yet, on the phone's own database file.</summary>
+    [Fact]
+    public void RepositoryClearsCountsAndUpdatesWhatItIsAskedTo()
+    {
+        using var p = NewPhone();
+        var r = new aldevo.Sqlite.RepositorySqlTBConn();
+        Assert.False(r.CheckExistItem());
+        r.InsertAllSerailNumbers(new List<aldevo.Models.MdlSerialProduct>
+        {
+            new() { SerialNo = "SN1", CreatedDate = new DateTime(2026, 3, 5, 10, 20, 30) },
+            new() { SerialNo = "SN2", CreatedDate = new DateTime(2026, 1, 2) },
+        });
+        Assert.True(r.CheckExistItem());
+        Assert.Equal("2026-03-05 10:20:30", r.GetLAstitemDate());
+        r.AgentAddItemTemp(new aldevo.Models.MdlSerialProductTEMP { SerialNo = "SN1" }).Wait();
+        r.AgentAddItemTemp1(new aldevo.Models.MdlSerialProductStockistTEMP { SerialNo = "SN2" }).Wait();
+        Assert.True(r.DeleteAllData());
+        Assert.Empty(r.GetAllAgentTempItems().Result);
+        Assert.True(r.DeleteAllData1());
+        Assert.Empty(r.GetAllAgentTempItems1().Result);
+        var notes = new List<aldevo.Models.NotificationHistory> { new() { NSCode = 7, Title = "a" }, new() { NSCode = 8, Title = "b" } };
+        r.NotificationItemTemp(notes).Wait();
+        Assert.Equal(2, r.COuntNotification());
+        Assert.True(r.UpdateNotificatyion("7"));
+        Assert.Equal(1, r.COuntNotification());
+        r.DeleteFromNotification(notes.GetRange(1, 1)).Wait();
+        Assert.Equal(7, Assert.Single(r.GetNotification().Result).NSCode);
+        Assert.True(r.DelNotificatyion(notes[0]));
+        Assert.True(SpinWait.SpinUntil(() => r.GetNotification().Result.Count == 0, 5000));
+    }
 }
