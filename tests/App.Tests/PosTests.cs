@@ -280,4 +280,158 @@ public class PosTests : AppTest, IDisposable
         p.Do("net on");
         Assert.Contains("SN1000001", ServerStock("A1001"));
     }
+
+    static Android.Content.ISharedPreferences Prefs() => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
+
+    static Phone ZxingPos()
+    {
+        var p = NewPhone();
+        p.Start();
+        Login(p, "A1001", "alpha123");
+        p.Do("start UtilityActivity");
+        p.Do("tap radio_zxing");
+        p.Do("start PosTabHost");
+        return p;
+    }
+
+    [Fact]
+    public void AScanAfterATypedCheckIsTheBuyerSavedAndTheSellersOwnCodeIsRefused()
+    {
+        using var p = ZxingPos();
+        p.Do("type CheckAgentTxt A1002");
+        p.Do("tap CheckAgentBtn");
+        p.Do("tap scanImgBtn");
+        var s = p.Do("scan A1001");
+        Assert.Contains("toast: Something went wrong, Can't scan for this agent", s);
+        Assert.Contains("AgentIDETxt  TextView  \"A1002\"", s);
+        p.Do("tap scanImgBtn");
+        Assert.Contains("AgentIDETxt  TextView  \"M2001\"", p.Do("scan M2001"));
+        Assert.StartsWith("AgentScanItem", p.Do("tap NextBtn"));
+        Assert.Equal("M2001", Prefs().GetString("AgentBuyerCode_AgentFrg", ""));
+        p.Do("back");
+        p.Do("item tabhost 1");
+        p.Do("type CheckAgentTxt A1002");
+        p.Do("tap CheckAgentBtn");
+        p.Do("tap scanImgBtn");
+        Assert.Contains("toast: Something went wrong, Can't scan for this agent", p.Do("scan A1001"));
+        p.Do("tap scanImgBtn");
+        Assert.Contains("AgentIDETxt  TextView  \"A1003\"", p.Do("scan A1003"));
+        Assert.StartsWith("StockistScanItem", p.Do("tap NextBtn"));
+        Assert.Equal("A1003", Prefs().GetString("AgentBuyerCode_AgentFrg1", ""));
+    }
+
+    [Fact]
+    public void ARegisteredCustomerReplacesTheLookedUpOneAndOlderBirthDatesAreTaken()
+    {
+        using var p = Pos();
+        p.Do("item tabhost 2");
+        p.Do("type CheckACustomerTxt 920304-10-1234");
+        p.Do("tap CheckBtn");
+        p.Do("tap RegisterCustomerTxtV");
+        p.Do("tap CustomerDOBTxtV");
+        Assert.Contains("CustomerDOBTxtV  TextView  \"01/05/1965\"", p.Do("date 1965-05-01"));
+        p.Do("type CustomerNameETxt ana");
+        p.Do("type ContactNoTxt 01155550000");
+        p.Do("type emailEtext ana@mail.example");
+        Assert.StartsWith("CustomerScanItem", p.Do("tap NextBtn"));
+        Assert.Equal("01155550000", Prefs().GetString("AgentBuyerCode_AgentFrg", ""));
+        Assert.Equal("ANA ", Prefs().GetString("CustomerFirstLastName_CustomerFrg", ""));
+    }
+
+    [Fact]
+    public void AnErrorPageInsteadOfJsonIsReportedAsAFailure()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var bad = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        var builder = WebApplication.CreateBuilder();
+        Microsoft.AspNetCore.Hosting.HostingAbstractionsWebHostBuilderExtensions.UseUrls(builder.WebHost, bad);
+        var page = builder.Build();
+        page.MapFallback(() => Microsoft.AspNetCore.Http.Results.Content("<html>Service Unavailable</html>", "text/html"));
+        page.StartAsync().Wait();
+        try
+        {
+            using var p = Pos();
+            Environment.SetEnvironmentVariable("API_SERVER", bad);
+            p.Do("type CheckAgentTxt M2001");
+            Assert.Contains("toast: Connection Timeout C1", p.Do("tap CheckAgentBtn"));
+            p.Do("item tabhost 1");
+            p.Do("type CheckAgentTxt A1002");
+            Assert.Contains("toast: Unexpected character", p.Do("tap CheckAgentBtn"));
+            p.Do("item tabhost 2");
+            p.Do("type CheckACustomerTxt 01198765432");
+            Assert.Contains("toast: Connection Timeout C1", p.Do("tap CheckBtn"));
+            p.Do("type CustomerNameETxt ana");
+            p.Do("type ContactNoTxt 01155550000");
+            p.Do("type emailEtext ana@mail.example");
+            Assert.Contains("toast: Error CR 002: Please try again", p.Do("tap NextBtn"));
+            p.Do("start UtilityActivity");
+            p.Do("tap cardviewPos");
+            Assert.Contains("toast: Connection Timeout V4", p.Do("tap ViewItemsBtn"));
+        }
+        finally
+        {
+            page.StopAsync().Wait();
+        }
+    }
+
+    [Fact]
+    public void PendingDialogsCountAndWarnOnlyForTheirOwnList()
+    {
+        using var p = Pos();
+        p.Do("item tabhost 2");
+        p.Do("type CheckACustomerTxt 01198765432");
+        p.Do("tap CheckBtn");
+        p.Do("tap NextBtn");
+        Add(p, "SN1000005");
+        Assert.Contains("PendingItemsTxtV  TextView  \"Pending items: 1\"", p.Do("back"));
+        Assert.DoesNotContain("toast: No items found to delete", p.Do("tap PendingItemsTxtV"));
+        p.Do("tap btnCloseDialog");
+        p.Do("item tabhost 1");
+        p.Do("type CheckAgentTxt A1002");
+        p.Do("tap CheckAgentBtn");
+        p.Do("tap NextBtn");
+        Add(p, "SN1000002");
+        p.Do("back");
+        // The counters as scanned lists on the Member and Agent tabs leave them.
+        aldevo.LoginMainPage.AgentsSellerBuyer.PendingAgentItems = 1;
+        aldevo.LoginMainPage.AgentsSellerBuyer.PendingStockistItems = 1;
+        p.Do("tap PendingItemsTxtV");
+        Assert.Contains("toast: All Items has been deleted", p.Do("tap DeleteAllBtn"));
+        Assert.Equal(1, aldevo.LoginMainPage.AgentsSellerBuyer.PendingAgentItems);
+        Assert.Equal(0, aldevo.LoginMainPage.AgentsSellerBuyer.PendingStockistItems);
+        aldevo.LoginMainPage.AgentsSellerBuyer.PendingAgentItems = 0;
+    }
+
+    /// <summary>Repository methods that no screen calls yet, on the phone's own database file.</summary>
+    [Fact]
+    public void RepositoryClearsCountsAndUpdatesWhatItIsAskedTo()
+    {
+        using var p = NewPhone();
+        var r = new aldevo.Sqlite.RepositorySqlTBConn();
+        Assert.False(r.CheckExistItem());
+        r.InsertAllSerailNumbers(new List<aldevo.Models.MdlSerialProduct>
+        {
+            new() { SerialNo = "SN1", CreatedDate = new DateTime(2026, 3, 5, 10, 20, 30) },
+            new() { SerialNo = "SN2", CreatedDate = new DateTime(2026, 1, 2) },
+        });
+        Assert.True(r.CheckExistItem());
+        Assert.Equal("2026-03-05 10:20:30", r.GetLAstitemDate());
+        r.AgentAddItemTemp(new aldevo.Models.MdlSerialProductTEMP { SerialNo = "SN1" }).Wait();
+        r.AgentAddItemTemp1(new aldevo.Models.MdlSerialProductStockistTEMP { SerialNo = "SN2" }).Wait();
+        Assert.True(r.DeleteAllData());
+        Assert.Empty(r.GetAllAgentTempItems().Result);
+        Assert.True(r.DeleteAllData1());
+        Assert.Empty(r.GetAllAgentTempItems1().Result);
+        var notes = new List<aldevo.Models.NotificationHistory> { new() { NSCode = 7, Title = "a" }, new() { NSCode = 8, Title = "b" } };
+        r.NotificationItemTemp(notes).Wait();
+        Assert.Equal(2, r.COuntNotification());
+        Assert.True(r.UpdateNotificatyion("7"));
+        Assert.Equal(1, r.COuntNotification());
+        r.DeleteFromNotification(notes.GetRange(1, 1)).Wait();
+        Assert.Equal(7, Assert.Single(r.GetNotification().Result).NSCode);
+        Assert.True(r.DelNotificatyion(notes[0]));
+        Assert.True(SpinWait.SpinUntil(() => r.GetNotification().Result.Count == 0, 5000));
+    }
 }
