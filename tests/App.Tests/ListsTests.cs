@@ -51,4 +51,19 @@ public class ListsTests : AppTest
             Assert.DoesNotContain("amttxt", s);
         }
     }
+
+    [Fact]
+    public void TransactionHistory_StalledOrNonJsonServer_FailsWithAMessage()
+    {
+        using var p = NewPhone();
+        p.Start();
+        Login(p, "A1001", "alpha123");
+        var s = WalletTests.WithHost(p, null, "start TransactionHistory");
+        Assert.StartsWith("TransactionHistory \"Transaction History\"", s);
+        Assert.Contains("toast: You have not purchase anything from Onepay", s);
+        Assert.DoesNotContain("exception:", s);
+        s = WalletTests.WithHost(p, WalletTests.Page, "start TransactionHistory");
+        Assert.Contains("toast: You have not purchase anything from Onepay", s);
+        Assert.DoesNotContain("exception:", s);
+    }
 }

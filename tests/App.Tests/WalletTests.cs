@@ -1,4 +1,7 @@
 using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using Device;
 using Xunit;
@@ -194,4 +197,39 @@ public class WalletTests : AppTest
         Assert.Contains("You are not allowed to make any purchases", s);
         Assert.DoesNotContain("dialog", s);
     }
+
+    /// <summary>The commands run while API_SERVER is a host that answers each request with the raw HTTP reply, or
+    /// never answers (null); within a minute, else the app hung. The host is then gone and the app idle again.</summary>
+    internal static string WithHost(Phone p, string reply, params string[] commands)
+    {
+        var shared = Environment.GetEnvironmentVariable("API_SERVER");
+        var host = new TcpListener(IPAddress.Loopback, 0);
+        host.Start();
+        var held = new List<TcpClient>();
+        var stop = new CancellationTokenSource();
+        Task.Run(async () =>
+        {
+            while (!stop.IsCancellationRequested)
+            {
+                var c = await host.AcceptTcpClientAsync(stop.Token);
+                lock (held) held.Add(c);
+                if (reply == null) continue;
+                await c.GetStream().ReadAsync(new byte[65536], stop.Token);
+                await c.GetStream().WriteAsync(Encoding.ASCII.GetBytes(reply), stop.Token);
+                c.Close();
+            }
+        });
+        Environment.SetEnvironmentVariable("API_SERVER", "http://127.0.0.1:" + ((IPEndPoint)host.LocalEndpoint).Port);
+        var run = Task.Run(() => string.Concat(commands.Select(p.Do)));
+        var done = run.Wait(60000);
+        Environment.SetEnvironmentVariable("API_SERVER", shared);
+        stop.Cancel();
+        host.Stop();
+        lock (held) held.ForEach(c => c.Close());
+        Assert.True(done, "the app did not come back within a minute");
+        return run.Result + p.Do("screen");
+    }
+
+    /// <summary>An answer of 200 whose body is a web page, not JSON.</summary>
+    internal const string Page = "HTTP/1.1 200 OK\r\nContent-Type: text/html\r\nContent-Length: 13\r\nConnection: close\r\n\r\n<html></html>";
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -62,7 +63,7 @@ namespace aldevo.Wallet.Activity
 
         MainTransactionHistory mdl;
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             this.SetContentView(Resource.Layout.transaction_history);
@@ -95,9 +96,9 @@ namespace aldevo.Wallet.Activity
             if (CrossConnectivity.Current.IsConnected)
             {
 
-                // The request runs on the UI thread, so the screen is blocked until it returns or
-                // times out.
-                mdl = GetTransactionHistory();
+                // The request is awaited, so the UI thread stays free until it returns or times
+                // out.
+                mdl = await GetTransactionHistory();
                 if(mdl != null)
                 {
                     try
@@ -132,26 +133,26 @@ namespace aldevo.Wallet.Activity
         
         /// <summary>
         /// Returns the parsed history on HTTP 200, returns the field's current value for other
-        /// statuses, and returns null when a WebException is thrown.
+        /// statuses, and returns null when the request fails or the body does not parse.
         /// </summary>
-        public MainTransactionHistory GetTransactionHistory()
+        public async Task<MainTransactionHistory> GetTransactionHistory()
         {
             var url = new Uri(MainActivity_MVVM.URLSource.Api("https://wallet-api.example/aldevo_ws/api/OnePayProduct/TransactionHistory?AgentCode=" + MemberID));
             var request = WebRequest.Create(url) as HttpWebRequest;
             request.ContentType = "text/html";
             request.Method = "GET";
-            // Timeout is in milliseconds, so 50,000,000 ms is about 13.9 hours.
-            request.Timeout = 50000000;
+            // Timeout is in milliseconds: 5 seconds.
+            request.Timeout = 5000;
 
             try
             {
-                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse response = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
                         // The body is JSON despite the variable's name and is parsed as
                         // MainTransactionHistory.
-                        var responseXml = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                        var responseXml = await new StreamReader(response.GetResponseStream()).ReadToEndAsync();
 
                         mdl = JsonConvert.DeserializeObject<MainTransactionHistory>(responseXml);
                         return mdl;
@@ -176,7 +177,7 @@ namespace aldevo.Wallet.Activity
                     }
                 }
             }
-            catch (WebException ex)
+            catch (Exception ex)
             {
                 Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
                 return null;
