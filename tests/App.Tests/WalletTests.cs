@@ -198,6 +198,33 @@ public class WalletTests : AppTest
         Assert.DoesNotContain("dialog", s);
     }
 
+    [Fact]
+    public void SelectedServices_FailedListRequest_LeavesTheGridEmpty()
+    {
+        using var p = Wallet();
+        var s = WithHost(p, "HTTP/1.1 503 Service Unavailable\r\nContent-Length: 0\r\nConnection: close\r\n\r\n", "start WalletStepSelectedServices category=E-Wallet");
+        Assert.StartsWith("WalletStepSelectedServices", s);
+        Assert.Contains("toast: ", s);
+        Assert.DoesNotContain("exception:", s);
+        s = WithHost(p, Page, "start WalletStepSelectedServices category=E-Wallet");
+        Assert.DoesNotContain("exception:", s);
+    }
+
+    [Fact]
+    public void SelectedServices_StalledServer_TimesOutAndTheScreenStillWorks()
+    {
+        using var p = Wallet();
+        var s = WithHost(p, null, "item mRecylcerID 0");
+        Assert.Contains("\"BELNORIA RELOAD\"", s);
+        Assert.Contains("toast: ", s);
+        Assert.DoesNotContain("exception:", s);
+        s = p.Do("tap rb_call");
+        Assert.Contains("\"RM 50\"", s);
+        s = p.Do("tap buttontopup");
+        Assert.Contains("tvproduct  TextView  \"Airtime RM3\"", s);
+        Assert.Contains("txtamount  EditText  \"3\"", s);
+    }
+
     /// <summary>The commands run while API_SERVER is a host that answers each request with the raw HTTP reply, or
     /// never answers (null); within a minute, else the app hung. The host is then gone and the app idle again.</summary>
     internal static string WithHost(Phone p, string reply, params string[] commands)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Threading.Tasks;
 
 using Android.App;
 using Android.Content;
@@ -168,7 +169,7 @@ namespace aldevo.Wallet.Activity
         /// because "category" and "subcategory" are read from it directly. Missing keys fall back
         /// to an empty string.
         /// </summary>
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -271,7 +272,7 @@ namespace aldevo.Wallet.Activity
                 // strings, so case matters there.
                 if (category.ToLower() == "pay your bills")
                 {
-                   mdl = GetOnepayProduct(category, subcategory);
+                   mdl = await GetOnepayProduct(category, subcategory);
                     try
                     {
                         DataBundleLayout.Visibility = ViewStates.Visible;
@@ -346,12 +347,16 @@ namespace aldevo.Wallet.Activity
                     AirtimeLayout.Visibility = ViewStates.Gone;
                     // Every category not handled above, including prepaid reload, uses the
                     // GetOtherThanBill endpoint. It is shown as a two-column grid.
-                    mdl = GetOtherThanBill(category, subcategory);
+                    mdl = await GetOtherThanBill(category, subcategory);
                     var mLayoutManager = new GridLayoutManager(this, 2);
                     ocRecyclerID.SetLayoutManager(mLayoutManager);
                     ocRecyclerID.HasFixedSize = true;
-                    bpAdapter = new WalletStepTwoAdapter(this, category, subcategory, mdl.lst);
-                    ocRecyclerID.SetAdapter(bpAdapter);
+                    // A failed request gives no list, and the grid then stays empty.
+                    if (mdl != null && mdl.lst != null)
+                    {
+                        bpAdapter = new WalletStepTwoAdapter(this, category, subcategory, mdl.lst);
+                        ocRecyclerID.SetAdapter(bpAdapter);
+                    }
                 }
             }
 
@@ -412,7 +417,7 @@ namespace aldevo.Wallet.Activity
         /// </summary>
         string planType = "";
 
-        public MainBelnoria GetBelnoriaByPlan(string plantype)
+        public async Task<MainBelnoria> GetBelnoriaByPlan(string plantype)
         {
             // With no plan type, the Data button is forced to selected and planType is set before
             // the URL is built. The query therefore ends with "planType=Data".
@@ -432,18 +437,18 @@ namespace aldevo.Wallet.Activity
 
             request.ContentType = "text/html";
             request.Method = "GET";
-            request.Timeout = 50000000;
+            request.Timeout = 5000;
             try
             {
                 // The response is cast with "as". A non-HTTP response becomes null here and throws
                 // when StatusCode is read.
-                using (HttpWebResponse httpWebResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpWebResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                     {
                         var s = httpWebResponse.GetResponseStream();
                         StreamReader sr = new StreamReader(s);
-                        string JsonResult = sr.ReadToEnd();
+                        string JsonResult = await sr.ReadToEndAsync();
                         // The result is also kept in mdl1. For a non-OK status, the methods return
                         // whatever the field already held, which may be null.
                         mdl1 = JsonConvert.DeserializeObject<MainBelnoria>(JsonResult);
@@ -474,7 +479,7 @@ namespace aldevo.Wallet.Activity
 
         }
 
-        public MainBelnoriaAirTime GetBelnoriaAirtime()
+        public async Task<MainBelnoriaAirTime> GetBelnoriaAirtime()
         {
             // Loading airtime always marks the Call button as selected.
             rb_call.Checked = true;
@@ -486,16 +491,16 @@ namespace aldevo.Wallet.Activity
 
             request.ContentType = "text/html";
             request.Method = "GET";
-            request.Timeout = 50000000;
+            request.Timeout = 5000;
             try
             {
-                using (HttpWebResponse httpWebResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpWebResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                     {
                         var s = httpWebResponse.GetResponseStream();
                         StreamReader sr = new StreamReader(s);
-                        string JsonResult = sr.ReadToEnd();
+                        string JsonResult = await sr.ReadToEndAsync();
                         // The airtime list is stored in mdl2 and read again by
                         // InitBelnoriaRecycler.
                         mdl2 = JsonConvert.DeserializeObject<MainBelnoriaAirTime>(JsonResult);
@@ -523,7 +528,7 @@ namespace aldevo.Wallet.Activity
             return null;
         }
 
-        public MainMdlWallet GetOnepayProduct(string category, string subcategory)
+        public async Task<MainMdlWallet> GetOnepayProduct(string category, string subcategory)
         {
             // category and subcategory are appended without URL encoding. A value containing
             // spaces or "&" is sent as it stands.
@@ -532,16 +537,16 @@ namespace aldevo.Wallet.Activity
 
             request.ContentType = "text/html";
             request.Method = "GET";
-            request.Timeout = 50000000;
+            request.Timeout = 5000;
             try
             {
-                using (HttpWebResponse httpWebResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpWebResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                     {
                         var s = httpWebResponse.GetResponseStream();
                         StreamReader sr = new StreamReader(s);
-                        string JsonResult = sr.ReadToEnd();
+                        string JsonResult = await sr.ReadToEndAsync();
                         mdl = JsonConvert.DeserializeObject<MainMdlWallet>(JsonResult);
 
                         return mdl;
@@ -560,14 +565,14 @@ namespace aldevo.Wallet.Activity
                     return mdl;
                 }
             }
-            catch (WebException webException)
+            catch (Exception exception)
             {
-                Toast.MakeText(this, webException.Message.ToString(), ToastLength.Short).Show();
+                Toast.MakeText(this, exception.Message.ToString(), ToastLength.Short).Show();
             }
             return null;
         }
 
-        private void InitBelnoriaRecycler(String planType)
+        private async void InitBelnoriaRecycler(String planType)
         {
             // Data and "not yet chosen" share the list layout. Any other value, in practice
             // "Call", shows the airtime grid.
@@ -578,7 +583,7 @@ namespace aldevo.Wallet.Activity
                     ocRecyclerID.Visibility = ViewStates.Visible;
                     DataBundleLayout.Visibility = ViewStates.Visible;
                     AirtimeLayout.Visibility = ViewStates.Gone;
-                    mdl1 = GetBelnoriaByPlan(planType);
+                    mdl1 = await GetBelnoriaByPlan(planType);
 
                     // Data plans appear one per row.
                     var mLayoutManager = new GridLayoutManager(this, 1);
@@ -608,7 +613,7 @@ namespace aldevo.Wallet.Activity
                     airtimeRecyclerID.Visibility = ViewStates.Visible;
                     DataBundleLayout.Visibility = ViewStates.Gone;
                     AirtimeLayout.Visibility = ViewStates.Visible;
-                    mdl2 = GetBelnoriaAirtime();
+                    mdl2 = await GetBelnoriaAirtime();
 
                     // Airtime amounts appear five per row.
                     var mLayoutManager2 = new GridLayoutManager(this, 5);
@@ -623,9 +628,9 @@ namespace aldevo.Wallet.Activity
                     {
                         ocadapter2 = new WalletAirtimeAdapter(this, mdl2.lst);
                         airtimeRecyclerID.SetAdapter(ocadapter2);
-                        // "RM 3" is only display text. tname and tdeno stay unchanged until an
-                        // item is picked through setTopupDeno.
-                        topupdeno.Text = "RM 3";
+                        // The first amount, which the list shows selected, is shown and chosen
+                        // until another item is picked through setTopupDeno.
+                        setTopupDeno(mdl2.lst[0].topupname, mdl2.lst[0].topupdeno);
                     }
                     // This runs even when the list is empty. If no adapter has been created yet,
                     // ocadapter2 is null and the catch handles it.
@@ -645,10 +650,13 @@ namespace aldevo.Wallet.Activity
 
         private void buttonTopup_Click(object sender, EventArgs e)
         {
-            initButton();
+            // Nothing is forwarded while no amount is shown.
+            if (!initButton())
+            {
+                return;
+            }
 
-            // The next step receives the static top-up name and denomination. These may be null if
-            // no item was picked.
+            // The next step receives the static top-up name and denomination of the amount shown.
             Intent activity = new Intent(this, typeof(WalletStepThreeBelnoria));
             activity.PutExtra("TOPUPNAME", tname);
             activity.PutExtra("TOPUPDENO", tdeno);
@@ -709,23 +717,23 @@ namespace aldevo.Wallet.Activity
             public List<MdlBelnoriaAirtime> lst { get; set; }
         }
 
-        public MainMdlWallet GetOtherThanBill(string category, string subcategory)
+        public async Task<MainMdlWallet> GetOtherThanBill(string category, string subcategory)
         {
             string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetOtherthanBill?category=" + category + "&subcategory=" + subcategory;
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
-            request.Timeout = 50000000;
+            request.Timeout = 5000;
             try
             {
-                using (HttpWebResponse httpWebResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpWebResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                     {
                         var s = httpWebResponse.GetResponseStream();
                         StreamReader sr = new StreamReader(s);
-                        string JsonResult = sr.ReadToEnd();
+                        string JsonResult = await sr.ReadToEndAsync();
                         mdl = JsonConvert.DeserializeObject<MainMdlWallet>(JsonResult);
 
                         return mdl;
@@ -744,9 +752,9 @@ namespace aldevo.Wallet.Activity
                     return mdl;
                 }
             }
-            catch (WebException webException)
+            catch (Exception exception)
             {
-                Toast.MakeText(this, webException.Message.ToString(), ToastLength.Short).Show();
+                Toast.MakeText(this, exception.Message.ToString(), ToastLength.Short).Show();
             }
 
             return null;
@@ -816,7 +824,7 @@ namespace aldevo.Wallet.Activity
 
         /// <summary>
         /// On success, the donor MID is saved to shared preferences under "DonorMID". This call
-        /// uses a 5-second timeout, unlike the product calls.
+        /// uses a 5-second timeout, like the product calls.
         /// </summary>
         public bool GetDonorMID()
         {
