@@ -225,6 +225,23 @@ public class WalletTests : AppTest
         Assert.Contains("txtamount  EditText  \"3\"", s);
     }
 
+    [Theory]
+    [InlineData("WalletStepTwo category=E-Wallet")]
+    [InlineData("WalletStepTwoBelnoria category=E-Wallet subcategory=E-Wallet")]
+    [InlineData("WalletStepTwoPrepaid2 category=E-Wallet subcategory=E-Wallet product=Digi")]
+    [InlineData("WalletStepPrepaidTwo category=E-Wallet subcategory=E-Wallet product=Digi")]
+    public void ProductLists_StalledOrNonJsonServer_OpenAndFailWithAMessage(string screen)
+    {
+        using var p = Wallet();
+        var s = WithHost(p, null, "start " + screen);
+        Assert.StartsWith(screen.Split(' ')[0] + " ", s);
+        Assert.Contains("toast: ", s);
+        Assert.DoesNotContain("exception:", s);
+        s = WithHost(p, Page, "start " + screen);
+        Assert.StartsWith(screen.Split(' ')[0] + " ", s);
+        Assert.DoesNotContain("exception:", s);
+    }
+
     /// <summary>The commands run while API_SERVER is a host that answers each request with the raw HTTP reply, or
     /// never answers (null); within a minute, else the app hung. The host is then gone and the app idle again.</summary>
     internal static string WithHost(Phone p, string reply, params string[] commands)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -59,7 +60,7 @@ namespace aldevo.Wallet.Activity
         string toolbartitle;
 
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.WalletStepTwo_layout);
@@ -139,8 +140,8 @@ namespace aldevo.Wallet.Activity
             // the screen stays empty.
             if (CrossConnectivity.Current.IsConnected)
             {
-                // The fetch runs synchronously inside OnCreate, so the screen does not appear
-                // until the web call returns or fails.
+                // The fetch is awaited, so the screen appears at once and the grid fills when the
+                // web call returns.
                 try
                 {
 
@@ -162,13 +163,13 @@ namespace aldevo.Wallet.Activity
                     {
                         // If the fetch returns null, reading mdl.lst throws. The empty catch below
                         // absorbs that, so the grid is left without an adapter.
-                        mdl = GetBillOnly(category, subcategory);
+                        mdl = await GetBillOnly(category, subcategory);
                         adapter = new WalletStepTwoAdapter(this, category, subcategory, mdl.lst);
                         rc.SetAdapter(adapter);
                     }
                     else
                     {
-                        mdl = GetOtherthanBill(category, subcategory);
+                        mdl = await GetOtherthanBill(category, subcategory);
                         adapter1 = new WalletStepTwoAdapter1(this, category, subcategory, mdl.lst);
                         rc.SetAdapter(adapter1);
                     }
@@ -694,22 +695,22 @@ namespace aldevo.Wallet.Activity
         }
 
         //Utilities Service (Net TV, Water.....)
-        public MainMdlWallet GetOtherthanBill(string category, string subcategory)
+        public async Task<MainMdlWallet> GetOtherthanBill(string category, string subcategory)
         {
             HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetOtherthanBill" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
-            RegApi.Timeout = 50000000;
+            RegApi.Timeout = 5000;
 
             try
             {
-                using (var response = RegApi.GetResponse() as HttpWebResponse)
+                using (var response = await RegApi.GetResponseAsync() as HttpWebResponse)
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
 
                         StreamReader reader = new StreamReader(response.GetResponseStream());
-                        var content = reader.ReadToEnd();
+                        var content = await reader.ReadToEndAsync();
                         mdl1 = JsonConvert.DeserializeObject<MainMdlWallet>(content);
                         return mdl1;
 
@@ -739,22 +740,22 @@ namespace aldevo.Wallet.Activity
         }
 
         //Bill payment API
-        public MainMdlWallet GetBillOnly(string category, string subcategory)
+        public async Task<MainMdlWallet> GetBillOnly(string category, string subcategory)
         {
             HttpWebRequest RegApi = (HttpWebRequest)WebRequest.Create(Api(@"https://payments.example/ws/api/OnepayProduct/GetBillOnly" + "?category=" + category + "&subcategory=" + subcategory + ""));
             RegApi.ContentType = "text/html";
             RegApi.Method = "GET";
-            RegApi.Timeout = 50000000;
+            RegApi.Timeout = 5000;
 
             try
             {
-                using (var response = RegApi.GetResponse() as HttpWebResponse)
+                using (var response = await RegApi.GetResponseAsync() as HttpWebResponse)
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
 
                         StreamReader reader = new StreamReader(response.GetResponseStream());
-                        var content = reader.ReadToEnd();
+                        var content = await reader.ReadToEndAsync();
                         mdl1 = JsonConvert.DeserializeObject<MainMdlWallet>(content);
                         return mdl1;
 

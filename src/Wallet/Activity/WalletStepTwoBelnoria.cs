@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using aldevo.Adapters;
 using aldevo.Models;
 using aldevo.Sqlite;
@@ -73,7 +74,7 @@ namespace aldevo.Wallet.Activity
         /// Builds the screen, then fetches the product list only when the device reports a
         /// connection. With no connection, mdl stays null.
         /// </summary>
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -96,15 +97,18 @@ namespace aldevo.Wallet.Activity
             bottomNavigation = FindViewById<Android.Support.Design.Widget.BottomNavigationView>(Resource.Id.bottom_navigation);
             BottomNavigationViewUtils.SetShiftMode(bottomNavigation, false, false);
 
-            // The request runs synchronously on the UI thread, so the screen waits until a
-            // response arrives, an exception is thrown or the timeout expires.
+            // The request is awaited, so the UI thread stays free until a response arrives, an
+            // exception is thrown or the timeout expires. A failed request leaves the list empty.
             if (CrossConnectivity.Current.IsConnected)
             {
-                mdl = GetOnePayProductMobilePrepaidByProdDesc();
-                rc = FindViewById<RecyclerView>(Resource.Id.rc);
-                rc.SetLayoutManager(new GridLayoutManager(this, 2));
-                adapter = new WalletStepTwoAdapter(this, category, subcategory, JsonConvert.DeserializeObject<List<MdlWallet>>(JsonConvert.SerializeObject(mdl.lst)));
-                rc.SetAdapter(adapter);
+                mdl = await GetOnePayProductMobilePrepaidByProdDesc();
+                if (mdl != null)
+                {
+                    rc = FindViewById<RecyclerView>(Resource.Id.rc);
+                    rc.SetLayoutManager(new GridLayoutManager(this, 2));
+                    adapter = new WalletStepTwoAdapter(this, category, subcategory, JsonConvert.DeserializeObject<List<MdlWallet>>(JsonConvert.SerializeObject(mdl.lst)));
+                    rc.SetAdapter(adapter);
+                }
             }
         }
         /// <summary>
@@ -117,28 +121,28 @@ namespace aldevo.Wallet.Activity
         }
         /// <summary>
         /// Returns the parsed list on 200. On other statuses it returns whatever mdl already holds,
-        /// which is null on the first call. On a WebException it shows the message and returns
-        /// null.
+        /// which is null on the first call. When the request fails or the body does not parse, it
+        /// shows the message and returns null.
         /// </summary>
-        public MainWalletStepTwo GetOnePayProductMobilePrepaidByProdDesc()
+        public async Task<MainWalletStepTwo> GetOnePayProductMobilePrepaidByProdDesc()
         {
             // Query values are joined into the URL without URL encoding, so a value containing '&'
             // or '=' changes the query.
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(Api("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOnePayProductMobilePrepaid?category=" + category + "&subcategory=" + subcategory)));
             request.ContentType = "text/html";
             request.Method = "GET";
-            // HttpWebRequest.Timeout is in milliseconds: 50000000 ms is about 13.9 hours.
-            request.Timeout = 50000000;
+            // HttpWebRequest.Timeout is in milliseconds: 5 seconds.
+            request.Timeout = 5000;
             try
             {
-                using (HttpWebResponse httpResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     // HttpWebRequest normally raises status codes of 400 and above as a
                     // WebException, which goes to the catch below.
                     if (httpResponse.StatusCode == HttpStatusCode.OK)
                     {
                         StreamReader reader = new StreamReader(httpResponse.GetResponseStream());
-                        var content = reader.ReadToEnd();
+                        var content = await reader.ReadToEndAsync();
                         // Stores the result in the field as well as returning it.
                         mdl = JsonConvert.DeserializeObject<MainWalletStepTwo>(content);
                         return mdl;
@@ -156,7 +160,7 @@ namespace aldevo.Wallet.Activity
                     else { return mdl; }
                 }
             }
-            catch (WebException we)
+            catch (Exception we)
             {
                 Toast.MakeText(this, we.Message, ToastLength.Short).Show();
                 return null;

@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using Plugin.Connectivity;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using aldevo.Adapters;
 using aldevo.Models;
 using aldevo.Sqlite;
@@ -54,7 +55,7 @@ namespace aldevo.Wallet.Activity
         private static RecyclerView.LayoutManager mLayoutManager;
         private static RecyclerView.LayoutManager mLayoutManager2;
         private WalletStepTwoAdpByProdDesc adapter;
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -89,8 +90,8 @@ namespace aldevo.Wallet.Activity
                 // Order matters: GetOnePayByProdDesc reads the subcategory and product fields, so
                 // they must be assigned first. Both calls write mdl1, so after a successful
                 // GetAllProducts, mdl1 and mdl hold the same object.
-                mdl1 = GetOnePayByProdDesc();
-                mdl = GetAllProducts(category, subcategory, product);
+                mdl1 = await GetOnePayByProdDesc();
+                mdl = await GetAllProducts(category, subcategory, product);
                 // A null result, whether from a failed request or no connection, or a response
                 // without lst, leaves the list unconfigured.
                 if (mdl != null && mdl.lst != null)
@@ -115,21 +116,21 @@ namespace aldevo.Wallet.Activity
         /// <summary>
         /// These parameters shadow the fields of the same names. The URL uses the arguments.
         /// </summary>
-        private MainMdlWallet GetAllProducts(string category, string subcategory, string product)
+        private async Task<MainMdlWallet> GetAllProducts(string category, string subcategory, string product)
         {
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnepayProduct/GetOtherthanBillList?category=" + category + "&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
-            // Timeout is in milliseconds: 50000000 ms is about 13.9 hours.
-            request.Timeout = 50000000;
+            // Timeout is in milliseconds: 5 seconds.
+            request.Timeout = 5000;
             try
             {
-                using (HttpWebResponse httpResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (httpResponse.StatusCode == HttpStatusCode.OK)
                     {
                         StreamReader reader = new StreamReader(httpResponse.GetResponseStream());
-                        var content = reader.ReadToEnd();
+                        var content = await reader.ReadToEndAsync();
                         // Writes the shared mdl1 field, so the earlier result of
                         // GetOnePayByProdDesc is replaced.
                         mdl1 = JsonConvert.DeserializeObject<MainMdlWallet>(content);
@@ -150,7 +151,7 @@ namespace aldevo.Wallet.Activity
                     else { return mdl1; }
                 }
             }
-            catch (WebException we)
+            catch (System.Exception we)
             {
                 Toast.MakeText(this, we.Message, ToastLength.Short).Show();
                 return null;
@@ -164,22 +165,22 @@ namespace aldevo.Wallet.Activity
             Finish();
             return true;
         }
-        public MainMdlWallet GetOnePayByProdDesc()
+        public async Task<MainMdlWallet> GetOnePayByProdDesc()
         {
             // Category is fixed to "Prepaid Reload". System.Uri escapes the space as %20 when the
             // request is sent.
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
-            request.Timeout = 50000000;
+            request.Timeout = 5000;
             try
             {
-                using (HttpWebResponse httpResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (httpResponse.StatusCode == HttpStatusCode.OK)
                     {
                         StreamReader reader = new StreamReader(httpResponse.GetResponseStream());
-                        var content = reader.ReadToEnd();
+                        var content = await reader.ReadToEndAsync();
                         // Also stored in the field, so a later call that falls through a non-200
                         // branch returns this value.
                         mdl1 = JsonConvert.DeserializeObject<MainMdlWallet>(content);
@@ -198,7 +199,7 @@ namespace aldevo.Wallet.Activity
                     else { return mdl1; }
                 }
             }
-            catch (WebException we)
+            catch (System.Exception we)
             {
                 Toast.MakeText(this, we.Message, ToastLength.Short).Show();
                 return null;

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using aldevo.Adapters;
 using aldevo.Models;
 using aldevo.Sqlite;
@@ -74,7 +75,7 @@ namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
         }
         private MainWalletStepTwo mdl1;
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -105,9 +106,8 @@ namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
             // Without a connection, nothing is requested and the list is left unconfigured.
             if (CrossConnectivity.Current.IsConnected)
             {
-                // Synchronous on the UI thread, so the screen waits until the request finishes or
-                // times out.
-                mdl1 = GetOnePayPrepaidReloadByProdDesc();
+                // Awaited, so the UI thread stays free until the request finishes or times out.
+                mdl1 = await GetOnePayPrepaidReloadByProdDesc();
                 // Only null is checked here. A response with a null lst still configures the grid.
                 if (mdl1 != null)
                 {
@@ -136,25 +136,25 @@ namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
         }
         /// <summary>
         /// Returns the parsed response on 200, the previous mdl1 on other statuses, and null after
-        /// a WebException, whose message is shown.
+        /// a failed request or a body that does not parse, whose message is shown.
         /// </summary>
-        public MainWalletStepTwo GetOnePayPrepaidReloadByProdDesc()
+        public async Task<MainWalletStepTwo> GetOnePayPrepaidReloadByProdDesc()
         {
             // Category is fixed to "Prepaid Reload". The subcategory and product values are
             // concatenated without URL encoding.
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new System.Uri(Api("https://wallet-api.example/wallet_ws/api/OnePayProduct/GetOnePayByProductDesc?category=Prepaid Reload&subcategory=" + subcategory + "&product=" + product)));
             request.ContentType = "text/html";
             request.Method = "GET";
-            // Timeout is in milliseconds: 50000000 ms is about 13.9 hours.
-            request.Timeout = 50000000;
+            // Timeout is in milliseconds: 5 seconds.
+            request.Timeout = 5000;
             try
             {
-                using (HttpWebResponse httpResponse = request.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpResponse = await request.GetResponseAsync() as HttpWebResponse)
                 {
                     if (httpResponse.StatusCode == HttpStatusCode.OK)
                     {
                         StreamReader reader = new StreamReader(httpResponse.GetResponseStream());
-                        var content = reader.ReadToEnd();
+                        var content = await reader.ReadToEndAsync();
                         mdl1 = JsonConvert.DeserializeObject<MainWalletStepTwo>(content);
                         return mdl1;
                     }
@@ -171,7 +171,7 @@ namespace aldevo.Wallet.Activity.aldevo.Wallet.Activity
                     else { return mdl1; }
                 }
             }
-            catch (WebException we)
+            catch (Exception we)
             {
                 Toast.MakeText(this, we.Message, ToastLength.Short).Show();
                 return null;
