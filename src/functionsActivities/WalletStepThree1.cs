@@ -139,6 +139,9 @@ namespace aldevo.functionsActivities
         {
             if (ValidatebeneAcctNo() && ValidateAmt() && ValidateBelnoriaID())
             {
+                // The dialog cannot be cancelled and keeps the form from a second submit until the
+                // answer is in.
+                progress.Show();
                 WalletModel response = await SubmitWalletPost(
                 MemberID,
                 "0",
@@ -167,7 +170,8 @@ namespace aldevo.functionsActivities
                 product
                 );
 
-                var boolval = response.resulttx;
+                // No answer (null) is a payment that is not successful.
+                var boolval = response != null && response.resulttx;
 
                 if (boolval == false)
                 {
@@ -275,12 +279,20 @@ namespace aldevo.functionsActivities
             var uri = Api("https://wallet-api.example/ws/api/Spinpool/DoSaleReserveModel");
             Console.WriteLine(JsonConvert.SerializeObject(walletData));
 
-            using (var client = new System.Net.Http.HttpClient())
+            try
             {
-                var request = await client.PostAsync(uri,
-                new System.Net.Http.StringContent(JsonConvert.SerializeObject(walletData), System.Text.Encoding.UTF8, "application/json"));
-                Console.WriteLine(request);
-                return JsonConvert.DeserializeObject<WalletModel>(await request.Content.ReadAsStringAsync());
+                using (var client = new System.Net.Http.HttpClient())
+                {
+                    var request = await client.PostAsync(uri,
+                    new System.Net.Http.StringContent(JsonConvert.SerializeObject(walletData), System.Text.Encoding.UTF8, "application/json"));
+                    Console.WriteLine(request);
+                    return JsonConvert.DeserializeObject<WalletModel>(await request.Content.ReadAsStringAsync());
+                }
+            }
+            catch (Exception)
+            {
+                // A failed request or a body that is not the answer gives no answer.
+                return null;
             }
         }
 
@@ -319,10 +331,10 @@ namespace aldevo.functionsActivities
 
         public String GetRandomString(Random rnd, int length)
         {
-            int lenth = 8;
+            int lenth = length;
 
             char[] chars2 = new char[62];
-            chars2 = DateTime.Now.ToString("yyyymmddHHmmss").ToCharArray();
+            chars2 = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789".ToCharArray();
             byte[] rand = new byte[1];
             System.Security.Cryptography.RNGCryptoServiceProvider csprng = new System.Security.Cryptography.RNGCryptoServiceProvider();
             csprng.GetNonZeroBytes(rand);
@@ -332,7 +344,7 @@ namespace aldevo.functionsActivities
             StringBuilder result = new StringBuilder(lenth);
             foreach (byte b in rand)
             {
-                result.Append(chars2[b % (chars2.Length - 1)]);
+                result.Append(chars2[b % chars2.Length]);
             }
             return result.ToString();
         }

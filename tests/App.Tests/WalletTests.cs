@@ -242,6 +242,38 @@ public class WalletTests : AppTest
         Assert.DoesNotContain("exception:", s);
     }
 
+    [Fact]
+    public void Pay_SendsAFifteenCharacterReference()
+    {
+        using var p = Wallet("A1002", "bravo123");
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 0.10");
+        Assert.Contains("Payment is successful", p.Do("tap btnSubmit"));
+        var history = new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("API_SERVER")
+            + "/aldevo_ws/api/OnePayProduct/TransactionHistory?AgentCode=A1002").Result;
+        Assert.Matches("\"RefID\":\"ACL-OC-[A-Za-z0-9]{15}\"", history);
+    }
+
+    [Fact]
+    public void Pay_StalledOrNonJsonServer_OneRequestAndNotSuccessful()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 1.00");
+        var s = WithHost(p, null, "tap btnSubmit", "tap btnSubmit");
+        Assert.Contains("? btnSubmit is behind the open dialog", s);
+        Assert.Contains("Payment is not successful", s);
+        Assert.DoesNotContain("exception:", s);
+        p.Do("dialog OK");
+        s = WithHost(p, Page, "tap btnSubmit");
+        Assert.Contains("Payment is not successful", s);
+        Assert.DoesNotContain("exception:", s);
+    }
+
     /// <summary>The commands run while API_SERVER is a host that answers each request with the raw HTTP reply, or
     /// never answers (null); within a minute, else the app hung. The host is then gone and the app idle again.</summary>
     internal static string WithHost(Phone p, string reply, params string[] commands)
