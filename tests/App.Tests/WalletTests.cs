@@ -274,6 +274,32 @@ public class WalletTests : AppTest
         Assert.DoesNotContain("exception:", s);
     }
 
+    [Fact]
+    public void SelectedServices_BillListOfOneProduct_ShowsIt()
+    {
+        using var p = Wallet();
+        const string one = "{\"Error\":false,\"lst\":[{\"category\":\"Bill payment\",\"subcategory\":\"Water\",\"product\":\"Air Selangor\","
+            + "\"prodcode\":\"AIRS\",\"prodsubcode\":\"AIRS01\",\"proddesc\":\"Water bill\",\"Amt\":\"\",\"image\":\"airs.png\"}]}";
+        var s = WithHost(p, "HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + one.Length + "\r\nConnection: close\r\n\r\n" + one,
+            "item mRecylcerID 2");
+        Assert.Contains("\"PAY YOUR BILLS\"", s);
+        Assert.Contains("\"Air Selangor\"", s);
+    }
+
+    [Fact]
+    public void TopUp_AirtimeListNotStartingAtRM3_ShowsAndForwardsItsFirstAmount()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 0");
+        const string list = "{\"lst\":[{\"topupdeno\":\"5\",\"topupname\":\"Airtime RM5\"},{\"topupdeno\":\"10\",\"topupname\":\"Airtime RM10\"}]}";
+        var s = WithHost(p, "HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + list.Length + "\r\nConnection: close\r\n\r\n" + list,
+            "tap rb_call");
+        Assert.Contains("topupdeno  EditText  \"RM 5\"", s);
+        s = p.Do("tap buttontopup");
+        Assert.Contains("tvproduct  TextView  \"Airtime RM5\"", s);
+        Assert.Contains("txtamount  EditText  \"5\"", s);
+    }
+
     /// <summary>The commands run while API_SERVER is a host that answers each request with the raw HTTP reply, or
     /// never answers (null); within a minute, else the app hung. The host is then gone and the app idle again.</summary>
     internal static string WithHost(Phone p, string reply, params string[] commands)
