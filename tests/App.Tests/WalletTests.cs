@@ -245,15 +245,15 @@ public class WalletTests : AppTest
     [Fact]
     public void Pay_SendsAFifteenCharacterReference()
     {
-        using var p = Wallet("A1002", "bravo123");
+        using var p = Wallet();
         p.Do("item mRecylcerID 2");
         p.Do("item ocRecyclerID 0");
         p.Do("type etAccount 220099887766");
         p.Do("type txtamount 0.10");
         Assert.Contains("Payment is successful", p.Do("tap btnSubmit"));
         var history = new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("API_SERVER")
-            + "/aldevo_ws/api/OnePayProduct/TransactionHistory?AgentCode=A1002").Result;
-        Assert.Matches("\"RefID\":\"ACL-OC-[A-Za-z0-9]{15}\"", history);
+            + "/aldevo_ws/api/OnePayProduct/TransactionHistory?AgentCode=A1001").Result;
+        Assert.Matches("^ACL-OC-[A-Za-z0-9]{15}$", Regex.Match(history, "\"RefID\":\"([^\"]*)\"").Groups[1].Value);
     }
 
     [Fact]
