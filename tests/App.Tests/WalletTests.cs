@@ -1,4 +1,7 @@
 using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using Device;
 using Xunit;
@@ -216,4 +219,141 @@ public class WalletTests : AppTest
         Assert.Contains("amttxt  TextView  \"RM 5.00\"", s);
         Assert.DoesNotContain("proddesctxt", s);
     }
+
+    [Fact]
+    public void SelectedServices_FailedListRequest_LeavesTheGridEmpty()
+    {
+        using var p = Wallet();
+        var s = WithHost(p, "HTTP/1.1 503 Service Unavailable\r\nContent-Length: 0\r\nConnection: close\r\n\r\n", "start WalletStepSelectedServices category=E-Wallet");
+        Assert.StartsWith("WalletStepSelectedServices", s);
+        Assert.Contains("toast: ", s);
+        Assert.DoesNotContain("exception:", s);
+        s = WithHost(p, Page, "start WalletStepSelectedServices category=E-Wallet");
+        Assert.DoesNotContain("exception:", s);
+    }
+
+    [Fact]
+    public void SelectedServices_StalledServer_TimesOutAndTheScreenStillWorks()
+    {
+        using var p = Wallet();
+        var s = WithHost(p, null, "item mRecylcerID 0");
+        Assert.Contains("\"BELNORIA RELOAD\"", s);
+        Assert.Contains("toast: ", s);
+        Assert.DoesNotContain("exception:", s);
+        s = p.Do("tap rb_call");
+        Assert.Contains("\"RM 50\"", s);
+        s = p.Do("tap buttontopup");
+        Assert.Contains("tvproduct  TextView  \"Airtime RM3\"", s);
+        Assert.Contains("txtamount  EditText  \"3\"", s);
+    }
+
+    [Theory]
+    [InlineData("WalletStepTwo category=E-Wallet")]
+    [InlineData("WalletStepTwoBelnoria category=E-Wallet subcategory=E-Wallet")]
+    [InlineData("WalletStepTwoPrepaid2 category=E-Wallet subcategory=E-Wallet product=Digi")]
+    [InlineData("WalletStepPrepaidTwo category=E-Wallet subcategory=E-Wallet product=Digi")]
+    public void ProductLists_StalledOrNonJsonServer_OpenAndFailWithAMessage(string screen)
+    {
+        using var p = Wallet();
+        var s = WithHost(p, null, "start " + screen);
+        Assert.StartsWith(screen.Split(' ')[0] + " ", s);
+        Assert.Contains("toast: ", s);
+        Assert.DoesNotContain("exception:", s);
+        s = WithHost(p, Page, "start " + screen);
+        Assert.StartsWith(screen.Split(' ')[0] + " ", s);
+        Assert.DoesNotContain("exception:", s);
+    }
+
+    [Fact]
+    public void Pay_SendsAFifteenCharacterReference()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 0.10");
+        Assert.Contains("Payment is successful", p.Do("tap btnSubmit"));
+        var history = new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("API_SERVER")
+            + "/aldevo_ws/api/OnePayProduct/TransactionHistory?AgentCode=A1001").Result;
+        Assert.Matches("^ACL-OC-[A-Za-z0-9]{15}$", Regex.Match(history, "\"RefID\":\"([^\"]*)\"").Groups[1].Value);
+    }
+
+    [Fact]
+    public void Pay_StalledOrNonJsonServer_OneRequestAndNotSuccessful()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 2");
+        p.Do("item ocRecyclerID 0");
+        p.Do("type etAccount 220099887766");
+        p.Do("type txtamount 1.00");
+        var s = WithHost(p, null, "tap btnSubmit", "tap btnSubmit");
+        Assert.Contains("? btnSubmit is behind the open dialog", s);
+        Assert.Contains("Payment is not successful", s);
+        Assert.DoesNotContain("exception:", s);
+        p.Do("dialog OK");
+        s = WithHost(p, Page, "tap btnSubmit");
+        Assert.Contains("Payment is not successful", s);
+        Assert.DoesNotContain("exception:", s);
+    }
+
+    [Fact]
+    public void SelectedServices_BillListOfOneProduct_ShowsIt()
+    {
+        using var p = Wallet();
+        const string one = "{\"Error\":false,\"lst\":[{\"category\":\"Bill payment\",\"subcategory\":\"Water\",\"product\":\"Air Selangor\","
+            + "\"prodcode\":\"AIRS\",\"prodsubcode\":\"AIRS01\",\"proddesc\":\"Water bill\",\"Amt\":\"\",\"image\":\"airs.png\"}]}";
+        var s = WithHost(p, "HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + one.Length + "\r\nConnection: close\r\n\r\n" + one,
+            "item mRecylcerID 2");
+        Assert.Contains("\"PAY YOUR BILLS\"", s);
+        Assert.Contains("\"Air Selangor\"", s);
+    }
+
+    [Fact]
+    public void TopUp_AirtimeListNotStartingAtRM3_ShowsAndForwardsItsFirstAmount()
+    {
+        using var p = Wallet();
+        p.Do("item mRecylcerID 0");
+        const string list = "{\"lst\":[{\"topupdeno\":\"5\",\"topupname\":\"Airtime RM5\"},{\"topupdeno\":\"10\",\"topupname\":\"Airtime RM10\"}]}";
+        var s = WithHost(p, "HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + list.Length + "\r\nConnection: close\r\n\r\n" + list,
+            "tap rb_call");
+        Assert.Contains("topupdeno  EditText  \"RM 5\"", s);
+        s = p.Do("tap buttontopup");
+        Assert.Contains("tvproduct  TextView  \"Airtime RM5\"", s);
+        Assert.Contains("txtamount  EditText  \"5\"", s);
+    }
+
+    /// <summary>The commands run while API_SERVER is a host that answers each request with the raw HTTP reply, or
+    /// never answers (null); within a minute, else the app hung. The host is then gone and the app idle again.</summary>
+    internal static string WithHost(Phone p, string reply, params string[] commands)
+    {
+        var shared = Environment.GetEnvironmentVariable("API_SERVER");
+        var host = new TcpListener(IPAddress.Loopback, 0);
+        host.Start();
+        var held = new List<TcpClient>();
+        var stop = new CancellationTokenSource();
+        Task.Run(async () =>
+        {
+            while (!stop.IsCancellationRequested)
+            {
+                var c = await host.AcceptTcpClientAsync(stop.Token);
+                lock (held) held.Add(c);
+                if (reply == null) continue;
+                await c.GetStream().ReadAsync(new byte[65536], stop.Token);
+                await c.GetStream().WriteAsync(Encoding.ASCII.GetBytes(reply), stop.Token);
+                c.Close();
+            }
+        });
+        Environment.SetEnvironmentVariable("API_SERVER", "http://127.0.0.1:" + ((IPEndPoint)host.LocalEndpoint).Port);
+        var run = Task.Run(() => string.Concat(commands.Select(p.Do)));
+        var done = run.Wait(60000);
+        Environment.SetEnvironmentVariable("API_SERVER", shared);
+        stop.Cancel();
+        host.Stop();
+        lock (held) held.ForEach(c => c.Close());
+        Assert.True(done, "the app did not come back within a minute");
+        return run.Result + p.Do("screen");
+    }
+
+    /// <summary>An answer of 200 whose body is a web page, not JSON.</summary>
+    internal const string Page = "HTTP/1.1 200 OK\r\nContent-Type: text/html\r\nContent-Length: 13\r\nConnection: close\r\n\r\n<html></html>";
 }
