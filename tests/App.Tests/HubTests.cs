@@ -167,41 +167,6 @@ public class HubTests : AppTest
         Assert.DoesNotContain("download:", s);
     }
 
-    /// <summary>While it lives, the app's API calls reach a server that answers every request with this status and body.</summary>
-    sealed class OtherServer : IDisposable
-    {
-        readonly System.Net.HttpListener listener = new();
-        readonly string api = Environment.GetEnvironmentVariable("API_SERVER");
-
-        public OtherServer(int status, string body)
-        {
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            var url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            listener.Prefixes.Add(url);
-            listener.Start();
-            _ = Task.Run(async () =>
-            {
-                while (listener.IsListening)
-                {
-                    var c = await listener.GetContextAsync();
-                    c.Response.StatusCode = status;
-                    var b = System.Text.Encoding.UTF8.GetBytes(body);
-                    await c.Response.OutputStream.WriteAsync(b);
-                    c.Response.Close();
-                }
-            });
-            Environment.SetEnvironmentVariable("API_SERVER", url.TrimEnd('/'));
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("API_SERVER", api);
-            listener.Close();
-        }
-    }
-
     [Fact]
     public void NotificationPhotoGoesToPictures_SendFailureIsToldNotCrashed()
     {
@@ -219,12 +184,9 @@ public class HubTests : AppTest
         Assert.DoesNotContain("exception:", s);
         Assert.Contains("toast: Sorry something went wrong | Please try again", s);
         p.Do("net on");
-        using (new OtherServer(500, "Server Error"))
-        {
-            s = p.Do("tap SendNotiBtn");
-            Assert.DoesNotContain("toast: Notification has been sent", s);
-            Assert.Contains("toast: Sorry something went wrong | Please try again", s);
-        }
+        s = WithHost(p, Reply("500 Internal Server Error", "Server Error"), "tap SendNotiBtn");
+        Assert.DoesNotContain("toast: Notification has been sent", s);
+        Assert.Contains("toast: Sorry something went wrong | Please try again", s);
         Assert.Contains("toast: Notification has been sent", p.Do("tap SendNotiBtn"));
     }
 
@@ -248,12 +210,9 @@ public class HubTests : AppTest
         Assert.DoesNotContain("exception:", s);
         Assert.Contains("toast: Sorry something went wrong | Please try again", s);
         p.Do("net on");
-        using (new OtherServer(502, "<html>Bad Gateway</html>"))
-        {
-            s = p.Do("tap button_redirect");
-            Assert.DoesNotContain("exception:", s);
-            Assert.StartsWith("RedirectActivity", s);
-        }
+        s = WithHost(p, Reply("502 Bad Gateway", "<html>Bad Gateway</html>"), "tap button_redirect");
+        Assert.DoesNotContain("exception:", s);
+        Assert.StartsWith("RedirectActivity", s);
         Assert.DoesNotContain("RedirectActivity", p.Do("tap button_redirect"));
     }
 
@@ -279,20 +238,17 @@ public class HubTests : AppTest
     public void BankDetailsAndAgreementTellAnAnswerThatIsNotJson()
     {
         using var p = Hub();
-        using (new OtherServer(200, "<html>Sign in to the network</html>"))
-        {
-            var s = p.Do("tap bankDeitailsbtn");
-            Assert.DoesNotContain("exception:", s);
-            Assert.Contains("toast: Error...!!!", s);
-            Assert.Contains("bankNameTxtv  TextView  \"\"", s);
-            p.Do("tap DoneBtn");
-            p.Do("tap cardViewAgreement");
-            p.Do("tap AgreedCheck");
-            s = p.Do("tap AgreeBtn");
-            Assert.DoesNotContain("exception:", s);
-            Assert.Contains("toast: failed, Please try again", s);
-            Assert.Contains("AgreeBtn", s);
-        }
+        var s = WithHost(p, Page, "tap bankDeitailsbtn");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: Error...!!!", s);
+        Assert.Contains("bankNameTxtv  TextView  \"\"", s);
+        p.Do("tap DoneBtn");
+        p.Do("tap cardViewAgreement");
+        p.Do("tap AgreedCheck");
+        s = WithHost(p, Page, "tap AgreeBtn");
+        Assert.DoesNotContain("exception:", s);
+        Assert.Contains("toast: failed, Please try again", s);
+        Assert.Contains("AgreeBtn", s);
     }
 
     [Fact]

@@ -58,11 +58,11 @@ public class ListsTests : AppTest
         using var p = NewPhone();
         p.Start();
         Login(p, "A1001", "alpha123");
-        var s = WalletTests.WithHost(p, null, "start TransactionHistory");
+        var s = WithHost(p, null, "start TransactionHistory");
         Assert.StartsWith("TransactionHistory \"Transaction History\"", s);
         Assert.Contains("toast: You have not purchase anything from Onepay", s);
         Assert.DoesNotContain("exception:", s);
-        s = WalletTests.WithHost(p, WalletTests.Page, "start TransactionHistory");
+        s = WithHost(p, Page, "start TransactionHistory");
         Assert.Contains("toast: You have not purchase anything from Onepay", s);
         Assert.DoesNotContain("exception:", s);
     }

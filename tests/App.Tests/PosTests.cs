@@ -341,39 +341,22 @@ public class PosTests : AppTest, IDisposable
     [Fact]
     public void AnErrorPageInsteadOfJsonIsReportedAsAFailure()
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var bad = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        var builder = WebApplication.CreateBuilder();
-        Microsoft.AspNetCore.Hosting.HostingAbstractionsWebHostBuilderExtensions.UseUrls(builder.WebHost, bad);
-        var page = builder.Build();
-        page.MapFallback(() => Microsoft.AspNetCore.Http.Results.Content("<html>Service Unavailable</html>", "text/html"));
-        page.StartAsync().Wait();
-        try
-        {
-            using var p = Pos();
-            Environment.SetEnvironmentVariable("API_SERVER", bad);
-            p.Do("type CheckAgentTxt M2001");
-            Assert.Contains("toast: Connection Timeout C1", p.Do("tap CheckAgentBtn"));
-            p.Do("item tabhost 1");
-            p.Do("type CheckAgentTxt A1002");
-            Assert.Contains("toast: Unexpected character", p.Do("tap CheckAgentBtn"));
-            p.Do("item tabhost 2");
-            p.Do("type CheckACustomerTxt 01198765432");
-            Assert.Contains("toast: Connection Timeout C1", p.Do("tap CheckBtn"));
-            p.Do("type CustomerNameETxt ana");
-            p.Do("type ContactNoTxt 01155550000");
-            p.Do("type emailEtext ana@mail.example");
-            Assert.Contains("toast: Error CR 002: Please try again", p.Do("tap NextBtn"));
-            p.Do("start UtilityActivity");
-            p.Do("tap cardviewPos");
-            Assert.Contains("toast: Connection Timeout V4", p.Do("tap ViewItemsBtn"));
-        }
-        finally
-        {
-            page.StopAsync().Wait();
-        }
+        using var p = Pos();
+        p.Do("type CheckAgentTxt M2001");
+        Assert.Contains("toast: Connection Timeout C1", WithHost(p, Page, "tap CheckAgentBtn"));
+        p.Do("item tabhost 1");
+        p.Do("type CheckAgentTxt A1002");
+        Assert.Contains("toast: Unexpected character", WithHost(p, Page, "tap CheckAgentBtn"));
+        p.Do("item tabhost 2");
+        p.Do("type CheckACustomerTxt 01198765432");
+        Assert.Contains("toast: Connection Timeout C1", WithHost(p, Page, "tap CheckBtn"));
+        p.Do("type CustomerNameETxt ana");
+        p.Do("type ContactNoTxt 01155550000");
+        p.Do("type emailEtext ana@mail.example");
+        Assert.Contains("toast: Error CR 002: Please try again", WithHost(p, Page, "tap NextBtn"));
+        p.Do("start UtilityActivity");
+        p.Do("tap cardviewPos");
+        Assert.Contains("toast: Connection Timeout V4", WithHost(p, Page, "tap ViewItemsBtn"));
     }
 
     [Fact]

@@ -1,7 +1,4 @@
 using System.Globalization;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
 using Device;
 using Xunit;
@@ -224,7 +221,7 @@ public class WalletTests : AppTest
     public void SelectedServices_FailedListRequest_LeavesTheGridEmpty()
     {
         using var p = Wallet();
-        var s = WithHost(p, "HTTP/1.1 503 Service Unavailable\r\nContent-Length: 0\r\nConnection: close\r\n\r\n", "start WalletStepSelectedServices category=E-Wallet");
+        var s = WithHost(p, Reply("503 Service Unavailable", ""), "start WalletStepSelectedServices category=E-Wallet");
         Assert.StartsWith("WalletStepSelectedServices", s);
         Assert.Contains("toast: ", s);
         Assert.DoesNotContain("exception:", s);
@@ -302,7 +299,7 @@ public class WalletTests : AppTest
         using var p = Wallet();
         const string one = "{\"Error\":false,\"lst\":[{\"category\":\"Bill payment\",\"subcategory\":\"Water\",\"product\":\"Air Selangor\","
             + "\"prodcode\":\"AIRS\",\"prodsubcode\":\"AIRS01\",\"proddesc\":\"Water bill\",\"Amt\":\"\",\"image\":\"airs.png\"}]}";
-        var s = WithHost(p, "HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + one.Length + "\r\nConnection: close\r\n\r\n" + one,
+        var s = WithHost(p, Reply("200 OK", one),
             "item mRecylcerID 2");
         Assert.Contains("\"PAY YOUR BILLS\"", s);
         Assert.Contains("\"Air Selangor\"", s);
@@ -314,46 +311,11 @@ public class WalletTests : AppTest
         using var p = Wallet();
         p.Do("item mRecylcerID 0");
         const string list = "{\"lst\":[{\"topupdeno\":\"5\",\"topupname\":\"Airtime RM5\"},{\"topupdeno\":\"10\",\"topupname\":\"Airtime RM10\"}]}";
-        var s = WithHost(p, "HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + list.Length + "\r\nConnection: close\r\n\r\n" + list,
+        var s = WithHost(p, Reply("200 OK", list),
             "tap rb_call");
         Assert.Contains("topupdeno  EditText  \"RM 5\"", s);
         s = p.Do("tap buttontopup");
         Assert.Contains("tvproduct  TextView  \"Airtime RM5\"", s);
         Assert.Contains("txtamount  EditText  \"5\"", s);
     }
-
-    /// <summary>The commands run while API_SERVER is a host that answers each request with the raw HTTP reply, or
-    /// never answers (null); within a minute, else the app hung. The host is then gone and the app idle again.</summary>
-    internal static string WithHost(Phone p, string reply, params string[] commands)
-    {
-        var shared = Environment.GetEnvironmentVariable("API_SERVER");
-        var host = new TcpListener(IPAddress.Loopback, 0);
-        host.Start();
-        var held = new List<TcpClient>();
-        var stop = new CancellationTokenSource();
-        Task.Run(async () =>
-        {
-            while (!stop.IsCancellationRequested)
-            {
-                var c = await host.AcceptTcpClientAsync(stop.Token);
-                lock (held) held.Add(c);
-                if (reply == null) continue;
-                await c.GetStream().ReadAsync(new byte[65536], stop.Token);
-                await c.GetStream().WriteAsync(Encoding.ASCII.GetBytes(reply), stop.Token);
-                c.Close();
-            }
-        });
-        Environment.SetEnvironmentVariable("API_SERVER", "http://127.0.0.1:" + ((IPEndPoint)host.LocalEndpoint).Port);
-        var run = Task.Run(() => string.Concat(commands.Select(p.Do)));
-        var done = run.Wait(60000);
-        Environment.SetEnvironmentVariable("API_SERVER", shared);
-        stop.Cancel();
-        host.Stop();
-        lock (held) held.ForEach(c => c.Close());
-        Assert.True(done, "the app did not come back within a minute");
-        return run.Result + p.Do("screen");
-    }
-
-    /// <summary>An answer of 200 whose body is a web page, not JSON.</summary>
-    internal const string Page = "HTTP/1.1 200 OK\r\nContent-Type: text/html\r\nContent-Length: 13\r\nConnection: close\r\n\r\n<html></html>";
 }
