@@ -216,14 +216,14 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         // Returns whatever mdl last held, which is null if no earlier call in this
                         // activity succeeded.
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         // StatusCode.ToString() gives the enum name, so a 504 shows "Connection
                         // Timeout: B3GatewayTimeout".
@@ -268,12 +268,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -312,12 +312,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -356,12 +356,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -400,12 +400,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -444,12 +444,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -488,12 +488,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return null;
@@ -532,12 +532,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -576,12 +576,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -620,12 +620,12 @@ namespace aldevo.Wallet.Activity
                         return mdl;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -670,12 +670,12 @@ namespace aldevo.Wallet.Activity
                         return mdl1;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl1;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl1;
@@ -715,12 +715,12 @@ namespace aldevo.Wallet.Activity
                         return mdl1;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl1;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl1;
@@ -760,12 +760,12 @@ namespace aldevo.Wallet.Activity
                         return mdl1;
 
                     }
-                    else if ((int)response.StatusCode == 408)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl1;
                     }
-                    else if ((int)response.StatusCode == 504)
+                    else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl1;
