@@ -455,12 +455,12 @@ namespace aldevo.Wallet.Activity
 
                         return mdl1;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout) // (System.Net.HttpStatusCode)408  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl1;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout) // (System.Net.HttpStatusCode)504  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + httpWebResponse.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl1;
@@ -507,12 +507,12 @@ namespace aldevo.Wallet.Activity
 
                         return mdl2;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout) // (System.Net.HttpStatusCode)408  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl2;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout) // (System.Net.HttpStatusCode)504  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + httpWebResponse.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl2;
@@ -551,12 +551,12 @@ namespace aldevo.Wallet.Activity
 
                         return mdl;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout) // (System.Net.HttpStatusCode)408  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout) // (System.Net.HttpStatusCode)504  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + httpWebResponse.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -738,12 +738,12 @@ namespace aldevo.Wallet.Activity
 
                         return mdl;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout) // (System.Net.HttpStatusCode)408  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B2", ToastLength.Short).Show();
                         return mdl;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout) // (System.Net.HttpStatusCode)504  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: B3" + httpWebResponse.StatusCode.ToString(), ToastLength.Short).Show();
                         return mdl;
@@ -837,7 +837,7 @@ namespace aldevo.Wallet.Activity
             {
                 using (HttpWebResponse httpWebResponse = request.GetResponse() as HttpWebResponse)
                 {
-                    if (httpWebResponse.StatusCode == HttpStatusCode.OK) // HttpStatusCode.OK = 200
+                    if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                     {
                         var s = httpWebResponse.GetResponseStream();
                         StreamReader sr = new StreamReader(s);
@@ -849,7 +849,7 @@ namespace aldevo.Wallet.Activity
                         editor.Commit();
                         return true;
                     }
-                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout) // (System.Net.HttpStatusCode)408  
+                    else if (httpWebResponse.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: LG01", ToastLength.Short).Show();
                         return false;
