@@ -404,7 +404,6 @@ namespace aldevo.Wallet.Activity
             // Only the display is rounded to two places. For example a deno of "10.456" shows "RM
             // 10.46", while tdeno keeps "10.456" for the next step.
             double a = System.Math.Round(Convert.ToDouble(deno), 2);
-            var price = a.ToString();
 
             tname = name;
             tdeno = deno;
@@ -432,8 +431,8 @@ namespace aldevo.Wallet.Activity
 
             }
 
-            string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaPackages?planType=" + planType;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
+            string url = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaPackages?planType=" + planType;
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(url)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -486,8 +485,8 @@ namespace aldevo.Wallet.Activity
             rb_call.SetBackgroundColor(Color.Red);
             rb_call.SetTextColor(Color.White);
 
-            string st2 = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaAirTimePackages";
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
+            string url = "https://aldevo.com.my/aldevo_ws/api/Belnoria/BelnoriaAirTimePackages";
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(url)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -532,8 +531,8 @@ namespace aldevo.Wallet.Activity
         {
             // category and subcategory are appended without URL encoding. A value containing
             // spaces or "&" is sent as it stands.
-            string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetBillOnly?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
+            string url = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetBillOnly?category=" + category + "&subcategory=" + subcategory;
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(url)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
@@ -719,8 +718,8 @@ namespace aldevo.Wallet.Activity
 
         public async Task<MainMdlWallet> GetOtherThanBill(string category, string subcategory)
         {
-            string st2 = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetOtherthanBill?category=" + category + "&subcategory=" + subcategory;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(st2)));
+            string url = "https://aldevo.com.my/aldevo_ws/api/OnepayProduct/GetOtherthanBill?category=" + category + "&subcategory=" + subcategory;
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Api(url)));
 
             request.ContentType = "text/html";
             request.Method = "GET";
