@@ -33,7 +33,7 @@ namespace aldevo.Adapters
         Context context;
 
 
-        WalletStepTwo walletStepTwoBelnoria;
+        WalletStepTwo walletStepTwo;
 
         List<MdlWallet> lst;
 
@@ -49,13 +49,13 @@ namespace aldevo.Adapters
         /// The activity is also the context, and lst the list that binding, counting and clicking
         /// read.
         /// </summary>
-        public WalletStepTwoAdapter1( WalletStepTwo walletStepTwoBelnoria , string category , string subcategory , List<MdlWallet> lst)
+        public WalletStepTwoAdapter1( WalletStepTwo walletStepTwo , string category , string subcategory , List<MdlWallet> lst)
         {
-            this.walletStepTwoBelnoria = walletStepTwoBelnoria;
+            this.walletStepTwo = walletStepTwo;
             this.category = category;
             this.subcategory = subcategory;
             this.lst = lst;
-            context = walletStepTwoBelnoria;
+            context = walletStepTwo;
             IEList = lst;
         }
 

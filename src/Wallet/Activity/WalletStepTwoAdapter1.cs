@@ -22,7 +22,7 @@ namespace aldevo.Wallet.Activity
         Bitmap bmp;
         public event EventHandler<int> ItemClick;
         Context context;
-        WalletStepTwoPrepaid2 walletStepTwoBelnoria;
+        WalletStepTwoPrepaid2 walletStepTwoPrepaid2;
         List<MdlWallet> lst;
         /// <summary>
         /// The item list is stored by reference, so changes made later to that list show up here

@@ -21,7 +21,7 @@ namespace aldevo.Wallet.Adapter
         Bitmap bmp = null;
         Context context;
         private WalletStepTwoAdpByPlanTypeHolder h;
-        private WalletStepSelectedServices walletStepTwoBelnoria;
+        private WalletStepSelectedServices walletStepSelectedServices;
         private List<WalletStepSelectedServices.MdlBelnoriaAirtime> lst;
         /// <summary>
         /// Defaults to 0, so the first amount is highlighted and recorded on first bind with no
@@ -38,12 +38,12 @@ namespace aldevo.Wallet.Adapter
         /// <summary>
         /// The activity is also the context, and lst the list that binding and ItemCount read.
         /// </summary>
-        public WalletAirtimeAdapter(WalletStepSelectedServices walletStepTwoBelnoria, string planType, List<WalletStepSelectedServices.MdlBelnoriaAirtime> lst)
+        public WalletAirtimeAdapter(WalletStepSelectedServices walletStepSelectedServices, string planType, List<WalletStepSelectedServices.MdlBelnoriaAirtime> lst)
         {
-            this.walletStepTwoBelnoria = walletStepTwoBelnoria;
+            this.walletStepSelectedServices = walletStepSelectedServices;
             this.lst = lst;
             this.planType = planType;
-            context = walletStepTwoBelnoria;
+            context = walletStepSelectedServices;
             IEList = lst;
         }
 

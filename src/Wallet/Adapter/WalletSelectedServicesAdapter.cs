@@ -26,7 +26,7 @@ namespace aldevo.Wallet.Adapter
         string planType;
         Bitmap bmp;
         Context context;
-        WalletStepSelectedServices walletStepTwoBelnoria;
+        WalletStepSelectedServices walletStepSelectedServices;
         List<WalletStepOne.MdlBelnoria> lst;
         string imgURL;
 
@@ -44,9 +44,9 @@ namespace aldevo.Wallet.Adapter
         /// This constructor leaves IEList and context unset, so ItemCount throws on first use;
         /// planType is accepted but not stored.
         /// </summary>
-        public WalletSelectedServicesAdapter(WalletStepSelectedServices walletStepTwoBelnoria, string planType, List<WalletStepOne.MdlBelnoria> lst)
+        public WalletSelectedServicesAdapter(WalletStepSelectedServices walletStepSelectedServices, string planType, List<WalletStepOne.MdlBelnoria> lst)
         {
-            this.walletStepTwoBelnoria = walletStepTwoBelnoria;
+            this.walletStepSelectedServices = walletStepSelectedServices;
             this.lst = lst;
         }
 

@@ -30,16 +30,16 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
             this.context = context;
             IEList = item;
         }
-        private WalletStepOne walletStepTwoBelnoria;
+        private WalletStepOne walletStepOne;
         List<MdlBelnoria> lst;
         /// <summary>
         /// The activity is also the context, and lst the list that binding and clicks read.
         /// </summary>
-        public BelnoriaAdapter1(WalletStepOne walletStepTwoBelnoria, List<MdlBelnoria> lst)
+        public BelnoriaAdapter1(WalletStepOne walletStepOne, List<MdlBelnoria> lst)
         {
-            this.walletStepTwoBelnoria = walletStepTwoBelnoria;
+            this.walletStepOne = walletStepOne;
             this.lst = lst;
-            context = walletStepTwoBelnoria;
+            context = walletStepOne;
             IEList = lst;
         }
         string imgURL;

@@ -36,18 +36,18 @@ namespace aldevo.Wallet.Activity.belnoria.Wallet.Activity.aldevo.Adapters
             this.context = context;
             IEList = item;
         }
-        private WalletStepSelectedServices walletStepTwoBelnoria;
+        private WalletStepSelectedServices walletStepSelectedServices;
         List<WalletStepSelectedServices.MdlBelnoria> lst;
         /// <summary>
         /// The activity is also the context, and lst the list that binding, counting and clicks
         /// read.
         /// </summary>
-        public WalletStepTwoAdpByPlanType(WalletStepSelectedServices walletStepTwoBelnoria, string planType,List<WalletStepSelectedServices.MdlBelnoria> lst)
+        public WalletStepTwoAdpByPlanType(WalletStepSelectedServices walletStepSelectedServices, string planType,List<WalletStepSelectedServices.MdlBelnoria> lst)
         {
-            this.walletStepTwoBelnoria = walletStepTwoBelnoria;
+            this.walletStepSelectedServices = walletStepSelectedServices;
             this.lst = lst;
             this.planType = planType;
-            context = walletStepTwoBelnoria;
+            context = walletStepSelectedServices;
             IEList = lst;
         }
         string imgURL;
