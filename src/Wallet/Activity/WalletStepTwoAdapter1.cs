@@ -37,27 +37,27 @@ namespace aldevo.Wallet.Activity
         }
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var val = holder as WalletStepTwoHolder;
-            val.product.Text = lst[position].product;
-            val.product.SetTextColor(Color.Rgb(0, 0, 0));
+            var h = holder as WalletStepTwoHolder;
+            h.product.Text = lst[position].product;
+            h.product.SetTextColor(Color.Rgb(0, 0, 0));
             // Setting Text to null on a TextView shows an empty view, so a row without a subcode
             // displays nothing in that field.
             if (lst[position].prodsubcode == null)
             {
-                val.prodsubcode.Text = " ";
+                h.prodsubcode.Text = " ";
             }
-            val.prodsubcode.Text = lst[position].prodsubcode;
-            val.prodcode.Text = lst[position].prodcode;
-            val.proddesc.Text = lst[position].proddesc;
-            val.amt.Text = lst[position].Amt;
+            h.prodsubcode.Text = lst[position].prodsubcode;
+            h.prodcode.Text = lst[position].prodcode;
+            h.proddesc.Text = lst[position].proddesc;
+            h.amt.Text = lst[position].Amt;
 
-            Console.WriteLine(val.prodcode.Text + " " + val.product.Text + " " + val.prodsubcode.Text + " "+ val.proddesc.Text+ " " + val.amt.Text);
+            Console.WriteLine(h.prodcode.Text + " " + h.product.Text + " " + h.prodsubcode.Text + " "+ h.proddesc.Text+ " " + h.amt.Text);
 
             // Glide skips both the memory and disk cache, and the signature key comes from the
             // current millisecond, so every bind fetches the image again instead of reusing a
             // cached copy.
             var options = new Com.Bumptech.Glide.Request.RequestOptions().Apply(Com.Bumptech.Glide.Request.RequestOptions.SkipMemoryCacheOf(true)).Apply(Com.Bumptech.Glide.Request.RequestOptions.DiskCacheStrategyOf(Com.Bumptech.Glide.Load.Engine.DiskCacheStrategy.None)).Apply(Com.Bumptech.Glide.Request.RequestOptions.SignatureOf(new Com.Bumptech.Glide.Signature.ObjectKey(DateTime.Now.Millisecond)));
-            Com.Bumptech.Glide.Glide.With(context).Load(lst[position].image).Apply(options).Into(val.image);
+            Com.Bumptech.Glide.Glide.With(context).Load(lst[position].image).Apply(options).Into(h.image);
 
         }
         /// <summary>
