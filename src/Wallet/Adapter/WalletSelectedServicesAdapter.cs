@@ -90,8 +90,7 @@ namespace aldevo.Wallet.Adapter
         {
             get
             {
-                int count = IEList.Count();
-                return count;
+                return IEList.Count();
             }
         }
 
