@@ -331,17 +331,15 @@ namespace aldevo.functionsActivities
 
         public String GetRandomString(Random rnd, int length)
         {
-            int lenth = length;
-
             char[] chars2 = new char[62];
             chars2 = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789".ToCharArray();
             byte[] rand = new byte[1];
             System.Security.Cryptography.RNGCryptoServiceProvider csprng = new System.Security.Cryptography.RNGCryptoServiceProvider();
             csprng.GetNonZeroBytes(rand);
 
-            rand = new byte[lenth];
+            rand = new byte[length];
             csprng.GetNonZeroBytes(rand);
-            StringBuilder result = new StringBuilder(lenth);
+            StringBuilder result = new StringBuilder(length);
             foreach (byte b in rand)
             {
                 result.Append(chars2[b % chars2.Length]);
