@@ -150,11 +150,9 @@ namespace aldevo.Wallet.Activity
                 {
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
-                        // The body is JSON despite the variable's name and is parsed as
-                        // MainTransactionHistory.
-                        var responseXml = await new StreamReader(response.GetResponseStream()).ReadToEndAsync();
+                        var responseJson = await new StreamReader(response.GetResponseStream()).ReadToEndAsync();
 
-                        mdl = JsonConvert.DeserializeObject<MainTransactionHistory>(responseXml);
+                        mdl = JsonConvert.DeserializeObject<MainTransactionHistory>(responseJson);
                         return mdl;
                     }
                     else if (response.StatusCode == HttpStatusCode.RequestTimeout)
