@@ -34,7 +34,7 @@ namespace aldevo.Wallet.Activity
 
             base.OnCreate(savedInstanceState);
             this.SetContentView(Resource.Layout.latest_notification);
-            this.toolbar = this.FindViewById<global::Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar1);
+            this.toolbar = this.FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar1);
             this.SetSupportActionBar(this.toolbar);
             this.SupportActionBar.Title = "Messages";
             this.SupportActionBar.SetDisplayHomeAsUpEnabled(true);

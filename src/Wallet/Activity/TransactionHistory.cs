@@ -68,7 +68,7 @@ namespace aldevo.Wallet.Activity
             base.OnCreate(savedInstanceState);
             this.SetContentView(Resource.Layout.transaction_history);
 
-            progress = new global::Android.App.ProgressDialog(this);
+            progress = new Android.App.ProgressDialog(this);
             progress.SetCancelable(false);
 
             prefs = PreferenceManager.GetDefaultSharedPreferences(this);
@@ -76,8 +76,8 @@ namespace aldevo.Wallet.Activity
             // "NoAgent" is sent as the agent code when no member is stored.
             MemberID = prefs.GetString("MemberID", "NoAgent");
 
-            rootView = FindViewById<View>(global::Android.Resource.Id.Content);
-            toolbar = this.FindViewById<global::Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar1);
+            rootView = FindViewById<View>(Android.Resource.Id.Content);
+            toolbar = this.FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar1);
             this.SetSupportActionBar(toolbar);
             this.SupportActionBar.Title = "Transaction History";
             this.SupportActionBar.SetDisplayHomeAsUpEnabled(true);
