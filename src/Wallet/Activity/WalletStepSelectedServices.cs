@@ -369,12 +369,12 @@ namespace aldevo.Wallet.Activity
             }
             else
             {
-                double dbb;
+                double balance;
 
                 // The value is divided by 100 to get ringgit. For example "1250" becomes 12.5 and
                 // is shown as "RM 12.5", because ToString does not pad to two decimals.
-                dbb = Convert.ToDouble(cpBalance) / 100;
-                cpBalance = dbb.ToString();
+                balance = Convert.ToDouble(cpBalance) / 100;
+                cpBalance = balance.ToString();
 
                 cpBalanceTxt.Text = "RM " + cpBalance;
             }
@@ -403,12 +403,12 @@ namespace aldevo.Wallet.Activity
         {
             // Only the display is rounded to two places. For example a deno of "10.456" shows "RM
             // 10.46", while tdeno keeps "10.456" for the next step.
-            double a = System.Math.Round(Convert.ToDouble(deno), 2);
+            double rounded = System.Math.Round(Convert.ToDouble(deno), 2);
 
             tname = name;
             tdeno = deno;
 
-            topupdeno.Text = "RM " + a.ToString();
+            topupdeno.Text = "RM " + rounded.ToString();
         }
 
         /// <summary>
