@@ -267,7 +267,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
     /// <summary>
     /// Dialog for Quick improvement Instant access in actions
     /// </summary>
-    public class PendingItmsCstmrDlg : DialogFragment
+    public class PendingItemsDialog_Customer : DialogFragment
         {
 
 

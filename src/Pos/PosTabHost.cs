@@ -61,7 +61,7 @@ namespace aldevo.Pos
 
         private void PendingItemsTxtV_Click(object sender, System.EventArgs e)
         {
-            DialogFragment dialog = tabHost.CurrentTab == 0 ? new PendingItemsDialog() : tabHost.CurrentTab == 1 ? (DialogFragment)new PendingItemsDialog_Stockist() : new PendingItmsCstmrDlg();
+            DialogFragment dialog = tabHost.CurrentTab == 0 ? new PendingItemsDialog() : tabHost.CurrentTab == 1 ? (DialogFragment)new PendingItemsDialog_Stockist() : new PendingItemsDialog_Customer();
             dialog.Show(FragmentManager, "pending");
         }
     }
