@@ -186,7 +186,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
         View view = inflater.Inflate(Resource.Layout.Pending_Items_Layout, container, false);
 
         repositorySqlTBConn = new RepositorySqlTBConn();
-        LoadAgentItemsLocalDB();
+        LoadStockistItemsLocalDB();
 
         CloseBtn = (ImageView)view.FindViewById(Resource.Id.btnCloseDialog);
         CloseBtn.Click += CloseBtn_Click;
@@ -244,7 +244,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
         Dismiss();
     }
 
-    public async void LoadAgentItemsLocalDB()
+    public async void LoadStockistItemsLocalDB()
     {
         try
         {
@@ -307,7 +307,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
 
                 repositorySqlTBConn = new RepositorySqlTBConn();
                 // The load is not awaited; once it has finished it says when there is nothing to delete.
-                LoadAgentItemsLocalDB();
+                LoadCustomerItemsLocalDB();
 
                 CloseBtn = (ImageView)view.FindViewById(Resource.Id.btnCloseDialog);
                 CloseBtn.Click += CloseBtn_Click;
@@ -367,7 +367,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
                 Dismiss();
             }
 
-            public async void LoadAgentItemsLocalDB()
+            public async void LoadCustomerItemsLocalDB()
             {
                 try
                 {
