@@ -123,7 +123,7 @@ namespace aldevo.Dialogs
 
         private void CloseBtn_Click(object sender, EventArgs e)
         {
-            Dismiss(); ;
+            Dismiss();
         }
 
         /// <summary>
@@ -138,7 +138,6 @@ namespace aldevo.Dialogs
                 // Reverses in place, so the newest rows come first if the repository returns them
                 // oldest first.
                 itemsTodoTemp.Reverse();
-                var count = itemsTodoTemp.Count;
             }
             catch (Exception e1) { }
 
@@ -251,8 +250,6 @@ public class PendingItemsDialog_Stockist : DialogFragment
             itemsTodoTemp = await repositorySqlTBConn.GetAllAgentTempItems1();
 
             itemsTodoTemp.Reverse();
-
-            var count = itemsTodoTemp.Count;
         }
         catch (Exception e1) { }
 
@@ -373,7 +370,6 @@ public class PendingItemsDialog_Stockist : DialogFragment
                 {
                     itemsTodoTemp = await repositorySqlTBConn.GetAllCustomerTempItems();
                     itemsTodoTemp.Reverse();
-                    var count = itemsTodoTemp.Count;
                 }
                 catch (Exception e1) { }
 
