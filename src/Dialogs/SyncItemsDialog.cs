@@ -60,7 +60,7 @@ namespace aldevo.Dialogs
             animation_view.SoundEffectsEnabled = true;
             animation_view.PlaySoundEffect(SoundEffects.Click);
 
-            CloseImgbtn = (ImageView)view.FindViewById(Resource.Id.btnClose); ;
+            CloseImgbtn = (ImageView)view.FindViewById(Resource.Id.btnClose);
             CloseImgbtn.Click += CloseImgbtn_Click;
 
             ViewItemsBtn = (Button)view.FindViewById(Resource.Id.ViewItemsBtn);
@@ -78,7 +78,7 @@ namespace aldevo.Dialogs
             animation_view.Loop(true);
             animation_view.PlayAnimation();
 
-            await DownloaAgentSerialNumbers(LoginMainPage.AgentsSellerBuyer.AgentSeller);
+            await DownloadAgentSerialNumbers(LoginMainPage.AgentsSellerBuyer.AgentSeller);
 
         }
 
@@ -91,7 +91,7 @@ namespace aldevo.Dialogs
         /// Returns the body, a status string or the exception text; the UI result comes from side
         /// effects such as toasts, AgentHasItems and navigation.
         /// </summary>
-        public async Task<string> DownloaAgentSerialNumbers(string AgentCode)
+        public async Task<string> DownloadAgentSerialNumbers(string AgentCode)
         {
 
             // A null agent code is sent as an empty value, so the request is still made.
@@ -115,8 +115,8 @@ namespace aldevo.Dialogs
                         var responseBody = streamReader.ReadToEnd();
 
                         // Deserialized before the emptiness check; an empty body yields null, and
-                        // that check runs first so r is not dereferenced.
-                        MdlSerialProductData r = JsonConvert.DeserializeObject<MdlSerialProductData>(responseBody);
+                        // that check runs first so data is not dereferenced.
+                        MdlSerialProductData data = JsonConvert.DeserializeObject<MdlSerialProductData>(responseBody);
 
                         if (string.IsNullOrWhiteSpace(responseBody))
                         {
@@ -126,7 +126,7 @@ namespace aldevo.Dialogs
                             animation_view.PlayAnimation();
                             return response.StatusCode + "Response contained an empty body...";
                         }
-                        else if (r.Error == true)
+                        else if (data.Error == true)
                         {
 
                             Toast.MakeText(this.Activity, "Faild to Download data..", ToastLength.Short).Show();
@@ -135,18 +135,14 @@ namespace aldevo.Dialogs
                             animation_view.Loop(true);
                             animation_view.PlayAnimation();
                         }
-                        else if (r.Existed == true)
+                        else if (data.Existed == true)
                         {
                             try
                             {
-                                System.Collections.Generic.List<MdlSerialProduct> s = null;
-
-                                s = r.lst;
-
                                 // Saves the whole downloaded list locally before the flag is set
                                 // and the POS screen opens; a throw here shows B1 and stays on the
                                 // dialog.
-                                repositorySqlTBConn.InsertAllSerailNumbers(s);
+                                repositorySqlTBConn.InsertAllSerailNumbers(data.lst);
                                 LoginMainPage.AgentsSellerBuyer.AgentHasItems = true;
                                 // Dismissed before StartActivity; the intent was already built
                                 // with this.Activity.
@@ -167,7 +163,7 @@ namespace aldevo.Dialogs
                             }
 
                         }
-                        else if (r.Existed == false)
+                        else if (data.Existed == false)
                         {
                             Toast.MakeText(this.Activity, "Error B2: No Items for this agent", ToastLength.Short).Show();
 
