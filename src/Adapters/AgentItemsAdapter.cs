@@ -78,17 +78,17 @@ namespace aldevo.Adapters
             var holders = (holder as MyViewHolder);
 
             // ElementAt on a List indexes directly, so an out-of-range position throws.
-            var history = IEList.ElementAt(position);
+            var item = IEList.ElementAt(position);
 
-            holders.ItemSerialTxt.Text = history.SerialNo;
-            holders.ItemNameTxtV.Text = history.ShortDesc;
-            holders.ItemPriceTxtv.Text = history.SellPrice_1.ToString();
+            holders.ItemSerialTxt.Text = item.SerialNo;
+            holders.ItemNameTxtV.Text = item.ShortDesc;
+            holders.ItemPriceTxtv.Text = item.SellPrice_1.ToString();
             // The position is kept in the tag so the handler can read the row this recycled holder
             // is bound to now.
             holders.ItemSelectCheckB.Tag = position;
             // Setting Checked here may raise any CheckedChange handler already attached, which
             // then writes the bound row's state back.
-            holders.ItemSelectCheckB.Checked = history.Checked;
+            holders.ItemSelectCheckB.Checked = item.Checked;
             // Rows alternate white and light grey by position, so row 0 is white and row 1 is
             // grey.
             holders.ItemView.SetBackgroundColor(position % 2 == 0 ? Android.Graphics.Color.White :

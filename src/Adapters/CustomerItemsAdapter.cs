@@ -67,15 +67,15 @@ namespace aldevo.Adapters
         {
             var holders = (holder as MyViewHolder);
 
-            var history = IEList.ElementAt(position);
+            var item = IEList.ElementAt(position);
 
-            holders.ItemSerialTxt.Text = history.SerialNo;
-            holders.ItemNameTxtV.Text = history.ShortDesc;
-            holders.ItemPriceTxtv.Text = history.SellPrice_1.ToString();
+            holders.ItemSerialTxt.Text = item.SerialNo;
+            holders.ItemNameTxtV.Text = item.ShortDesc;
+            holders.ItemPriceTxtv.Text = item.SellPrice_1.ToString();
             // The tag carries the current position so the shared handler acts on the row now
             // bound.
             holders.ItemSelectCheckB.Tag = position;
-            holders.ItemSelectCheckB.Checked = history.Checked;
+            holders.ItemSelectCheckB.Checked = item.Checked;
             holders.ItemView.SetBackgroundColor(position % 2 == 0 ? Android.Graphics.Color.White : Android.Graphics.Color.LightGray);
 
             repository = new RepositorySqlTBConn();

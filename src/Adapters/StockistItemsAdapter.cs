@@ -138,8 +138,7 @@ namespace aldevo.Adapters
             View itemView = LayoutInflater.From(parent.Context).
                         Inflate(Resource.Layout.rowview_itemAvaiable, parent, false);
 
-            MyViewHolder vh = new MyViewHolder(itemView, OnClick);
-            return vh;
+            return new MyViewHolder(itemView, OnClick);
         }
 
         void OnClick(int position)
