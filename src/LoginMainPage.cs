@@ -34,7 +34,7 @@ namespace aldevo
         public static class AgentsSellerBuyer
         {
             public static bool ScannerClosed;
-            public static string ScanResultte = "";
+            public static string ScanResult = "";
             public static bool UploadStatuesDone;
             public static bool AgentHasItems;
             public static string AgentSeller;

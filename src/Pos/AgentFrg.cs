@@ -313,7 +313,7 @@ namespace aldevo.Pos
             string msg = "";
             if (result != null && !string.IsNullOrEmpty(result.Text))
             {
-                LoginMainPage.AgentsSellerBuyer.ScanResultte = result.Text;
+                LoginMainPage.AgentsSellerBuyer.ScanResult = result.Text;
                 if (AgentSellerCode_Login != result.Text)
                     CheckAgentInfo(result.Text);
                 else
@@ -345,11 +345,11 @@ namespace aldevo.Pos
 
             if (LoginMainPage.AgentsSellerBuyer.ScannerClosed == true)
             {
-                if (AgentSellerCode_Login != LoginMainPage.AgentsSellerBuyer.ScanResultte)
+                if (AgentSellerCode_Login != LoginMainPage.AgentsSellerBuyer.ScanResult)
                 {
-                    if (LoginMainPage.AgentsSellerBuyer.ScanResultte != "")
+                    if (LoginMainPage.AgentsSellerBuyer.ScanResult != "")
                     {
-                        CheckAgentInfo(LoginMainPage.AgentsSellerBuyer.ScanResultte);
+                        CheckAgentInfo(LoginMainPage.AgentsSellerBuyer.ScanResult);
                     }
                 }
                 else

@@ -295,7 +295,7 @@ namespace aldevo.Pos
             string msg = "";
             if (result != null && !string.IsNullOrEmpty(result.Text))
             {
-                LoginMainPage.AgentsSellerBuyer.ScanResultte = result.Text;
+                LoginMainPage.AgentsSellerBuyer.ScanResult = result.Text;
                 if (AgentSellerCode_Login != result.Text)
                     CheckAgentInfo(result.Text, AgentCode);
                 else
@@ -326,11 +326,11 @@ namespace aldevo.Pos
 
             if (LoginMainPage.AgentsSellerBuyer.ScannerClosed == true)
             {
-                if (AgentSellerCode_Login != LoginMainPage.AgentsSellerBuyer.ScanResultte)
+                if (AgentSellerCode_Login != LoginMainPage.AgentsSellerBuyer.ScanResult)
                 {
-                    if (LoginMainPage.AgentsSellerBuyer.ScanResultte != "")
+                    if (LoginMainPage.AgentsSellerBuyer.ScanResult != "")
                     {
-                        CheckAgentInfo(LoginMainPage.AgentsSellerBuyer.ScanResultte, AgentSellerCode_Login);
+                        CheckAgentInfo(LoginMainPage.AgentsSellerBuyer.ScanResult, AgentSellerCode_Login);
                     }
                 }
                 else

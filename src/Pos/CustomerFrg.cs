@@ -395,9 +395,9 @@ namespace aldevo.Pos
             // started without awaiting, so OnResume returns at once.
             if (LoginMainPage.AgentsSellerBuyer.ScannerClosed)
             {
-                if (LoginMainPage.AgentsSellerBuyer.ScanResultte != "")
+                if (LoginMainPage.AgentsSellerBuyer.ScanResult != "")
                 {
-                    CheckAgentInfo(LoginMainPage.AgentsSellerBuyer.ScanResultte);
+                    CheckAgentInfo(LoginMainPage.AgentsSellerBuyer.ScanResult);
                 }
             }
 

@@ -27,7 +27,7 @@ namespace aldevo.Pos
             if (result != null && !string.IsNullOrEmpty(result.Text))
             {
                 FindViewById<TextView>(Resource.Id.txtResult).Text = result.Text;
-                LoginMainPage.AgentsSellerBuyer.ScanResultte = result.Text;
+                LoginMainPage.AgentsSellerBuyer.ScanResult = result.Text;
                 LoginMainPage.AgentsSellerBuyer.ScannerClosed = true;
             }
             Finish();
