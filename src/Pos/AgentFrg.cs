@@ -158,8 +158,7 @@ namespace aldevo.Pos
                         var data = JsonConvert.DeserializeObject<MdlMemmberData>(content);
                         if (string.IsNullOrWhiteSpace(content))
                         {
-                            var statusCode = response.StatusCode;
-                            return $"{statusCode}Response contained an empty body...";
+                            return $"{response.StatusCode}Response contained an empty body...";
                         }
                         else
                         {
@@ -179,8 +178,7 @@ namespace aldevo.Pos
 
 
 
-                                    MdlMember member = new MdlMember();
-                                    member = data.mdl;
+                                    MdlMember member = data.mdl;
 
                                     // Clearing this flag stops OnResume from checking the same
                                     // external scan result again after a successful lookup.
@@ -210,7 +208,6 @@ namespace aldevo.Pos
                                     }
                                     else
                                     {
-                                        String ResultQrScan = prefs.GetString("ResultQr", "");
                                         AgentCode = member.MemberCode;
                                         CheckAgentTxt.Text = member.MemberCode;
                                         AgentNameTxtV.Text = member.MemberName;
@@ -239,20 +236,17 @@ namespace aldevo.Pos
                     else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(Activity, "Connection Timeout:", ToastLength.Short).Show();
-                        var statusCode = response.StatusCode;
-                        return statusCode.ToString();
+                        return response.StatusCode.ToString();
                     }
                     else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(Activity, "Connection Timeout:" + response.StatusCode, ToastLength.Short).Show();
-                        var statusCode = response.StatusCode;
-                        return statusCode.ToString();
+                        return response.StatusCode.ToString();
 
                     }
                     else
                     {
-                        var statusCode = response.StatusCode;
-                        return statusCode.ToString();
+                        return response.StatusCode.ToString();
                     }
 
                 }
@@ -290,7 +284,7 @@ namespace aldevo.Pos
 
                 // The back button on the custom overlay cancels the scan, which finishes Scan with
                 // no result and shows the cancel toast.
-                btnBack.Click += (aaa, ess) =>
+                btnBack.Click += (s, ev) =>
                 {
                     scanner.Cancel();
                 };

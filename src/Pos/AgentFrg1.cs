@@ -148,8 +148,7 @@ namespace aldevo.Pos
                         var data = JsonConvert.DeserializeObject<MdlMemmberData>(content);
                         if (string.IsNullOrWhiteSpace(content))
                         {
-                            var statusCode = response.StatusCode;
-                            return $"{statusCode}Response contained an empty body...";
+                            return $"{response.StatusCode}Response contained an empty body...";
                         }
                         else
                         {
@@ -169,8 +168,7 @@ namespace aldevo.Pos
 
 
 
-                                    MdlMember member = new MdlMember();
-                                    member = data.mdl;
+                                    MdlMember member = data.mdl;
 
                                     // Cleared so the next OnResume does not repeat the lookup for
                                     // the same external scan.
@@ -196,7 +194,6 @@ namespace aldevo.Pos
                                     }
                                     else
                                     {
-                                        String ResultQrScan = prefs.GetString("ResultQr", "");
                                         TransferTo = member.MemberCode;
                                         CheckAgentTxt.Text = member.MemberCode;
                                         AgentNameTxtV.Text = member.MemberName;
@@ -225,20 +222,17 @@ namespace aldevo.Pos
                     else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(Activity, "Connection Timeout:", ToastLength.Short).Show();
-                        var statusCode = response.StatusCode;
-                        return statusCode.ToString();
+                        return response.StatusCode.ToString();
                     }
                     else if (response.StatusCode == HttpStatusCode.GatewayTimeout)
                     {
                         Toast.MakeText(Activity, "Connection Timeout:" + response.StatusCode, ToastLength.Short).Show();
-                        var statusCode = response.StatusCode;
-                        return statusCode.ToString();
+                        return response.StatusCode.ToString();
 
                     }
                     else
                     {
-                        var statusCode = response.StatusCode;
-                        return statusCode.ToString();
+                        return response.StatusCode.ToString();
                     }
 
                 }
@@ -272,7 +266,7 @@ namespace aldevo.Pos
 
                 // Cancelling through the overlay back button gives a null result, which is
                 // reported as cancelled.
-                btnBack.Click += (aaa, ess) =>
+                btnBack.Click += (s, ev) =>
                 {
                     scanner.Cancel();
                 };
