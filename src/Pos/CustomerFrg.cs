@@ -231,7 +231,7 @@ namespace aldevo.Pos
             if (CheckACustomerTxt.Text != "")
             {
                 CheckView.SetBackgroundColor(Android.Graphics.Color.Black);
-                await CheckAgentInfo(CheckACustomerTxt.Text);
+                await CheckCustomerInfo(CheckACustomerTxt.Text);
             }
             else
             {
@@ -244,7 +244,7 @@ namespace aldevo.Pos
         /// It updates the form and preferences as a side effect. The returned string is the raw
         /// body or a status text, and callers here ignore it.
         /// </summary>
-        public async Task<string> CheckAgentInfo(string CusCardNumber)
+        public async Task<string> CheckCustomerInfo(string CusCardNumber)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Customer/CheckCustomer?Ic_Mobile=" + CusCardNumber));
             request.ContentType = "text/html";
@@ -397,7 +397,7 @@ namespace aldevo.Pos
             {
                 if (LoginMainPage.AgentsSellerBuyer.ScanResult != "")
                 {
-                    CheckAgentInfo(LoginMainPage.AgentsSellerBuyer.ScanResult);
+                    CheckCustomerInfo(LoginMainPage.AgentsSellerBuyer.ScanResult);
                 }
             }
 
