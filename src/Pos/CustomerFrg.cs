@@ -263,7 +263,7 @@ namespace aldevo.Pos
                         StreamReader reader = new StreamReader(response.GetResponseStream());
                         String result =  reader.ReadToEnd();
 
-                        CustomerProfileMdlGeneral2 foo = (CustomerProfileMdlGeneral2)JsonConvert.DeserializeObject<CustomerProfileMdlGeneral2>(result);
+                        CustomerProfileMdlGeneral2 data = JsonConvert.DeserializeObject<CustomerProfileMdlGeneral2>(result);
 
                         if (string.IsNullOrWhiteSpace(result))
                         {
@@ -273,11 +273,11 @@ namespace aldevo.Pos
                         {
                             // Error takes priority over Existed, so a reply flagged as an error
                             // always shows "Customer Not Found".
-                            if(foo.Error == true)
+                            if(data.Error == true)
                             {
                                 Toast.MakeText(Activity, "Customer Not Found", ToastLength.Short).Show();
                             }
-                            else if(foo.Existed == true)
+                            else if(data.Existed == true)
                             {
                                 // Re-enables the register link so the agent can discard the found
                                 // customer and enter a new one.
@@ -289,8 +289,7 @@ namespace aldevo.Pos
 
                                 editor = prefs.Edit();
 
-                                CustomerProfileMdl mdl = new CustomerProfileMdl();
-                                mdl = foo.mdl;
+                                CustomerProfileMdl mdl = data.mdl;
 
                                 // Cleared so OnResume does not repeat a lookup from an earlier
                                 // scan result.
@@ -409,7 +408,7 @@ namespace aldevo.Pos
             // && short-circuits, so validation stops at the first failure and only that field
             // shows its error. It runs before the connectivity check so errors appear even when
             // offline.
-            bool a = VAlidCustomerName() && ValidContactNo() && validEmail();
+            bool valid = ValidCustomerName() && ValidContactNo() && validEmail();
             if (CrossConnectivity.Current.IsConnected == true)
             {
                 if (checkedsuccess == true)
@@ -417,7 +416,7 @@ namespace aldevo.Pos
                     Intent intent = new Intent(Activity, typeof(CustomerScanItem));
                     StartActivity(intent);
                 }
-                else if (CheckACustomerTxt.Text == "" && a == false)
+                else if (CheckACustomerTxt.Text == "" && valid == false)
                 {
                     // With no lookup query and an invalid form, the whole layout shakes as
                     // feedback.
@@ -425,7 +424,7 @@ namespace aldevo.Pos
                     Android.Views.Animations.Animation anim = Android.Views.Animations.AnimationUtils.LoadAnimation(Activity, Resource.Animation.shake);
                     mainLinear.StartAnimation(anim);
                 }
-                else if (a == true)
+                else if (valid == true)
                 {
                     // Registration sends only the first name, mobile, email and referral ID. Last
                     // name, IC, company and date of birth are not part of the request.
@@ -523,30 +522,30 @@ namespace aldevo.Pos
         {
             PostURL = MainActivity_MVVM.URLSource.Api("https://aldevo.example/aldevo_ws/api/Customer/InsertCustomer");
 
-            CustomerPara foo = new CustomerPara();
-            foo.FirstName = CustomerNameETxt.Text;
+            CustomerPara customer = new CustomerPara();
+            customer.FirstName = CustomerNameETxt.Text;
             // The logged-in member, or "NoAgent", is recorded as the referrer.
-            foo.ReferralID = MemberID;
-            foo.Mobile = ContactNoTxt.Text;
-            foo.Email = emailEtext.Text;
+            customer.ReferralID = MemberID;
+            customer.Mobile = ContactNoTxt.Text;
+            customer.Email = emailEtext.Text;
             // Address fields are sent as empty strings rather than null.
-            foo.Address = "";
-            foo.City = "";
-            foo.Country = "";
-            foo.PostalCode = "";
-            foo.Race = "";
-            foo.State = "";
+            customer.Address = "";
+            customer.City = "";
+            customer.Country = "";
+            customer.PostalCode = "";
+            customer.Race = "";
+            customer.State = "";
 
             HttpClient client = new HttpClient();
 
             // The body is UTF-8 JSON, for example {"FirstName":"ANA","Mobile":"01234567890",...}.
-            var response = await client.PostAsync(PostURL, new StringContent(JsonConvert.SerializeObject(foo), Encoding.UTF8, "application/json"));
+            var response = await client.PostAsync(PostURL, new StringContent(JsonConvert.SerializeObject(customer), Encoding.UTF8, "application/json"));
             var result = await response.Content.ReadAsStringAsync();
             return JsonConvert.DeserializeObject<CustomerProfileMdlGeneral>(result);
         }
 
         //*************************** validation
-        private bool VAlidCustomerName()
+        private bool ValidCustomerName()
         {
             if (string.IsNullOrWhiteSpace(CustomerNameETxt.Text))
             {
@@ -561,7 +560,7 @@ namespace aldevo.Pos
             }
 
         }
-        private bool validCustomerLAstName()
+        private bool ValidCustomerLastName()
         {
             if (string.IsNullOrWhiteSpace(CustomerLastNameETxt.Text))
             {
@@ -595,7 +594,7 @@ namespace aldevo.Pos
         {
             // The length is read before the null or blank check. Text on an EditText is an empty
             // string when nothing is typed.
-            var length = (ContactNoTxt.Text).ToString().Length;
+            var length = ContactNoTxt.Text.Length;
             if (string.IsNullOrWhiteSpace(ContactNoTxt.Text))
             {
                 ContactNoTxt_layout.ErrorEnabled = true;
