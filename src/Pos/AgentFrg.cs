@@ -386,10 +386,4 @@ namespace aldevo.Pos
             }
         }
     }
-    public class ScannedAgentInfo1
-    {
-        public string AgentName { get; set; }
-        public string AgentID { get; set; }
-        public string AgentHP { get; set; }
-    }
 }
