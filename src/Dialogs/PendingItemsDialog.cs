@@ -123,7 +123,7 @@ namespace aldevo.Dialogs
 
         private void CloseBtn_Click(object sender, EventArgs e)
         {
-            Dismiss(); ;
+            Dismiss();
         }
 
         /// <summary>
@@ -138,7 +138,6 @@ namespace aldevo.Dialogs
                 // Reverses in place, so the newest rows come first if the repository returns them
                 // oldest first.
                 itemsTodoTemp.Reverse();
-                var count = itemsTodoTemp.Count;
             }
             catch (Exception e1) { }
 
@@ -186,7 +185,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
         View view = inflater.Inflate(Resource.Layout.Pending_Items_Layout, container, false);
 
         repositorySqlTBConn = new RepositorySqlTBConn();
-        LoadAgentItemsLocalDB();
+        LoadStockistItemsLocalDB();
 
         CloseBtn = (ImageView)view.FindViewById(Resource.Id.btnCloseDialog);
         CloseBtn.Click += CloseBtn_Click;
@@ -244,15 +243,13 @@ public class PendingItemsDialog_Stockist : DialogFragment
         Dismiss();
     }
 
-    public async void LoadAgentItemsLocalDB()
+    public async void LoadStockistItemsLocalDB()
     {
         try
         {
             itemsTodoTemp = await repositorySqlTBConn.GetAllAgentTempItems1();
 
             itemsTodoTemp.Reverse();
-
-            var count = itemsTodoTemp.Count;
         }
         catch (Exception e1) { }
 
@@ -267,7 +264,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
     /// <summary>
     /// Dialog for Quick improvement Instant access in actions
     /// </summary>
-    public class PendingItmsCstmrDlg : DialogFragment
+    public class PendingItemsDialog_Customer : DialogFragment
         {
 
 
@@ -307,7 +304,7 @@ public class PendingItemsDialog_Stockist : DialogFragment
 
                 repositorySqlTBConn = new RepositorySqlTBConn();
                 // The load is not awaited; once it has finished it says when there is nothing to delete.
-                LoadAgentItemsLocalDB();
+                LoadCustomerItemsLocalDB();
 
                 CloseBtn = (ImageView)view.FindViewById(Resource.Id.btnCloseDialog);
                 CloseBtn.Click += CloseBtn_Click;
@@ -367,13 +364,12 @@ public class PendingItemsDialog_Stockist : DialogFragment
                 Dismiss();
             }
 
-            public async void LoadAgentItemsLocalDB()
+            public async void LoadCustomerItemsLocalDB()
             {
                 try
                 {
                     itemsTodoTemp = await repositorySqlTBConn.GetAllCustomerTempItems();
                     itemsTodoTemp.Reverse();
-                    var count = itemsTodoTemp.Count;
                 }
                 catch (Exception e1) { }
 
