@@ -17,8 +17,6 @@ namespace aldevo.Sqlite
         private readonly SQLiteAsyncConnection sqlConnectionSync;
         private readonly SQLiteConnection sqlConnection;
         private readonly string ConnectionString;
-        MdlSerialProduct asdasd;
-        private object asdasds;
 
         public RepositorySqlTBConn()
         {
