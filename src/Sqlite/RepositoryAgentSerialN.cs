@@ -16,7 +16,7 @@ namespace aldevo.Sqlite
     class RepositoryAgentSerialN
     {
         private readonly SQLiteConnection sqlConnection;
-        private readonly SQLiteAsyncConnection sqlConnectionSync;
+        private readonly SQLiteAsyncConnection sqlConnectionAsync;
         #region Constructors
 
         public RepositoryAgentSerialN()
@@ -27,8 +27,8 @@ namespace aldevo.Sqlite
             sqlConnection.CreateTable<MdlSerialProduct>();
             sqlConnection.CreateTable<AgentSerailNMDL>();
 
-            sqlConnectionSync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), storeDateTimeAsTicks: true);
-            sqlConnectionSync.CreateTableAsync<MdlSerialProduct>();
+            sqlConnectionAsync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), storeDateTimeAsTicks: true);
+            sqlConnectionAsync.CreateTableAsync<MdlSerialProduct>();
 
         }
         public MdlSerialProduct GetToDoItem(string ItemSerialNumber)

@@ -14,7 +14,7 @@ namespace aldevo.Sqlite
     /// </summary>
     public class RepositorySqlTBConn
     {
-        private readonly SQLiteAsyncConnection sqlConnectionSync;
+        private readonly SQLiteAsyncConnection sqlConnectionAsync;
         private readonly SQLiteConnection sqlConnection;
         private readonly string ConnectionString;
 
@@ -38,16 +38,16 @@ namespace aldevo.Sqlite
                 sqlConnection.CreateTable<aldevo.Models.MdlSerialProductStockistTEMP>();
                 sqlConnection.CreateTable<ContactSupport>();
 
-                sqlConnectionSync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentProfile(), true);
+                sqlConnectionAsync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentProfile(), true);
 
-               sqlConnectionSync.CreateTableAsync<MdlLogin>();
-               sqlConnectionSync.CreateTableAsync<MdlSerialProduct>();
-               sqlConnectionSync.CreateTableAsync<CustomerTempSerailMDL>();
-               sqlConnectionSync.CreateTableAsync<MdlSerialProductTEMP>();
-                sqlConnectionSync.CreateTableAsync<MdlAgentLevel>();
-                sqlConnectionSync.CreateTableAsync<NotificationHistory>();
-                sqlConnectionSync.CreateTableAsync<aldevo.Models.MdlSerialProductStockistTEMP>();
-                sqlConnectionSync.CreateTableAsync<ContactSupport>();
+               sqlConnectionAsync.CreateTableAsync<MdlLogin>();
+               sqlConnectionAsync.CreateTableAsync<MdlSerialProduct>();
+               sqlConnectionAsync.CreateTableAsync<CustomerTempSerailMDL>();
+               sqlConnectionAsync.CreateTableAsync<MdlSerialProductTEMP>();
+                sqlConnectionAsync.CreateTableAsync<MdlAgentLevel>();
+                sqlConnectionAsync.CreateTableAsync<NotificationHistory>();
+                sqlConnectionAsync.CreateTableAsync<aldevo.Models.MdlSerialProductStockistTEMP>();
+                sqlConnectionAsync.CreateTableAsync<ContactSupport>();
             }
             catch (SQLiteException e)
             {
@@ -97,7 +97,7 @@ namespace aldevo.Sqlite
         {
             // This is read through the async connection, so rows inserted by InsertSupportNumbers
             // are visible once that call has returned.
-            var item = await sqlConnectionSync.Table<ContactSupport>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<ContactSupport>().ToListAsync();
             return item;
         }
         #endregion
@@ -154,20 +154,20 @@ namespace aldevo.Sqlite
         public async Task<IEnumerable<MdlAgentLevel>> GetAgentLevels()
         {
 
-            var item = await sqlConnectionSync.Table<MdlAgentLevel>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<MdlAgentLevel>().ToListAsync();
             return item;
         }
         public async Task<List<StatesMdl>> GetStates()
         {
 
-            var item = await sqlConnectionSync.Table<StatesMdl>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<StatesMdl>().ToListAsync();
             return item;
         }
 
         public async Task<List<MdlSerialProductTEMP>> GetAgentTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProductTEMP>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
             return item;
         }
         /// <summary>
@@ -200,12 +200,12 @@ namespace aldevo.Sqlite
             // The temp row is inserted first. If that insert throws, the main row is never marked
             // reserved. If the reserve update fails, the error is swallowed, and the temp row
             // stays while the main row keeps its old ReservedItem value.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
 
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -220,10 +220,10 @@ namespace aldevo.Sqlite
         {
             // This has the same order and failure behaviour as CustomerAddItemTemp. The inserted
             // row stays even if marking it reserved fails.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -239,13 +239,13 @@ namespace aldevo.Sqlite
         public async Task<List<MdlSerialProductTEMP>> GetAllAgentTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProductTEMP>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
             return item;
         }
         public async Task<List<CustomerTempSerailMDL>> GetAllCustomerTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<CustomerTempSerailMDL>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
             return item;
         }
         public bool DeleteAllAgentTempItems()
@@ -268,7 +268,7 @@ namespace aldevo.Sqlite
             {
                 // This clears Checked on every agent temp row, using the same "False" text the
                 // delete and release filters compare against.
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -285,7 +285,7 @@ namespace aldevo.Sqlite
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -304,7 +304,7 @@ namespace aldevo.Sqlite
             {
                 // Only rows with exactly this serial are marked. An unknown serial changes nothing
                 // and raises no error.
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -321,7 +321,7 @@ namespace aldevo.Sqlite
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -357,14 +357,14 @@ namespace aldevo.Sqlite
         public async Task<List<CustomerTempSerailMDL>> GetCustomerTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<CustomerTempSerailMDL>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
             return item;
         }
         public async Task UpdateReservedItems(string ItemSerialNumber)
         {
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
             }
             catch (SQLiteException e)
             {
@@ -646,7 +646,7 @@ namespace aldevo.Sqlite
         public virtual bool DelNotificatyion(NotificationHistory todoItem)
         {
             // NotificationHistory has no primary key, so the row goes by its NSCode.
-            sqlConnectionSync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", todoItem.NSCode);
+            sqlConnectionAsync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", todoItem.NSCode);
             return true;
         }
         public bool UpdateNotificatyion(string NSCode)
@@ -668,7 +668,7 @@ namespace aldevo.Sqlite
             {
                 // A SQLite error returns null rather than an empty list, so callers must check for
                 // null.
-                var item = await sqlConnectionSync.Table<NotificationHistory>().ToListAsync();
+                var item = await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
                 return item;
             }
             catch (SQLiteException e)
@@ -678,7 +678,7 @@ namespace aldevo.Sqlite
         }
         public async Task NotificationItemTemp(List<NotificationHistory> NotificationTemo)
         {
-            await sqlConnectionSync.InsertAllAsync(NotificationTemo);
+            await sqlConnectionAsync.InsertAllAsync(NotificationTemo);
         }
 
         public bool updateNotification(NotificationHistory MemberProf)
@@ -760,7 +760,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         public virtual bool AddNotificationOnmsg(NotificationHistory todoItem)
         {
 
-            sqlConnectionSync.InsertAsync(todoItem);
+            sqlConnectionAsync.InsertAsync(todoItem);
             return true;
         }
 
@@ -828,7 +828,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -846,7 +846,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -872,7 +872,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
                 // "12.50" plus "7.5" sums to 20.0, while "abc" adds nothing. An empty table gives
                 // a null sum, which reads as 0. Errors also return 0.0, so a result of 0 cannot
                 // tell an empty list from a failure.
-                var response = await sqlConnectionSync.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
+                var response = await sqlConnectionAsync.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
                 return response;
             }
             catch (SQLiteException e)
@@ -891,13 +891,13 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         public async Task<List<MdlSerialProductStockistTEMP>> GetAllAgentTempItems1()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProductStockistTEMP>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<MdlSerialProductStockistTEMP>().ToListAsync();
             return item;
         }
         public async Task<List<MdlSerialProduct>> GetAllAgentTempItemsOC()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProduct>().ToListAsync();
+            var item = await sqlConnectionAsync.Table<MdlSerialProduct>().ToListAsync();
             return item;
         }
         public bool DeleteAllAgentTempItems1()
@@ -916,10 +916,10 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         {
             // This has the same order as AgentAddItemTemp, but the row goes to the stockist temp
             // table.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -934,10 +934,10 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         {
             // The row goes into the main product table itself. It is then marked reserved by
             // serial.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -959,7 +959,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -976,7 +976,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -993,7 +993,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -1010,7 +1010,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -1167,7 +1167,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
             try
             {
                 // A SQLite error returns null rather than an empty list.
-                var item = await sqlConnectionSync.Table<NotificationHistory>().ToListAsync();
+                var item = await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
                 return item;
             }
             catch(SQLiteException e)
@@ -1182,7 +1182,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
             {
                 // InsertAllAsync runs in one transaction by default. A failing row leaves none of
                 // the list stored, and the error is swallowed.
-                await sqlConnectionSync.InsertAllAsync(todoItem);
+                await sqlConnectionAsync.InsertAllAsync(todoItem);
             }
             catch(SQLiteException e)
             {
@@ -1199,7 +1199,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
                 // NotificationHistory has no primary key, so each row goes by its NSCode. Every
                 // exception is swallowed, so the caller cannot tell whether anything was deleted.
                 foreach (var item in todoItem)
-                    await sqlConnectionSync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", item.NSCode);
+                    await sqlConnectionAsync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", item.NSCode);
             }
             catch
             {
@@ -1237,7 +1237,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
             try
             {
                 // A SQLite error is swallowed, and the caller sees a completed task either way.
-                await sqlConnectionSync.InsertAsync(todoItem);
+                await sqlConnectionAsync.InsertAsync(todoItem);
             }
             catch (SQLiteException e)
             {
