@@ -48,9 +48,7 @@ namespace aldevo.Sqlite
         {
             try
             {
-                double res = await sqlConnection.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from AgentSerialTEMPTB");
-
-                return res;
+                return await sqlConnection.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from AgentSerialTEMPTB");
             }
             catch (SQLiteException ex)
             {

@@ -42,7 +42,7 @@ namespace aldevo.Sqlite
             {
                 // Checked is written as the text true.ToString() ("True"), so every filter on
                 // Checked must build the same string to match.
-                var x = await sqlConnection.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnection.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
             }
             catch (SQLiteException ex)
             {
@@ -63,8 +63,7 @@ namespace aldevo.Sqlite
             {
                 // SUM over zero rows yields NULL; the scalar then comes back as 0 here, the same
                 // value returned when the query fails.
-                var x = await sqlConnection.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
-                return x;
+                return await sqlConnection.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
             }
             catch (SQLiteException ex)
             {
@@ -82,7 +81,7 @@ namespace aldevo.Sqlite
         {
             try
             {
-                var x = await sqlConnection.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnection.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
             }
             catch (SQLiteException ex)
             {
@@ -100,7 +99,7 @@ namespace aldevo.Sqlite
             try
             {
                 // No WHERE clause: every row in the table is unchecked.
-                var x = await sqlConnection.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnection.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
             }
             catch (SQLiteException ex)
             {
@@ -119,7 +118,7 @@ namespace aldevo.Sqlite
             {
                 // Returns true even when no row was checked and nothing was deleted; false only
                 // when the statement throws.
-                var x = await sqlConnection.ExecuteAsync("DELETE FROM CustomerSerialTEMPTB WHERE Checked='" + true.ToString() + "'");
+                await sqlConnection.ExecuteAsync("DELETE FROM CustomerSerialTEMPTB WHERE Checked='" + true.ToString() + "'");
                 return true;
             }
             catch (SQLiteException ex)

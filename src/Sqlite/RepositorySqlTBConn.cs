@@ -97,8 +97,7 @@ namespace aldevo.Sqlite
         {
             // This is read through the async connection, so rows inserted by InsertSupportNumbers
             // are visible once that call has returned.
-            var item = await sqlConnectionAsync.Table<ContactSupport>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<ContactSupport>().ToListAsync();
         }
         #endregion
         #region Product Serail numbers section alltables
@@ -154,21 +153,18 @@ namespace aldevo.Sqlite
         public async Task<IEnumerable<MdlAgentLevel>> GetAgentLevels()
         {
 
-            var item = await sqlConnectionAsync.Table<MdlAgentLevel>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlAgentLevel>().ToListAsync();
         }
         public async Task<List<StatesMdl>> GetStates()
         {
 
-            var item = await sqlConnectionAsync.Table<StatesMdl>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<StatesMdl>().ToListAsync();
         }
 
         public async Task<List<MdlSerialProductTEMP>> GetAgentTempItems()
         {
 
-            var item = await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
         }
         /// <summary>
         /// Find returns the first row with this serial, or null when it is not in the stock table.
@@ -239,14 +235,12 @@ namespace aldevo.Sqlite
         public async Task<List<MdlSerialProductTEMP>> GetAllAgentTempItems()
         {
 
-            var item = await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
         }
         public async Task<List<CustomerTempSerailMDL>> GetAllCustomerTempItems()
         {
 
-            var item = await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
         }
         public bool DeleteAllAgentTempItems()
         {
@@ -357,8 +351,7 @@ namespace aldevo.Sqlite
         public async Task<List<CustomerTempSerailMDL>> GetCustomerTempItems()
         {
 
-            var item = await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
         }
         public async Task UpdateReservedItems(string ItemSerialNumber)
         {
@@ -668,8 +661,7 @@ namespace aldevo.Sqlite
             {
                 // A SQLite error returns null rather than an empty list, so callers must check for
                 // null.
-                var item = await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
-                return item;
+                return await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
             }
             catch (SQLiteException e)
             {
@@ -703,8 +695,7 @@ namespace aldevo.Sqlite
             {
                 // This counts the rows where StatusRead is false. It returns 0 both when all
                 // notifications are read and when the query fails.
-                var item = sqlConnection.Table<NotificationHistory>().Where(SerialN => SerialN.StatusRead == false ).Count();
-                return item;
+                return sqlConnection.Table<NotificationHistory>().Where(SerialN => SerialN.StatusRead == false ).Count();
             }
             catch (SQLiteException e)
             {
@@ -872,8 +863,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
                 // "12.50" plus "7.5" sums to 20.0, while "abc" adds nothing. An empty table gives
                 // a null sum, which reads as 0. Errors also return 0.0, so a result of 0 cannot
                 // tell an empty list from a failure.
-                var response = await sqlConnectionAsync.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
-                return response;
+                return await sqlConnectionAsync.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
             }
             catch (SQLiteException e)
             {
@@ -891,14 +881,12 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         public async Task<List<MdlSerialProductStockistTEMP>> GetAllAgentTempItems1()
         {
 
-            var item = await sqlConnectionAsync.Table<MdlSerialProductStockistTEMP>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProductStockistTEMP>().ToListAsync();
         }
         public async Task<List<MdlSerialProduct>> GetAllAgentTempItemsOC()
         {
 
-            var item = await sqlConnectionAsync.Table<MdlSerialProduct>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProduct>().ToListAsync();
         }
         public bool DeleteAllAgentTempItems1()
         {
@@ -1167,8 +1155,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
             try
             {
                 // A SQLite error returns null rather than an empty list.
-                var item = await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
-                return item;
+                return await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
             }
             catch(SQLiteException e)
             {
