@@ -708,10 +708,7 @@ namespace aldevo.Sqlite
 
             // This returns the first profile row that has a MemberCode, or null when there is
             // none.
-            var items = sqlConnection.Table<MdlLogin>().Where(x => x.MemberCode != null ).FirstOrDefault();
-
-
-            return items;
+            return sqlConnection.Table<MdlLogin>().Where(x => x.MemberCode != null ).FirstOrDefault();
         }
         public bool updateProfileTable(MdlLogin MemberProf)
         {
