@@ -49,7 +49,7 @@ namespace aldevo.Sqlite
 
             sqlConnection.Insert( entities);
         }
-        public virtual void AddRangeAsync(IEnumerable<MdlSerialProduct> entities)
+        public virtual void AddRange(IEnumerable<MdlSerialProduct> entities)
         {
            
            
@@ -97,7 +97,7 @@ namespace aldevo.Sqlite
 
         }
 
-        public List<MdlSerialProduct> GetItemsNotDoneAsync()
+        public List<MdlSerialProduct> GetItemsNotDone()
         {
 
             // The raw SQL names AgentSerialTB, so renaming the table mapped to MdlSerialProduct
@@ -106,7 +106,7 @@ namespace aldevo.Sqlite
         }
         #endregion
         #region Person Methods
-        public virtual void UpdateAsync(MdlSerialProduct entity)
+        public virtual void Update(MdlSerialProduct entity)
         {
            
             // Update finds the row by primary key; an entity that was never stored adds nothing.
