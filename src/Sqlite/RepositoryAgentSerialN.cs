@@ -16,7 +16,7 @@ namespace aldevo.Sqlite
     class RepositoryAgentSerialN
     {
         private readonly SQLiteConnection sqlConnection;
-        private readonly SQLiteAsyncConnection sqlConnectionSync;
+        private readonly SQLiteAsyncConnection sqlConnectionAsync;
         #region Constructors
 
         public RepositoryAgentSerialN()
@@ -27,8 +27,8 @@ namespace aldevo.Sqlite
             sqlConnection.CreateTable<MdlSerialProduct>();
             sqlConnection.CreateTable<AgentSerailNMDL>();
 
-            sqlConnectionSync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), storeDateTimeAsTicks: true);
-            sqlConnectionSync.CreateTableAsync<MdlSerialProduct>();
+            sqlConnectionAsync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentSerialN(), storeDateTimeAsTicks: true);
+            sqlConnectionAsync.CreateTableAsync<MdlSerialProduct>();
 
         }
         public MdlSerialProduct GetToDoItem(string ItemSerialNumber)
@@ -49,7 +49,7 @@ namespace aldevo.Sqlite
 
             sqlConnection.Insert( entities);
         }
-        public virtual void AddRangeAsync(IEnumerable<MdlSerialProduct> entities)
+        public virtual void AddRange(IEnumerable<MdlSerialProduct> entities)
         {
            
            
@@ -97,7 +97,7 @@ namespace aldevo.Sqlite
 
         }
 
-        public List<MdlSerialProduct> GetItemsNotDoneAsync()
+        public List<MdlSerialProduct> GetItemsNotDone()
         {
 
             // The raw SQL names AgentSerialTB, so renaming the table mapped to MdlSerialProduct
@@ -106,7 +106,7 @@ namespace aldevo.Sqlite
         }
         #endregion
         #region Person Methods
-        public virtual void UpdateAsync(MdlSerialProduct entity)
+        public virtual void Update(MdlSerialProduct entity)
         {
            
             // Update finds the row by primary key; an entity that was never stored adds nothing.

@@ -14,11 +14,9 @@ namespace aldevo.Sqlite
     /// </summary>
     public class RepositorySqlTBConn
     {
-        private readonly SQLiteAsyncConnection sqlConnectionSync;
+        private readonly SQLiteAsyncConnection sqlConnectionAsync;
         private readonly SQLiteConnection sqlConnection;
         private readonly string ConnectionString;
-        MdlSerialProduct asdasd;
-        private object asdasds;
 
         public RepositorySqlTBConn()
         {
@@ -40,16 +38,16 @@ namespace aldevo.Sqlite
                 sqlConnection.CreateTable<aldevo.Models.MdlSerialProductStockistTEMP>();
                 sqlConnection.CreateTable<ContactSupport>();
 
-                sqlConnectionSync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentProfile(), true);
+                sqlConnectionAsync = new SQLiteAsyncConnection(DatabaseFilePathRetriever.GetPathAgentProfile(), true);
 
-               sqlConnectionSync.CreateTableAsync<MdlLogin>();
-               sqlConnectionSync.CreateTableAsync<MdlSerialProduct>();
-               sqlConnectionSync.CreateTableAsync<CustomerTempSerailMDL>();
-               sqlConnectionSync.CreateTableAsync<MdlSerialProductTEMP>();
-                sqlConnectionSync.CreateTableAsync<MdlAgentLevel>();
-                sqlConnectionSync.CreateTableAsync<NotificationHistory>();
-                sqlConnectionSync.CreateTableAsync<aldevo.Models.MdlSerialProductStockistTEMP>();
-                sqlConnectionSync.CreateTableAsync<ContactSupport>();
+               sqlConnectionAsync.CreateTableAsync<MdlLogin>();
+               sqlConnectionAsync.CreateTableAsync<MdlSerialProduct>();
+               sqlConnectionAsync.CreateTableAsync<CustomerTempSerailMDL>();
+               sqlConnectionAsync.CreateTableAsync<MdlSerialProductTEMP>();
+                sqlConnectionAsync.CreateTableAsync<MdlAgentLevel>();
+                sqlConnectionAsync.CreateTableAsync<NotificationHistory>();
+                sqlConnectionAsync.CreateTableAsync<aldevo.Models.MdlSerialProductStockistTEMP>();
+                sqlConnectionAsync.CreateTableAsync<ContactSupport>();
             }
             catch (SQLiteException e)
             {
@@ -99,8 +97,7 @@ namespace aldevo.Sqlite
         {
             // This is read through the async connection, so rows inserted by InsertSupportNumbers
             // are visible once that call has returned.
-            var item = await sqlConnectionSync.Table<ContactSupport>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<ContactSupport>().ToListAsync();
         }
         #endregion
         #region Product Serail numbers section alltables
@@ -156,21 +153,18 @@ namespace aldevo.Sqlite
         public async Task<IEnumerable<MdlAgentLevel>> GetAgentLevels()
         {
 
-            var item = await sqlConnectionSync.Table<MdlAgentLevel>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlAgentLevel>().ToListAsync();
         }
         public async Task<List<StatesMdl>> GetStates()
         {
 
-            var item = await sqlConnectionSync.Table<StatesMdl>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<StatesMdl>().ToListAsync();
         }
 
         public async Task<List<MdlSerialProductTEMP>> GetAgentTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProductTEMP>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
         }
         /// <summary>
         /// Find returns the first row with this serial, or null when it is not in the stock table.
@@ -202,12 +196,12 @@ namespace aldevo.Sqlite
             // The temp row is inserted first. If that insert throws, the main row is never marked
             // reserved. If the reserve update fails, the error is swallowed, and the temp row
             // stays while the main row keeps its old ReservedItem value.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
 
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -222,10 +216,10 @@ namespace aldevo.Sqlite
         {
             // This has the same order and failure behaviour as CustomerAddItemTemp. The inserted
             // row stays even if marking it reserved fails.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -241,14 +235,12 @@ namespace aldevo.Sqlite
         public async Task<List<MdlSerialProductTEMP>> GetAllAgentTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProductTEMP>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProductTEMP>().ToListAsync();
         }
         public async Task<List<CustomerTempSerailMDL>> GetAllCustomerTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<CustomerTempSerailMDL>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
         }
         public bool DeleteAllAgentTempItems()
         {
@@ -270,7 +262,7 @@ namespace aldevo.Sqlite
             {
                 // This clears Checked on every agent temp row, using the same "False" text the
                 // delete and release filters compare against.
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -287,7 +279,7 @@ namespace aldevo.Sqlite
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -306,7 +298,7 @@ namespace aldevo.Sqlite
             {
                 // Only rows with exactly this serial are marked. An unknown serial changes nothing
                 // and raises no error.
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -323,7 +315,7 @@ namespace aldevo.Sqlite
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -359,14 +351,13 @@ namespace aldevo.Sqlite
         public async Task<List<CustomerTempSerailMDL>> GetCustomerTempItems()
         {
 
-            var item = await sqlConnectionSync.Table<CustomerTempSerailMDL>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<CustomerTempSerailMDL>().ToListAsync();
         }
         public async Task UpdateReservedItems(string ItemSerialNumber)
         {
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
             }
             catch (SQLiteException e)
             {
@@ -648,7 +639,7 @@ namespace aldevo.Sqlite
         public virtual bool DelNotificatyion(NotificationHistory todoItem)
         {
             // NotificationHistory has no primary key, so the row goes by its NSCode.
-            sqlConnectionSync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", todoItem.NSCode);
+            sqlConnectionAsync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", todoItem.NSCode);
             return true;
         }
         public bool UpdateNotificatyion(string NSCode)
@@ -670,8 +661,7 @@ namespace aldevo.Sqlite
             {
                 // A SQLite error returns null rather than an empty list, so callers must check for
                 // null.
-                var item = await sqlConnectionSync.Table<NotificationHistory>().ToListAsync();
-                return item;
+                return await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
             }
             catch (SQLiteException e)
             {
@@ -680,7 +670,7 @@ namespace aldevo.Sqlite
         }
         public async Task NotificationItemTemp(List<NotificationHistory> NotificationTemo)
         {
-            await sqlConnectionSync.InsertAllAsync(NotificationTemo);
+            await sqlConnectionAsync.InsertAllAsync(NotificationTemo);
         }
 
         public bool updateNotification(NotificationHistory MemberProf)
@@ -705,8 +695,7 @@ namespace aldevo.Sqlite
             {
                 // This counts the rows where StatusRead is false. It returns 0 both when all
                 // notifications are read and when the query fails.
-                var item = sqlConnection.Table<NotificationHistory>().Where(SerialN => SerialN.StatusRead == false ).Count();
-                return item;
+                return sqlConnection.Table<NotificationHistory>().Where(SerialN => SerialN.StatusRead == false ).Count();
             }
             catch (SQLiteException e)
             {
@@ -719,10 +708,7 @@ namespace aldevo.Sqlite
 
             // This returns the first profile row that has a MemberCode, or null when there is
             // none.
-            var items = sqlConnection.Table<MdlLogin>().Where(x => x.MemberCode != null ).FirstOrDefault();
-
-
-            return items;
+            return sqlConnection.Table<MdlLogin>().Where(x => x.MemberCode != null ).FirstOrDefault();
         }
         public bool updateProfileTable(MdlLogin MemberProf)
         {
@@ -762,7 +748,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         public virtual bool AddNotificationOnmsg(NotificationHistory todoItem)
         {
 
-            sqlConnectionSync.InsertAsync(todoItem);
+            sqlConnectionAsync.InsertAsync(todoItem);
             return true;
         }
 
@@ -830,7 +816,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -848,7 +834,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -874,8 +860,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
                 // "12.50" plus "7.5" sums to 20.0, while "abc" adds nothing. An empty table gives
                 // a null sum, which reads as 0. Errors also return 0.0, so a result of 0 cannot
                 // tell an empty list from a failure.
-                var response = await sqlConnectionSync.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
-                return response;
+                return await sqlConnectionAsync.ExecuteScalarAsync<double>("select sum(cast(SellPrice_1 as double)) from CustomerSerialTEMPTB");
             }
             catch (SQLiteException e)
             {
@@ -893,14 +878,12 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         public async Task<List<MdlSerialProductStockistTEMP>> GetAllAgentTempItems1()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProductStockistTEMP>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProductStockistTEMP>().ToListAsync();
         }
         public async Task<List<MdlSerialProduct>> GetAllAgentTempItemsOC()
         {
 
-            var item = await sqlConnectionSync.Table<MdlSerialProduct>().ToListAsync();
-            return item;
+            return await sqlConnectionAsync.Table<MdlSerialProduct>().ToListAsync();
         }
         public bool DeleteAllAgentTempItems1()
         {
@@ -918,10 +901,10 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         {
             // This has the same order as AgentAddItemTemp, but the row goes to the stockist temp
             // table.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -936,10 +919,10 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
         {
             // The row goes into the main product table itself. It is then marked reserved by
             // serial.
-            await sqlConnectionSync.InsertAsync(SerailTemo);
+            await sqlConnectionAsync.InsertAsync(SerailTemo);
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE AgentSerialTB SET ReservedItem='" + true.ToString() + "' WHERE SerialNo=?", SerailTemo.SerialNo);
             }
             catch (SQLiteException e)
             {
@@ -961,7 +944,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -978,7 +961,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
+                await sqlConnectionAsync.ExecuteAsync("UPDATE CustomerSerialTEMPTB SET Checked='" + false.ToString() + "'");
 
             }
             catch (SQLiteException e)
@@ -995,7 +978,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + true.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -1012,7 +995,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
 
             try
             {
-                await sqlConnectionSync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
+                await sqlConnectionAsync.ExecuteAsync("UPDATE StockistSerialTEMPTB SET Checked='" + false.ToString() + "' WHERE SerialNo=?", ItemSerialNumber);
 
             }
             catch (SQLiteException e)
@@ -1169,8 +1152,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
             try
             {
                 // A SQLite error returns null rather than an empty list.
-                var item = await sqlConnectionSync.Table<NotificationHistory>().ToListAsync();
-                return item;
+                return await sqlConnectionAsync.Table<NotificationHistory>().ToListAsync();
             }
             catch(SQLiteException e)
             {
@@ -1184,7 +1166,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
             {
                 // InsertAllAsync runs in one transaction by default. A failing row leaves none of
                 // the list stored, and the error is swallowed.
-                await sqlConnectionSync.InsertAllAsync(todoItem);
+                await sqlConnectionAsync.InsertAllAsync(todoItem);
             }
             catch(SQLiteException e)
             {
@@ -1201,7 +1183,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
                 // NotificationHistory has no primary key, so each row goes by its NSCode. Every
                 // exception is swallowed, so the caller cannot tell whether anything was deleted.
                 foreach (var item in todoItem)
-                    await sqlConnectionSync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", item.NSCode);
+                    await sqlConnectionAsync.ExecuteAsync("DELETE FROM NotificationHistoryTB WHERE NSCode=?", item.NSCode);
             }
             catch
             {
@@ -1239,7 +1221,7 @@ MemberProf.Country, MemberProf.State, MemberProf.City, MemberProf.Address1,Membe
             try
             {
                 // A SQLite error is swallowed, and the caller sees a completed task either way.
-                await sqlConnectionSync.InsertAsync(todoItem);
+                await sqlConnectionAsync.InsertAsync(todoItem);
             }
             catch (SQLiteException e)
             {
