@@ -164,9 +164,9 @@ namespace aldevo.Fragments
         #endregion
         void InitializeTool()
         {
-            ConnectionLinear = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.connection);
-            refreshLayout = (SwipeRefreshLayout)view.FindViewById<SwipeRefreshLayout>(Resource.Id.refreshLayout);
-            webView = (WebView)view.FindViewById<WebView>(Resource.Id.web_view);
+            ConnectionLinear = view.FindViewById<LinearLayout>(Resource.Id.connection);
+            refreshLayout = view.FindViewById<SwipeRefreshLayout>(Resource.Id.refreshLayout);
+            webView = view.FindViewById<WebView>(Resource.Id.web_view);
             NotLoginLinear = view.FindViewById<LinearLayout>(Resource.Id.not_login_linear);
             optionIv = view.FindViewById<ImageView>(Resource.Id.option_iv);
             profile_icon = view.FindViewById<ImageView>(Resource.Id.profile_icon);

@@ -71,11 +71,11 @@ namespace aldevo.Fragments
 
             InitializeTool();
 
-            var BtnShare = (Button)view.FindViewById<Button>(Resource.Id.btnshare);
+            var BtnShare = view.FindViewById<Button>(Resource.Id.btnshare);
             BtnShare.Visibility = ViewStates.Gone;
             BtnShare.Click += BtnShare_Click;
 
-            Button btnRefresh = (Button)view.FindViewById<Button>(Resource.Id.btn_refresh_connection);
+            Button btnRefresh = view.FindViewById<Button>(Resource.Id.btn_refresh_connection);
             btnRefresh.Click += (a, c) =>
             {
                 webView.Reload();
