@@ -152,7 +152,7 @@ namespace aldevo
                 WebviewMain.LoadUrl("https://aldevo.example/aldevo/user.aspx?id=" + id);
             }
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 //chromium, enable hardware acceleration
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
@@ -235,13 +235,13 @@ namespace aldevo
                 {
                     if (resultCode == (int)Result.Ok)
                     {
-                        if (Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.Lollipop || Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.LollipopMr1)
+                        if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop || Build.VERSION.SdkInt != BuildVersionCodes.LollipopMr1)
                         {
-                            mUploadMessage.OnReceiveValue((int)Build.VERSION.SdkInt < 21 ? (Java.Lang.Object)data?.Data : result);
+                            mUploadMessage.OnReceiveValue(Build.VERSION.SdkInt < BuildVersionCodes.Lollipop ? (Java.Lang.Object)data?.Data : result);
                             mUploadMessage = null;
 
                         }
-                        else if (Build.VERSION.SdkInt == (BuildVersionCodes)Build.VERSION_CODES.Lollipop || Build.VERSION.SdkInt == (BuildVersionCodes)Build.VERSION_CODES.LollipopMr1)
+                        else if (Build.VERSION.SdkInt == BuildVersionCodes.Lollipop || Build.VERSION.SdkInt == BuildVersionCodes.LollipopMr1)
                         {
 
                             Toast.MakeText(Context, "Result", ToastLength.Short).Show();
@@ -364,7 +364,7 @@ namespace aldevo
                     {
                         if ((int)Android.Support.V4.Content.ContextCompat.CheckSelfPermission(activity.Context, Android.Manifest.Permission.WriteExternalStorage) == (int)Android.Content.PM.Permission.Granted)
                         {
-                            if (Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.Lollipop)
+                            if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop)
                             {
                                 activity.mUploadMessage = filePathCallback;
                                 Intent i = new Intent(Intent.ActionGetContent);
@@ -395,7 +395,7 @@ namespace aldevo
                     }
                     else
                     {
-                        if (Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.Lollipop || Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.LollipopMr1)
+                        if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop || Build.VERSION.SdkInt != BuildVersionCodes.LollipopMr1)
                         {
                             activity.mUploadMessage = filePathCallback;
                             Intent i = new Intent(Intent.ActionGetContent);

@@ -137,7 +137,7 @@ namespace aldevo.Fragments
             webView.SetWebViewClient(new MyWebViewClient(Context));
 
             webView.SetWebChromeClient(new CustomWebChromeClient(this));
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 // enable hardware acceleration
                 webView.Settings.SetRenderPriority(WebSettings.RenderPriority.High);

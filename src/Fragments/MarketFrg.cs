@@ -161,7 +161,7 @@ namespace aldevo.Fragments
             // Treats certain console messages from the page as share commands.
             webView.SetWebChromeClient(new CustomWebChromeClient(this));
 
-            if ((int)Build.VERSION.SdkInt >= 19)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 //for Android OS >=4.4 
 

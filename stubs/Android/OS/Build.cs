@@ -9,11 +9,6 @@ namespace Android.OS
         {
             public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
         }
-
-        public static class VERSION_CODES
-        {
-            public const int Lollipop = 21, LollipopMr1 = 22;
-        }
     }
 
     public enum BuildVersionCodes { Kitkat = 19, Lollipop = 21, LollipopMr1 = 22, P = 28 }
