@@ -204,8 +204,8 @@ namespace aldevo
             ISharedPreferencesEditor editor = preferences.Edit();
             foreach (KeyValuePair<string, object> keyValuePair in preferences.All)
             {
-                Console.WriteLine("SharedPreferences : " + keyValuePair.Key.ToString());
-                editor.Remove(keyValuePair.Key.ToString());
+                Console.WriteLine("SharedPreferences : " + keyValuePair.Key);
+                editor.Remove(keyValuePair.Key);
                 editor.Commit();
                 editor.Apply();
             }
@@ -245,7 +245,7 @@ namespace aldevo
                         {
 
                             Toast.MakeText(Context, "Result", ToastLength.Short).Show();
-                            mUploadMessage.OnReceiveValue(WebChromeClient.FileChooserParams.ParseResult((int)resultCode, data));
+                            mUploadMessage.OnReceiveValue(WebChromeClient.FileChooserParams.ParseResult(resultCode, data));
                             mUploadMessage = null;
 
                         }
@@ -362,7 +362,7 @@ namespace aldevo
 
                     if ((int)Build.VERSION.SdkInt >= 23)
                     {
-                        if ((int)Android.Support.V4.Content.ContextCompat.CheckSelfPermission(activity.Context, Android.Manifest.Permission.WriteExternalStorage) == (int)Android.Content.PM.Permission.Granted)
+                        if (Android.Support.V4.Content.ContextCompat.CheckSelfPermission(activity.Context, Android.Manifest.Permission.WriteExternalStorage) == Android.Content.PM.Permission.Granted)
                         {
                             if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop)
                             {

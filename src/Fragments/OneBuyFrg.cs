@@ -148,7 +148,7 @@ namespace aldevo.Fragments
         }
         public string GetDeviceId()
         {
-            string deviceId = Android.OS.Build.Serial?.ToString();
+            string deviceId = Android.OS.Build.Serial;
 
             if (string.IsNullOrEmpty(deviceId) || deviceId.ToUpper() == "UNKNOWN")
             {
