@@ -221,8 +221,8 @@ namespace aldevo
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
             ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(Context);
-            int reuqestCode = preferences.GetInt("resultCode", 0);
-            Console.WriteLine(reuqestCode);
+            int storedResultCode = preferences.GetInt("resultCode", 0);
+            Console.WriteLine(storedResultCode);
 
             if (requestCode == FILECHOOSER_RESULTCODE)
             {
@@ -770,8 +770,8 @@ namespace aldevo
 
         public void OnScrollChanged()
         {
-            float y = WebviewMain.ScrollX;
-            float x = WebviewMain.ScrollY;
+            float x = WebviewMain.ScrollX;
+            float y = WebviewMain.ScrollY;
         }
 
 
