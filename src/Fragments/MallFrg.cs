@@ -293,11 +293,8 @@ namespace aldevo.Fragments
                 if (message.Contains("browser") && message.Contains("mid="))
                 {
                     ISharedPreferences preference = PreferenceManager.GetDefaultSharedPreferences(context.Activity);
-                    var usr = preference.GetString("MemberID", "NoAgent");
-                    var pass = preference.GetString("MemberPass", "NoAgent");
-
-                    string MemberID = usr;
-                    string MemberPass = pass;
+                    string MemberID = preference.GetString("MemberID", "NoAgent");
+                    string MemberPass = preference.GetString("MemberPass", "NoAgent");
 
                     var mid = message.Substring(message.IndexOf("mid=") + 4);
                     mid = mid.Substring(0, Math.Min(6, mid.Length));
