@@ -308,7 +308,7 @@ namespace aldevo.Fragments
 
             }
 
-            private string GetHostName(String name)
+            private string GetShareUrl(String name)
             {
                 return name.Replace("meldetia_catalog3", "meldetia_catalog3").Replace("_a_ns","")+ "_b_sh";
             }
@@ -332,7 +332,7 @@ namespace aldevo.Fragments
                 // link goes in through the "sms_body" extra.
                 Android.Net.Uri sms_uri = Android.Net.Uri.Parse("smsto:");
                 Intent sms_i = new Intent(Intent.ActionSendto, sms_uri);
-                sms_i.PutExtra("sms_body", GetHostName(webView.Url));
+                sms_i.PutExtra("sms_body", GetShareUrl(webView.Url));
                 CreateAlertDialog(sms_i);
             }
 
@@ -347,7 +347,7 @@ namespace aldevo.Fragments
                         System.Console.WriteLine("OpenWhatsApp");
                         Intent whatApp = new Intent();
                         whatApp.SetAction(Intent.ActionSend);
-                        whatApp.PutExtra(Intent.ExtraText, GetHostName(webView.Url));
+                        whatApp.PutExtra(Intent.ExtraText, GetShareUrl(webView.Url));
                         whatApp.SetType("text/plain");
                         whatApp.SetPackage("com.whatsapp");
                         CreateAlertDialog(whatApp);
@@ -378,14 +378,14 @@ namespace aldevo.Fragments
                     Intent intent;
                     if (isPackageInstalled(context.Activity, "com.twitter.android"))
                     {
-                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("twitter://post?message=" + GetHostName(webView.Url)));
-                        CopyToClipboard(GetHostName(webView.Url),false);
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("twitter://post?message=" + GetShareUrl(webView.Url)));
+                        CopyToClipboard(GetShareUrl(webView.Url),false);
                         CreateAlertDialog(intent);
                     }
                     else
                     {
                         intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://twitter.com"));
-                        CopyToClipboard(GetHostName(webView.Url),false);
+                        CopyToClipboard(GetShareUrl(webView.Url),false);
                         CreateAlertDialog(intent);
                     }
 
@@ -408,7 +408,7 @@ namespace aldevo.Fragments
                 try
                 {
                     Intent tencent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("weixin://"));
-                    CopyToClipboard(GetHostName(webView.Url), true);
+                    CopyToClipboard(GetShareUrl(webView.Url), true);
                     context.StartActivity(tencent);
 
 
@@ -441,31 +441,31 @@ namespace aldevo.Fragments
                     if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(intent);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(intent);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.android"))
                     {
                         intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(intent);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(intent);
                     }
                     else
                     {
                         intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.facebook.com"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(intent);
                     }
                 }

@@ -350,7 +350,7 @@ namespace aldevo.Fragments
 
                 aleartdialog.Show();
             }
-            private string GetHostName(string name)
+            private string GetShareUrl(string name)
             {
                 return name.Replace("meldetia_catalog3", "meldetia_catalog3").Replace("_a_ns", "") + "_b_sh";
             }
@@ -376,7 +376,7 @@ namespace aldevo.Fragments
 
                 Android.Net.Uri uri = Android.Net.Uri.Parse("smsto:");
                 Intent intent = new Intent(Intent.ActionSendto, uri);
-                intent.PutExtra("sms_body", GetHostName(webView.Url));
+                intent.PutExtra("sms_body", GetShareUrl(webView.Url));
                 CreateAlertDialog(intent);
 
             }
@@ -391,7 +391,7 @@ namespace aldevo.Fragments
 
                         Intent sendIntent = new Intent();
                         sendIntent.SetAction(Intent.ActionSend);
-                        sendIntent.PutExtra(Intent.ExtraText, GetHostName(webView.Url));
+                        sendIntent.PutExtra(Intent.ExtraText, GetShareUrl(webView.Url));
                         sendIntent.SetType("text/plain");
                         sendIntent.SetPackage("com.whatsapp");
                         CreateAlertDialog(sendIntent);
@@ -418,14 +418,14 @@ namespace aldevo.Fragments
                     Intent i;
                     if (isPackageInstalled(context.Activity, "com.twitter.android"))
                     {
-                        i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("twitter://post?message=" + GetHostName(webView.Url)));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("twitter://post?message=" + GetShareUrl(webView.Url)));
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://twitter.com"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                 }
@@ -442,7 +442,7 @@ namespace aldevo.Fragments
                 try
                 {
                     Intent i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("weixin://"));
-                    CopyToClipboard(GetHostName(webView.Url),true);
+                    CopyToClipboard(GetShareUrl(webView.Url),true);
                     context.StartActivity(i);
                 }
                 catch (ActivityNotFoundException)
@@ -470,31 +470,31 @@ namespace aldevo.Fragments
                     if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.android"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.facebook.com"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                 }

@@ -453,7 +453,7 @@ namespace aldevo.Fragments
             /// Prepares the current page URL for sharing by removing every "_a_ns" and appending
             /// "_b_sh". Example: ".../shop/pd/x_a_ns" becomes ".../shop/pd/x_b_sh".
             /// </summary>
-            private string GetHostName(string name)
+            private string GetShareUrl(string name)
             {
 
                 name = name.Replace("meldetia_catalog3", "meldetia_catalog3");
@@ -482,8 +482,8 @@ namespace aldevo.Fragments
                 Console.WriteLine("OpenSMS");
                 Android.Net.Uri uri = Android.Net.Uri.Parse("smsto:");
                 Android.Content.Intent it = new Android.Content.Intent(Android.Content.Intent.ActionSendto, uri);
-                // Appending "" turns a null Url into a string before GetHostName is called.
-                it.PutExtra("sms_body", GetHostName(MarketFrg.webView.Url + ""));
+                // Appending "" turns a null Url into a string before GetShareUrl is called.
+                it.PutExtra("sms_body", GetShareUrl(MarketFrg.webView.Url + ""));
                 this.CreateAlertDialog(it);
             }
 
@@ -500,7 +500,7 @@ namespace aldevo.Fragments
                         Console.WriteLine("OpenWhatsApp");
                         Android.Content.Intent sendIntent = new Android.Content.Intent();
                         sendIntent.SetAction(Android.Content.Intent.ActionSend);
-                        sendIntent.PutExtra(Android.Content.Intent.ExtraText, GetHostName(MarketFrg.webView.Url + ""));
+                        sendIntent.PutExtra(Android.Content.Intent.ExtraText, GetShareUrl(MarketFrg.webView.Url + ""));
                         sendIntent.SetType("text/plain");
                         sendIntent.SetPackage("com.whatsapp");
                         this.CreateAlertDialog(sendIntent);
@@ -527,14 +527,14 @@ namespace aldevo.Fragments
                     {
 
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView,
-                                             Android.Net.Uri.Parse("twitter://post?message=" + GetHostName(MarketFrg.webView.Url + "")));
-                        CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
+                                             Android.Net.Uri.Parse("twitter://post?message=" + GetShareUrl(MarketFrg.webView.Url + "")));
+                        CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
                     else
                     {
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse("http://twitter.com"));
-                        CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
+                        CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
                 }
@@ -555,7 +555,7 @@ namespace aldevo.Fragments
                 {
                     Android.Content.Intent intent;
                     intent = new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse("weixin://"));
-                    CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), true);
+                    CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), true);
                     context.StartActivity(intent);
                 }
                 catch (Android.Content.ActivityNotFoundException ex)
@@ -583,34 +583,34 @@ namespace aldevo.Fragments
 
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView,
                                              Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
+                        CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView,
                                              Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
+                        CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.android"))
                     {
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView,
                                              Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
+                        CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView,
                                              Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
+                        CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
                     else
                     {
                         intent = new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse("http://www.facebook.com"));
-                        CopyToClipboard(GetHostName(MarketFrg.webView.Url + ""), false);
+                        CopyToClipboard(GetShareUrl(MarketFrg.webView.Url + ""), false);
                         this.CreateAlertDialog(intent);
                     }
                 }

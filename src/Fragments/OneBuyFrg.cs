@@ -314,7 +314,7 @@ namespace aldevo.Fragments
                 aleartdialog.Show();
             }
 
-            private string GetHostName(string name)
+            private string GetShareUrl(string name)
             {
                 string mainname = name.Replace("meldetia_catalog3", "meldetia_catalog3").Replace("_a_ns", "");
                 return mainname + "_b_sh";
@@ -337,7 +337,7 @@ namespace aldevo.Fragments
                 System.Console.WriteLine("OpenSMS");
                 Android.Net.Uri uri = Android.Net.Uri.Parse("smsto:");
                 Intent i = new Intent(Intent.ActionSendto, uri);
-                i.PutExtra("sms_body", GetHostName(OneBuyFrg.webView.Url));
+                i.PutExtra("sms_body", GetShareUrl(OneBuyFrg.webView.Url));
                 CreateAlertDialog(i);
             }
 
@@ -350,7 +350,7 @@ namespace aldevo.Fragments
                         System.Console.WriteLine("OpenWhatsApp");
                         var sendIntent = new Intent();
                         sendIntent.SetAction(Intent.ActionSend);
-                        sendIntent.PutExtra(Intent.ExtraText, GetHostName(OneBuyFrg.webView.Url));
+                        sendIntent.PutExtra(Intent.ExtraText, GetShareUrl(OneBuyFrg.webView.Url));
                         sendIntent.SetType("text/plain");
                         sendIntent.SetPackage("com.whatsapp");
                         CreateAlertDialog(sendIntent);
@@ -377,14 +377,14 @@ namespace aldevo.Fragments
                     if (isPackageInstalled(context.Activity, "com.twitter.android"))
                     {
                         i = new Intent(Intent.ActionView);
-                        i.SetData(Android.Net.Uri.Parse("twitter://post?message=" + GetHostName(OneBuyFrg.webView.Url)));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), false);
+                        i.SetData(Android.Net.Uri.Parse("twitter://post?message=" + GetShareUrl(OneBuyFrg.webView.Url)));
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://twitter.com"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                 }
@@ -401,7 +401,7 @@ namespace aldevo.Fragments
                 try
                 {
                     var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("weixin://"));
-                    CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), true);
+                    CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), true);
                     context.StartActivity(intent);
                 }
                 catch (ActivityNotFoundException)
@@ -427,35 +427,35 @@ namespace aldevo.Fragments
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.android"))
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
 
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.facebook.com"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
 
