@@ -310,7 +310,7 @@ namespace aldevo.Fragments
 
             private string GetShareUrl(String name)
             {
-                return name.Replace("meldetia_catalog3", "meldetia_catalog3").Replace("_a_ns","")+ "_b_sh";
+                return name.Replace("_a_ns","")+ "_b_sh";
             }
 
             /// <summary>

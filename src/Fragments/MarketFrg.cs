@@ -456,7 +456,6 @@ namespace aldevo.Fragments
             private string GetShareUrl(string name)
             {
 
-                name = name.Replace("meldetia_catalog3", "meldetia_catalog3");
                 name = name.Replace("_a_ns", "") + "_b_sh";
                 return name;
             }

@@ -316,8 +316,7 @@ namespace aldevo.Fragments
 
             private string GetShareUrl(string name)
             {
-                string mainname = name.Replace("meldetia_catalog3", "meldetia_catalog3").Replace("_a_ns", "");
-                return mainname + "_b_sh";
+                return name.Replace("_a_ns", "") + "_b_sh";
             }
 
             private void CopyToClipboard(string url, bool isWechat)
