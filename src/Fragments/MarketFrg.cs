@@ -274,12 +274,12 @@ namespace aldevo.Fragments
             {
                 memberNameAdvisor = memgivenName;
             }
-            string parseText = " *Hi! " + memberNameAdvisor + " has invited you to install this App! https://app.example/comingsoon/updateversion.aspx";
+            string shareBody = " *Hi! " + memberNameAdvisor + " has invited you to install this App! https://app.example/comingsoon/updateversion.aspx";
 
 
             shareIntent.PutExtra(Android.Content.Intent.ExtraSubject,
                 memgivenName + " has invited you to install this App! ");
-            shareIntent.PutExtra(Android.Content.Intent.ExtraText, parseText);
+            shareIntent.PutExtra(Android.Content.Intent.ExtraText, shareBody);
 
             Android.Content.Intent chooser = Android.Content.Intent.CreateChooser(shareIntent, "Share via");
             // NewTask starts the chooser in its own task.

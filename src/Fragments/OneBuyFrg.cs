@@ -139,8 +139,8 @@ namespace aldevo.Fragments
             string ShareMemberID = sp.GetString("MemberID", "");
             string membername = sp.GetString("MemberName", "Member");
             String shareBody = " *Hi! " + membername + " has Invited you to join view to download this App! https://download.example/comingsoon/updateversion.aspx";
-            String sharSub = membername + "  has Invited you to download this App!";
-            sharingIntent.PutExtra(Intent.ExtraSubject, sharSub);
+            String shareSubject = membername + "  has Invited you to download this App!";
+            sharingIntent.PutExtra(Intent.ExtraSubject, shareSubject);
             sharingIntent.PutExtra(Intent.ExtraText, shareBody);
             Intent intent = Intent.CreateChooser(sharingIntent, "Share via");
             intent.AddFlags(ActivityFlags.NewTask);
