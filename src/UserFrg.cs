@@ -152,7 +152,7 @@ namespace aldevo
                 WebviewMain.LoadUrl("https://aldevo.example/aldevo/user.aspx?id=" + id);
             }
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 //chromium, enable hardware acceleration
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
@@ -204,8 +204,8 @@ namespace aldevo
             ISharedPreferencesEditor editor = preferences.Edit();
             foreach (KeyValuePair<string, object> keyValuePair in preferences.All)
             {
-                Console.WriteLine("SharedPreferences : " + keyValuePair.Key.ToString());
-                editor.Remove(keyValuePair.Key.ToString());
+                Console.WriteLine("SharedPreferences : " + keyValuePair.Key);
+                editor.Remove(keyValuePair.Key);
                 editor.Commit();
                 editor.Apply();
             }
@@ -221,8 +221,8 @@ namespace aldevo
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
             ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(Context);
-            int reuqestCode = preferences.GetInt("resultCode", 0);
-            Console.WriteLine(reuqestCode);
+            int storedResultCode = preferences.GetInt("resultCode", 0);
+            Console.WriteLine(storedResultCode);
 
             if (requestCode == FILECHOOSER_RESULTCODE)
             {
@@ -235,17 +235,17 @@ namespace aldevo
                 {
                     if (resultCode == (int)Result.Ok)
                     {
-                        if (Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.Lollipop || Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.LollipopMr1)
+                        if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop || Build.VERSION.SdkInt != BuildVersionCodes.LollipopMr1)
                         {
-                            mUploadMessage.OnReceiveValue((int)Build.VERSION.SdkInt < 21 ? (Java.Lang.Object)data?.Data : result);
+                            mUploadMessage.OnReceiveValue(Build.VERSION.SdkInt < BuildVersionCodes.Lollipop ? (Java.Lang.Object)data?.Data : result);
                             mUploadMessage = null;
 
                         }
-                        else if (Build.VERSION.SdkInt == (BuildVersionCodes)Build.VERSION_CODES.Lollipop || Build.VERSION.SdkInt == (BuildVersionCodes)Build.VERSION_CODES.LollipopMr1)
+                        else if (Build.VERSION.SdkInt == BuildVersionCodes.Lollipop || Build.VERSION.SdkInt == BuildVersionCodes.LollipopMr1)
                         {
 
                             Toast.MakeText(Context, "Result", ToastLength.Short).Show();
-                            mUploadMessage.OnReceiveValue(WebChromeClient.FileChooserParams.ParseResult((int)resultCode, data));
+                            mUploadMessage.OnReceiveValue(WebChromeClient.FileChooserParams.ParseResult(resultCode, data));
                             mUploadMessage = null;
 
                         }
@@ -362,9 +362,9 @@ namespace aldevo
 
                     if ((int)Build.VERSION.SdkInt >= 23)
                     {
-                        if ((int)Android.Support.V4.Content.ContextCompat.CheckSelfPermission(activity.Context, Android.Manifest.Permission.WriteExternalStorage) == (int)Android.Content.PM.Permission.Granted)
+                        if (Android.Support.V4.Content.ContextCompat.CheckSelfPermission(activity.Context, Android.Manifest.Permission.WriteExternalStorage) == Android.Content.PM.Permission.Granted)
                         {
-                            if (Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.Lollipop)
+                            if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop)
                             {
                                 activity.mUploadMessage = filePathCallback;
                                 Intent i = new Intent(Intent.ActionGetContent);
@@ -395,7 +395,7 @@ namespace aldevo
                     }
                     else
                     {
-                        if (Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.Lollipop || Build.VERSION.SdkInt != (BuildVersionCodes)Build.VERSION_CODES.LollipopMr1)
+                        if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop || Build.VERSION.SdkInt != BuildVersionCodes.LollipopMr1)
                         {
                             activity.mUploadMessage = filePathCallback;
                             Intent i = new Intent(Intent.ActionGetContent);
@@ -770,8 +770,8 @@ namespace aldevo
 
         public void OnScrollChanged()
         {
-            float y = WebviewMain.ScrollX;
-            float x = WebviewMain.ScrollY;
+            float x = WebviewMain.ScrollX;
+            float y = WebviewMain.ScrollY;
         }
 
 

@@ -71,11 +71,11 @@ namespace aldevo.Fragments
 
             InitializeTool();
 
-            var BtnShare = (Button)view.FindViewById<Button>(Resource.Id.btnshare);
+            var BtnShare = view.FindViewById<Button>(Resource.Id.btnshare);
             BtnShare.Visibility = ViewStates.Gone;
             BtnShare.Click += BtnShare_Click;
 
-            Button btnRefresh = (Button)view.FindViewById<Button>(Resource.Id.btn_refresh_connection);
+            Button btnRefresh = view.FindViewById<Button>(Resource.Id.btn_refresh_connection);
             btnRefresh.Click += (a, c) =>
             {
                 webView.Reload();
@@ -137,7 +137,7 @@ namespace aldevo.Fragments
             webView.SetWebViewClient(new MyWebViewClient(Context));
 
             webView.SetWebChromeClient(new CustomWebChromeClient(this));
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 // enable hardware acceleration
                 webView.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
@@ -293,11 +293,8 @@ namespace aldevo.Fragments
                 if (message.Contains("browser") && message.Contains("mid="))
                 {
                     ISharedPreferences preference = PreferenceManager.GetDefaultSharedPreferences(context.Activity);
-                    var usr = preference.GetString("MemberID", "NoAgent");
-                    var pass = preference.GetString("MemberPass", "NoAgent");
-
-                    string MemberID = usr;
-                    string MemberPass = pass;
+                    string MemberID = preference.GetString("MemberID", "NoAgent");
+                    string MemberPass = preference.GetString("MemberPass", "NoAgent");
 
                     var mid = message.Substring(message.IndexOf("mid=") + 4);
                     mid = mid.Substring(0, Math.Min(6, mid.Length));
@@ -353,9 +350,9 @@ namespace aldevo.Fragments
 
                 aleartdialog.Show();
             }
-            private string GetHostName(string name)
+            private string GetShareUrl(string name)
             {
-                return name.Replace("meldetia_catalog3", "meldetia_catalog3").Replace("_a_ns", "") + "_b_sh";
+                return name.Replace("_a_ns", "") + "_b_sh";
             }
 
             private void CopyToClipboard(string url , bool isWechat)
@@ -379,7 +376,7 @@ namespace aldevo.Fragments
 
                 Android.Net.Uri uri = Android.Net.Uri.Parse("smsto:");
                 Intent intent = new Intent(Intent.ActionSendto, uri);
-                intent.PutExtra("sms_body", GetHostName(webView.Url));
+                intent.PutExtra("sms_body", GetShareUrl(webView.Url));
                 CreateAlertDialog(intent);
 
             }
@@ -394,7 +391,7 @@ namespace aldevo.Fragments
 
                         Intent sendIntent = new Intent();
                         sendIntent.SetAction(Intent.ActionSend);
-                        sendIntent.PutExtra(Intent.ExtraText, GetHostName(webView.Url));
+                        sendIntent.PutExtra(Intent.ExtraText, GetShareUrl(webView.Url));
                         sendIntent.SetType("text/plain");
                         sendIntent.SetPackage("com.whatsapp");
                         CreateAlertDialog(sendIntent);
@@ -421,14 +418,14 @@ namespace aldevo.Fragments
                     Intent i;
                     if (isPackageInstalled(context.Activity, "com.twitter.android"))
                     {
-                        i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("twitter://post?message=" + GetHostName(webView.Url)));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("twitter://post?message=" + GetShareUrl(webView.Url)));
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://twitter.com"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                 }
@@ -445,7 +442,7 @@ namespace aldevo.Fragments
                 try
                 {
                     Intent i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("weixin://"));
-                    CopyToClipboard(GetHostName(webView.Url),true);
+                    CopyToClipboard(GetShareUrl(webView.Url),true);
                     context.StartActivity(i);
                 }
                 catch (ActivityNotFoundException)
@@ -473,31 +470,31 @@ namespace aldevo.Fragments
                     if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.android"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.facebook.com"));
-                        CopyToClipboard(GetHostName(webView.Url), false);
+                        CopyToClipboard(GetShareUrl(webView.Url), false);
                         CreateAlertDialog(i);
                     }
                 }

@@ -118,7 +118,7 @@ namespace aldevo.Fragments
 
             webView.SetWebViewClient(new MyWebViewClient(Context));
             webView.SetWebChromeClient(new CustomWebChromeClient(this));
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 webView.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 webView.SetLayerType(LayerType.Hardware, null);
@@ -139,8 +139,8 @@ namespace aldevo.Fragments
             string ShareMemberID = sp.GetString("MemberID", "");
             string membername = sp.GetString("MemberName", "Member");
             String shareBody = " *Hi! " + membername + " has Invited you to join view to download this App! https://download.example/comingsoon/updateversion.aspx";
-            String sharSub = membername + "  has Invited you to download this App!";
-            sharingIntent.PutExtra(Intent.ExtraSubject, sharSub);
+            String shareSubject = membername + "  has Invited you to download this App!";
+            sharingIntent.PutExtra(Intent.ExtraSubject, shareSubject);
             sharingIntent.PutExtra(Intent.ExtraText, shareBody);
             Intent intent = Intent.CreateChooser(sharingIntent, "Share via");
             intent.AddFlags(ActivityFlags.NewTask);
@@ -148,7 +148,7 @@ namespace aldevo.Fragments
         }
         public string GetDeviceId()
         {
-            string deviceId = Android.OS.Build.Serial?.ToString();
+            string deviceId = Android.OS.Build.Serial;
 
             if (string.IsNullOrEmpty(deviceId) || deviceId.ToUpper() == "UNKNOWN")
             {
@@ -314,10 +314,9 @@ namespace aldevo.Fragments
                 aleartdialog.Show();
             }
 
-            private string GetHostName(string name)
+            private string GetShareUrl(string name)
             {
-                string mainname = name.Replace("meldetia_catalog3", "meldetia_catalog3").Replace("_a_ns", "");
-                return mainname + "_b_sh";
+                return name.Replace("_a_ns", "") + "_b_sh";
             }
 
             private void CopyToClipboard(string url, bool isWechat)
@@ -337,7 +336,7 @@ namespace aldevo.Fragments
                 System.Console.WriteLine("OpenSMS");
                 Android.Net.Uri uri = Android.Net.Uri.Parse("smsto:");
                 Intent i = new Intent(Intent.ActionSendto, uri);
-                i.PutExtra("sms_body", GetHostName(OneBuyFrg.webView.Url.ToString()));
+                i.PutExtra("sms_body", GetShareUrl(OneBuyFrg.webView.Url));
                 CreateAlertDialog(i);
             }
 
@@ -350,7 +349,7 @@ namespace aldevo.Fragments
                         System.Console.WriteLine("OpenWhatsApp");
                         var sendIntent = new Intent();
                         sendIntent.SetAction(Intent.ActionSend);
-                        sendIntent.PutExtra(Intent.ExtraText, GetHostName(OneBuyFrg.webView.Url.ToString()));
+                        sendIntent.PutExtra(Intent.ExtraText, GetShareUrl(OneBuyFrg.webView.Url));
                         sendIntent.SetType("text/plain");
                         sendIntent.SetPackage("com.whatsapp");
                         CreateAlertDialog(sendIntent);
@@ -377,14 +376,14 @@ namespace aldevo.Fragments
                     if (isPackageInstalled(context.Activity, "com.twitter.android"))
                     {
                         i = new Intent(Intent.ActionView);
-                        i.SetData(Android.Net.Uri.Parse("twitter://post?message=" + GetHostName(OneBuyFrg.webView.Url.ToString())));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
+                        i.SetData(Android.Net.Uri.Parse("twitter://post?message=" + GetShareUrl(OneBuyFrg.webView.Url)));
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://twitter.com"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                 }
@@ -401,7 +400,7 @@ namespace aldevo.Fragments
                 try
                 {
                     var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("weixin://"));
-                    CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), true);
+                    CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), true);
                     context.StartActivity(intent);
                 }
                 catch (ActivityNotFoundException)
@@ -427,35 +426,35 @@ namespace aldevo.Fragments
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.orca"))
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.android"))
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else if (isPackageInstalled(context.Activity, "com.facebook.katana"))
                     {
                         i = new Intent(Intent.ActionView);
                         i.SetData(Android.Net.Uri.Parse("fb://page"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
                     else
                     {
 
                         i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.facebook.com"));
-                        CopyToClipboard(GetHostName(OneBuyFrg.webView.Url.ToString()), false);
+                        CopyToClipboard(GetShareUrl(OneBuyFrg.webView.Url), false);
                         CreateAlertDialog(i);
                     }
 
