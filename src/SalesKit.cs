@@ -72,7 +72,7 @@ namespace aldevo
             WebviewMain.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;
           
             WebviewMain.LoadUrl("https://portal.example/app/salesmaterial.aspx");
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);

@@ -64,7 +64,7 @@ namespace aldevo
             repositorySqlTBConn = new RepositorySqlTBConn();
             var results = repositorySqlTBConn.GetAgentProfileInfo();
             WebviewMain.LoadUrl("https://portal-cloud.example/app/history.aspx?id="+results.MemberCode);
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);

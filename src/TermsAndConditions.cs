@@ -54,7 +54,7 @@ namespace aldevo
             WebviewMain.Settings.JavaScriptEnabled = true;
             WebviewMain.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;
 			var version = Android.OS.Build.VERSION.SdkInt;
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);

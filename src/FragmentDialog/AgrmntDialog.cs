@@ -70,7 +70,7 @@ namespace aldevo.FragmentDialog
             webviewMain.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;
             webviewMain.LoadUrl("https://portal.example/app/agreement.aspx");
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 // chromium, enable hardware acceleration
                 webviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);

@@ -98,7 +98,7 @@ namespace aldevo.functionsActivities
             webView.LoadUrl("https://portal.example/portal/signup.aspx");
 
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 webView.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 webView.SetLayerType(LayerType.Hardware, null);

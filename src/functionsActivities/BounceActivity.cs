@@ -70,7 +70,7 @@ namespace aldevo.functionsActivities
 
             WebviewMain.LoadUrl("http://portal-app.example/portal/bonus.aspx?id=" + profile.MemberCode);
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);

@@ -73,7 +73,7 @@ namespace aldevo.functionsActivities
             repositorySqlTBConn.GetAgentProfileInfo();
             WebviewMain.LoadUrl("https://catalog-portal.example/portal/landing.aspx");
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);

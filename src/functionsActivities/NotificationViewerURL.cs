@@ -120,7 +120,7 @@ namespace aldevo.functionsActivities
 
             // API 19 and up render with hardware layers and serve from cache before going to the
             // network; older versions fall back to software layers.
-            if ((int)Build.VERSION.SdkInt >= 19)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(global::Android.Views.LayerType.Hardware, null);

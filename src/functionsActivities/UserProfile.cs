@@ -156,7 +156,7 @@ namespace aldevo.functionsActivities
 
             // On API 19 and above the view draws on the GPU; older versions fall back to software
             // layers.
-            if ((int)Build.VERSION.SdkInt >= 19)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);
