@@ -53,7 +53,6 @@ namespace aldevo
             WebviewMain.SetWebViewClient(webViewClient);
             WebviewMain.Settings.JavaScriptEnabled = true;
             WebviewMain.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;
-			var version = Android.OS.Build.VERSION.SdkInt;
             if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
@@ -67,7 +66,7 @@ namespace aldevo
 
             MemberID = prefs.GetString("MemberID", "");
             repositorySqlTBConn = new RepositorySqlTBConn();
-            var results = repositorySqlTBConn.GetAgentProfileInfo();
+            repositorySqlTBConn.GetAgentProfileInfo();
             WebviewMain.LoadUrl("https://portal.example/app/agreement.aspx");
             bottomNavigation = FindViewById<BottomNavigationView>(Resource.Id.bottomNavigation);
 			BottomNavigationViewUtils.SetShiftMode(bottomNavigation, false, false);

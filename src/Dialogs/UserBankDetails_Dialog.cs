@@ -138,9 +138,7 @@ namespace aldevo.Dialogs
                             prefs = PreferenceManager.GetDefaultSharedPreferences(activity);
                             editor = prefs.Edit();
 
-                            AgentBankDetails agentBankDetails = new AgentBankDetails();
-
-                            agentBankDetails = r.Mdl;
+                            AgentBankDetails agentBankDetails = r.Mdl;
 
                             // Clears a shared scanner flag as a side effect of showing the bank
                             // details successfully.

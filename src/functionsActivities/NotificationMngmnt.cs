@@ -104,7 +104,7 @@ namespace aldevo.functionsActivities
                 // An error status or a network failure throws, and the user is told to try again.
                 try
                 {
-                    var agentResult = await UploadAgentItems();
+                    await UploadAgentItems();
                     Toast.MakeText(this, "Notification has been sent", ToastLength.Short).Show();
                 }
                 catch (Exception)

@@ -231,7 +231,7 @@ namespace aldevo.functionsActivities
                         // after this screen has closed.
                         this.RunOnUiThread(async () =>
                         {
-                            var profileagentResult = await DeleteNotification_webserviceAsync(USerCodeStr, NSCodeInt);
+                            await DeleteNotification_webserviceAsync(USerCodeStr, NSCodeInt);
                         });
                         Finish();
                         return true;

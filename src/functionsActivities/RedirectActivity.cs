@@ -60,7 +60,7 @@ namespace aldevo.functionsActivities
             // failure or a body that is not JSON keeps the screen open with a toast.
             try
             {
-                var returndata = await RegisterAgentPost();
+                await RegisterAgentPost();
                 Finish();
             }
             catch (Exception)
@@ -124,9 +124,7 @@ namespace aldevo.functionsActivities
             var resultAgent = await responseAgent.Content.ReadAsStringAsync();
             // Returns null on an empty body and throws if the body is not JSON, for example on an
             // HTML error page.
-            var data = JsonConvert.DeserializeObject<RegisterAgent>(resultAgent);
-
-            return data;
+            return JsonConvert.DeserializeObject<RegisterAgent>(resultAgent);
         }
 
     }

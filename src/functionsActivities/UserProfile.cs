@@ -122,12 +122,8 @@ namespace aldevo.functionsActivities
             // are shown only when it is true.
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
             var MemberID = prefs.GetString("MemberID", "");
-            var MemberPass = prefs.GetString("MemberPass", "");
-            var AgentID = prefs.GetString("MemberID", "NoAgent");
             var MemberName = prefs.GetString("MemberName", "");
             var AgentLevel = prefs.GetString("AgentLevel", "");
-            var ImageUrl = prefs.GetString("ImageUrl", "");
-            var CreatedDate = prefs.GetString("CreatedDate", "");
 
             var LggedIn = prefs.GetBoolean("MLoggedIn", false);
             if (LggedIn == false) {
@@ -150,9 +146,6 @@ namespace aldevo.functionsActivities
             // so the page loads with an empty "id=".
             string url = "https://coralbay.example/app/user.aspx?id=" + MemberCode ;
             WebviewMain.LoadUrl(url);
-
-            MemberID = prefs.GetString("MemberID", "");
-            MemberPass = prefs.GetString("MemberPass", "");
 
             // On API 19 and above the view draws on the GPU; older versions fall back to software
             // layers.
