@@ -18,7 +18,7 @@ namespace aldevo.InventoryActivity
     public class InventoryAdapter : RecyclerView.Adapter
     {
 
-        List<MdlInventory> IEList;
+        List<MdlInventory> inventoryList;
 
         string subcategory;
         string category;
@@ -32,16 +32,16 @@ namespace aldevo.InventoryActivity
         {
             this.context = context;
 
-            IEList = item;
+            inventoryList = item;
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var v = holder as InventoryHolder;
-            v.created_dt.Text = IEList[position].created_dt;
-            v.currentagentcode.Text = IEList[position].CurrentAgentCode;
-            v.modified_dt.Text = IEList[position].modified_dt;
-            v.serialno.Text = IEList[position].serialno;
+            v.created_dt.Text = inventoryList[position].created_dt;
+            v.currentagentcode.Text = inventoryList[position].CurrentAgentCode;
+            v.modified_dt.Text = inventoryList[position].modified_dt;
+            v.serialno.Text = inventoryList[position].serialno;
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -58,7 +58,7 @@ namespace aldevo.InventoryActivity
         {
             get
             {
-                return IEList.Count();
+                return inventoryList.Count();
             }
         }
 

@@ -66,8 +66,8 @@ namespace aldevo.functionsActivities
 
             downloadBtn = FindViewById<Button>(Resource.Id.downloadBtn);
             repositorySqlTBConn = new RepositorySqlTBConn();
-            var flist = repositorySqlTBConn.GetAgentProfileInfo();
-            WebviewMain.LoadUrl("https://agent-portal.example/portal/Commission.aspx?id=" + flist.MemberCode);
+            var profile = repositorySqlTBConn.GetAgentProfileInfo();
+            WebviewMain.LoadUrl("https://agent-portal.example/portal/Commission.aspx?id=" + profile.MemberCode);
 
             MemberID = prefs.GetString("MemberID", "");
 

@@ -104,7 +104,7 @@ namespace aldevo.functionsActivities
                 // An error status or a network failure throws, and the user is told to try again.
                 try
                 {
-                    await UploadAgentItems();
+                    await SendNotificationToAll();
                     Toast.MakeText(this, "Notification has been sent", ToastLength.Short).Show();
                 }
                 catch (Exception)
@@ -119,21 +119,21 @@ namespace aldevo.functionsActivities
         /// response body (an error status throws); it must be called only after SendNotiBtn_Click
         /// has set notificationTemplateSend.
         /// </summary>
-        public async Task<string> UploadAgentItems()
+        public async Task<string> SendNotificationToAll()
         {
             string url = MainActivity_MVVM.URLSource.Api("http://notifications.example/notify_ws/api/SendNotification/SendTemplateNotificationToAllUserAsync");
             // A new HttpClient is created per call and never disposed.
             HttpClient client = new HttpClient();
 
-            string jsonAgent = JsonConvert.SerializeObject(notificationTemplateSend);
+            string json = JsonConvert.SerializeObject(notificationTemplateSend);
 
-            HttpResponseMessage responseAgent = await client.PostAsync(url,
-            new StringContent(jsonAgent, System.Text.Encoding.UTF8, "application/json"));
-            responseAgent.EnsureSuccessStatusCode();
+            HttpResponseMessage response = await client.PostAsync(url,
+            new StringContent(json, System.Text.Encoding.UTF8, "application/json"));
+            response.EnsureSuccessStatusCode();
 
-            var resultAgent = await responseAgent.Content.ReadAsStringAsync();
+            var result = await response.Content.ReadAsStringAsync();
 
-            return resultAgent;
+            return result;
         }
 
         /// <summary>

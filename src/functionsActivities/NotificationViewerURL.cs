@@ -21,9 +21,9 @@ namespace aldevo.functionsActivities
         Android.Support.V7.Widget.Toolbar toolbar;
         private string USerCode_;
         private string NScode_;
-        private NotificationHistory notificationHistorylst;
+        private NotificationHistory notificationHistory;
         private RepositorySqlTBConn repositorySqlTBConn;
-        private NotificationHistory AgentProfile;
+        private NotificationHistory readNotification;
         public static WebView WebviewMain;
         protected static SwipeRefreshLayout refreshLayout;
         private WebViewClient webViewClient;
@@ -88,31 +88,31 @@ namespace aldevo.functionsActivities
             // matches NSCodeInt the page stays blank.
             this.RunOnUiThread(() =>
             {
-                notificationHistorylst = repositorySqlTBConn.GetNotificationDetailsPage(NSCodeInt);
-                if (notificationHistorylst != null)
+                notificationHistory = repositorySqlTBConn.GetNotificationDetailsPage(NSCodeInt);
+                if (notificationHistory != null)
                 {
-                    this.SupportActionBar.Title = notificationHistorylst.Title;
+                    this.SupportActionBar.Title = notificationHistory.Title;
 
                     // Only StatusRead and NSCode are set; updateNotification is expected to match
                     // the row by NSCode.
-                    AgentProfile = new NotificationHistory
+                    readNotification = new NotificationHistory
                     {
                         StatusRead = true,
                         NSCode = NSCodeInt,
                     };
 
-                    repositorySqlTBConn.updateNotification(AgentProfile);
+                    repositorySqlTBConn.updateNotification(readNotification);
                     var getGlobalValueurl = Intent.GetStringExtra("Url");
 
                     // Play Store links get "=" plus the user code appended, e.g. a Url ending in
                     // "?id" with user code 42 becomes "?id=42".
                     if (getGlobalValueurl == null || !getGlobalValueurl.Contains("play.google.com/store/"))
                     {
-                        WebviewMain.LoadUrl(notificationHistorylst.Url);
+                        WebviewMain.LoadUrl(notificationHistory.Url);
                     }
                     else
                     {
-                        WebviewMain.LoadUrl(notificationHistorylst.Url + "=" + notificationHistorylst.UserCode);
+                        WebviewMain.LoadUrl(notificationHistory.Url + "=" + notificationHistory.UserCode);
                     }
                 }
             });
@@ -258,13 +258,13 @@ namespace aldevo.functionsActivities
                 httpWebRequest.Method = "GET";
                 // Timeout is in milliseconds: 5,000,000 ms is about 83 minutes.
                 httpWebRequest.Timeout = 5000000;
-                using (var profileResponse = await httpWebRequest.GetResponseAsync() as HttpWebResponse)
+                using (var response = await httpWebRequest.GetResponseAsync() as HttpWebResponse)
                 {
-                    if (profileResponse.StatusCode == HttpStatusCode.OK)
+                    if (response.StatusCode == HttpStatusCode.OK)
                     {
                         repositorySqlTBConn = new RepositorySqlTBConn();
 
-                        using (var streamReader = new StreamReader(profileResponse.GetResponseStream()))
+                        using (var streamReader = new StreamReader(response.GetResponseStream()))
                         {
                             var streamResult = streamReader.ReadToEnd();
                             // Deserialized before the empty check, so an empty body yields null
@@ -296,14 +296,14 @@ namespace aldevo.functionsActivities
                             }
                         }
                     }
-                    else if (profileResponse.StatusCode == HttpStatusCode.RequestTimeout)
+                    else if (response.StatusCode == HttpStatusCode.RequestTimeout)
                     {
                         Toast.MakeText(this, "Connection Timeout: LG01", ToastLength.Short).Show();
                         return false;
                     }
                     else
                     {
-                        Toast.MakeText(this, "Connection Timeout: LG02" + profileResponse.StatusCode.ToString(), ToastLength.Short).Show();
+                        Toast.MakeText(this, "Connection Timeout: LG02" + response.StatusCode.ToString(), ToastLength.Short).Show();
                         return false;
                     }
                 }

@@ -37,17 +37,17 @@ namespace aldevo.functionsActivities
 
             // The selection handler does nothing with the chosen item yet, so the spinner has no
             // effect on the list.
-            Spinner deviceSpinner = FindViewById<Spinner>(Resource.Id.spinner1);
-            deviceSpinner.ItemSelected += spinner_ItemSelected;
-            ArrayAdapter deviceAdapter = ArrayAdapter.CreateFromResource(this, Resource.Array.planets_array, Android.Resource.Layout.SimpleSpinnerItem);
-            deviceAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-            deviceSpinner.Adapter = deviceAdapter;
+            Spinner spinner = FindViewById<Spinner>(Resource.Id.spinner1);
+            spinner.ItemSelected += spinner_ItemSelected;
+            ArrayAdapter spinnerAdapter = ArrayAdapter.CreateFromResource(this, Resource.Array.planets_array, Android.Resource.Layout.SimpleSpinnerItem);
+            spinnerAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spinner.Adapter = spinnerAdapter;
 
             rv = FindViewById<Android.Support.V7.Widget.RecyclerView>(Resource.Id.recyclerview);
             rv.SetLayoutManager(new Android.Support.V7.Widget.LinearLayoutManager(this));
             rv.SetItemAnimator(new Android.Support.V7.Widget.DefaultItemAnimator());
             // The rank list is a fixed set of labels from 4th to 15th, not loaded from data.
-            adapter = new MyAdapter3(getGalaxies());
+            adapter = new MyAdapter3(GetRanks());
             rv.SetAdapter(adapter);
 
             SearchViewFromTV = FindViewById<TextView>(Resource.Id.SearchViewFromTV);
@@ -73,7 +73,7 @@ namespace aldevo.functionsActivities
             Spinner spinner = (Spinner)sender;
         }
 
-        public static Android.Runtime.JavaList<string> getGalaxies()
+        public static Android.Runtime.JavaList<string> GetRanks()
         {
             Android.Runtime.JavaList<string> list = new Android.Runtime.JavaList<string>();
             list.Add("4th");

@@ -125,8 +125,8 @@ namespace aldevo.functionsActivities
             var MemberName = prefs.GetString("MemberName", "");
             var AgentLevel = prefs.GetString("AgentLevel", "");
 
-            var LggedIn = prefs.GetBoolean("MLoggedIn", false);
-            if (LggedIn == false) {
+            var loggedIn = prefs.GetBoolean("MLoggedIn", false);
+            if (loggedIn == false) {
                 tv_member_type.Text = "WELCOME TO CORALBAY";
                 tvMemberCode.Text = "GUEST";
                 tv_member_name.Text = "";
