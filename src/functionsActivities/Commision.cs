@@ -66,15 +66,15 @@ namespace aldevo.functionsActivities
 
             downloadBtn = FindViewById<Button>(Resource.Id.downloadBtn);
             repositorySqlTBConn = new RepositorySqlTBConn();
-            var flist = repositorySqlTBConn.GetAgentProfileInfo();
-            WebviewMain.LoadUrl("https://agent-portal.example/portal/Commission.aspx?id=" + flist.MemberCode);
+            var profile = repositorySqlTBConn.GetAgentProfileInfo();
+            WebviewMain.LoadUrl("https://agent-portal.example/portal/Commission.aspx?id=" + profile.MemberCode);
 
             MemberID = prefs.GetString("MemberID", "");
 
             repositorySqlTBConn = new RepositorySqlTBConn();
 
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);

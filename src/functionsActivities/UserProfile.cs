@@ -122,15 +122,11 @@ namespace aldevo.functionsActivities
             // are shown only when it is true.
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
             var MemberID = prefs.GetString("MemberID", "");
-            var MemberPass = prefs.GetString("MemberPass", "");
-            var AgentID = prefs.GetString("MemberID", "NoAgent");
             var MemberName = prefs.GetString("MemberName", "");
             var AgentLevel = prefs.GetString("AgentLevel", "");
-            var ImageUrl = prefs.GetString("ImageUrl", "");
-            var CreatedDate = prefs.GetString("CreatedDate", "");
 
-            var LggedIn = prefs.GetBoolean("MLoggedIn", false);
-            if (LggedIn == false) {
+            var loggedIn = prefs.GetBoolean("MLoggedIn", false);
+            if (loggedIn == false) {
                 tv_member_type.Text = "WELCOME TO CORALBAY";
                 tvMemberCode.Text = "GUEST";
                 tv_member_name.Text = "";
@@ -151,12 +147,9 @@ namespace aldevo.functionsActivities
             string url = "https://coralbay.example/app/user.aspx?id=" + MemberCode ;
             WebviewMain.LoadUrl(url);
 
-            MemberID = prefs.GetString("MemberID", "");
-            MemberPass = prefs.GetString("MemberPass", "");
-
             // On API 19 and above the view draws on the GPU; older versions fall back to software
             // layers.
-            if ((int)Build.VERSION.SdkInt >= 19)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 WebviewMain.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
                 WebviewMain.SetLayerType(LayerType.Hardware, null);
