@@ -30,9 +30,9 @@ namespace aldevo.Adapters
         private string IsUrl;
         private DateTime dateAndTime1;
 
-        public NotificationAdapter(Context activitys,List<NotificationHistory> galaxies)
+        public NotificationAdapter(Context activitys,List<NotificationHistory> notifications)
         {
-            this.notificationHistorylst = galaxies;
+            this.notificationHistorylst = notifications;
             activity = activitys;
         }
         /// <summary>
