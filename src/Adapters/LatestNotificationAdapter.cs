@@ -72,7 +72,7 @@ namespace aldevo.Adapters
             mIntent.PutExtra("NotifyMessage", "Bluecrest");
             mIntent.PutExtra("NotifySubmessage", "Welcome to Bluecrest");
             mIntent.PutExtra("Notifydatecreated", "2020-06-16 00:00:00");
-            if ((ItemClick != null))
+            if (ItemClick != null)
             {
                 ItemClick(this, position);
             }
