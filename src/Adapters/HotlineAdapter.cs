@@ -77,7 +77,7 @@ namespace aldevo.Adapters
             var item = IEList.ElementAt(position);
 
             // Drawable ids are looked up by field name at run time; a renamed drawable makes
-            // GetField return null, and the cast below then throws.
+            // GetField return null, and the GetValue call on it then throws.
             var WtsappIcon = typeof(Resource.Drawable).GetField("wtsapp_ic_active").GetValue(null);
             var CallIcon = typeof(Resource.Drawable).GetField("call_ic_active").GetValue(null);
             var WtsappIconFalse = typeof(Resource.Drawable).GetField("wtsapp_ic_white").GetValue(null);
