@@ -145,7 +145,7 @@ namespace aldevo.Dialogs
 
                 )
             {
-                var newMovie = new WalletResponseModel
+                var walletResponse = new WalletResponseModel
                 {
 
                     cpBalance = cpBalance,
@@ -160,13 +160,11 @@ namespace aldevo.Dialogs
                 };
                 // A new HttpClient is made on every post and never disposed.
                 var client = new HttpClient();
-                var response = await client.PostAsync(URLSpinpoolResponse, new StringContent(JsonConvert.SerializeObject(newMovie), Encoding.UTF8, "application/json"));
+                var response = await client.PostAsync(URLSpinpoolResponse, new StringContent(JsonConvert.SerializeObject(walletResponse), Encoding.UTF8, "application/json"));
                 var responseString = await response.Content.ReadAsStringAsync();
 
                 // Gives null for an empty body; a status code is not checked before deserializing.
-                WalletResponseModel r = JsonConvert.DeserializeObject<WalletResponseModel>(responseString);
-
-                return r;
+                return JsonConvert.DeserializeObject<WalletResponseModel>(responseString);
             }
 
 
