@@ -256,10 +256,9 @@ namespace aldevo
 
             HttpClient client = new HttpClient();
             var uri = new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/aldevo_ws/api/Registeration/VerifyCode"));
-            var SlotListJson = JsonConvert.SerializeObject(MemberRegister);
-            var responsePost = await client.PostAsync(uri, new StringContent(SlotListJson, System.Text.Encoding.UTF8, "application/json"));
-            var json = Newtonsoft.Json.JsonConvert.DeserializeObject<VerifyCodeMdl>(await responsePost.Content.ReadAsStringAsync());
-            return json;
+            var requestJson = JsonConvert.SerializeObject(MemberRegister);
+            var responsePost = await client.PostAsync(uri, new StringContent(requestJson, System.Text.Encoding.UTF8, "application/json"));
+            return JsonConvert.DeserializeObject<VerifyCodeMdl>(await responsePost.Content.ReadAsStringAsync());
         }
 
         public async Task<RegisterAgent> RegisterAgentPost2()
@@ -304,10 +303,9 @@ namespace aldevo
 
             HttpClient client = new HttpClient();
             var uri = new Uri(MainActivity_MVVM.URLSource.Api("https://members.example/aldevo_ws/api/Registeration/RegisterAgent"));
-            var SlotListJson = JsonConvert.SerializeObject(registerAgent);
-            var responsePost = await client.PostAsync(uri, new StringContent(SlotListJson, System.Text.Encoding.UTF8, "application/json"));
-            var json = Newtonsoft.Json.JsonConvert.DeserializeObject<RegisterAgent>(await responsePost.Content.ReadAsStringAsync());
-            return json;
+            var requestJson = JsonConvert.SerializeObject(registerAgent);
+            var responsePost = await client.PostAsync(uri, new StringContent(requestJson, System.Text.Encoding.UTF8, "application/json"));
+            return JsonConvert.DeserializeObject<RegisterAgent>(await responsePost.Content.ReadAsStringAsync());
         }
     }
 }
