@@ -25,7 +25,7 @@ namespace aldevo.PushNotification
     {
         const string TAG = "MyFirebaseMsgService";
         RepositorySqlTBConn repositorySqlTBConn;
-        NotificationHistory GeneralUserParentls;
+        NotificationHistory notification;
         MdlLoginData GetAgentInfoSNData;
         string APKNumber;
         public override void OnMessageReceived(RemoteMessage message)
@@ -52,14 +52,14 @@ namespace aldevo.PushNotification
             repositorySqlTBConn = new RepositorySqlTBConn();
             try
             {
-                GeneralUserParentls = JsonConvert.DeserializeObject<NotificationHistory>(messageBody);
-                if (!String.IsNullOrEmpty(GeneralUserParentls.Title))
+                notification = JsonConvert.DeserializeObject<NotificationHistory>(messageBody);
+                if (!String.IsNullOrEmpty(notification.Title))
                 {
-                    if (GeneralUserParentls.Type == "UpdateStock")
+                    if (notification.Type == "UpdateStock")
                     {
                         LoginRequest(MemberID, Password);
                     }
-                    else if (GeneralUserParentls.Type == "ForceUpdate")
+                    else if (notification.Type == "ForceUpdate")
                     {
 
                         
@@ -73,14 +73,14 @@ namespace aldevo.PushNotification
                         edt.Commit();
                         ApplicationContext.StartActivity(intent);
                     }
-                    else if (GeneralUserParentls.Type == "AlertUpdate")
+                    else if (notification.Type == "AlertUpdate")
                     {
                         var intent = new Intent(this, typeof(AppUpdate_Alert));
                         intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
                         PendingIntent pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.OneShot);
                         ApplicationContext.StartActivity(intent);
                     }
-                    else if(GeneralUserParentls.Type == "Suspend")
+                    else if(notification.Type == "Suspend")
                     {
                         Intent loginIntent = new Intent(this, typeof(Login.LoginMainUO));
                         loginIntent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
@@ -93,16 +93,16 @@ namespace aldevo.PushNotification
                     else
                     {
 
-                        repositorySqlTBConn.AddNotificationOnmsg(GeneralUserParentls);
-                        edt.PutInt("last_msg_NSCode", GeneralUserParentls.NSCode);
+                        repositorySqlTBConn.AddNotificationOnmsg(notification);
+                        edt.PutInt("last_msg_NSCode", notification.NSCode);
                         edt.Commit();
                         var intent = new Intent(this, typeof(NotificationViewer));
                         intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
                         PendingIntent pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.OneShot);
                         var notificationBuilder = new Notification.Builder(this)
                             .SetSmallIcon(Resource.Drawable.aldevogt3)
-                            .SetContentTitle(GeneralUserParentls.Title)
-                            .SetContentText(GeneralUserParentls.SubTitle)
+                            .SetContentTitle(notification.Title)
+                            .SetContentText(notification.SubTitle)
                             .SetAutoCancel(true)
                             .SetContentIntent(pendingIntent);
                         var notificationManager = NotificationManager.FromContext(this);
