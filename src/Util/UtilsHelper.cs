@@ -19,7 +19,7 @@ namespace aldevo.Util
     {
         public static String OnVersionString(Context context)
         {
-            return context.PackageManager.GetPackageInfo(context.PackageName, (Android.Content.PM.PackageInfoFlags)0).VersionName;
+            return context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
 
         }
 
@@ -58,9 +58,6 @@ namespace aldevo.Util
                 var httpClient = new System.Net.Http.HttpClient();
                 httpClient.MaxResponseContentBufferSize = 256000;
                 httpClient.Timeout = new TimeSpan(0, 0, 10); // Timeout after 10 seconds
-
-                var uri = Android.Net.Uri.Parse(url);
-
 
                 var response = await httpClient.GetAsync(url);
                 if (response.IsSuccessStatusCode)
