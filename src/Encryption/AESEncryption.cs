@@ -40,15 +40,15 @@ namespace aldevo.Encryption
                 secureRandom.NextBytes(saltBytes);
 
                 PBEKeySpec pbKeySpec = new PBEKeySpec(password, saltBytes, 1324, 256);
-                ISecretKey secretKeyFactory = SecretKeyFactory.GetInstance("PBKDF2WithHmacSHA1")
+                ISecretKey derivedKey = SecretKeyFactory.GetInstance("PBKDF2WithHmacSHA1")
                     .GenerateSecret(pbKeySpec);
 
-                if (secretKeyFactory == null)
+                if (derivedKey == null)
                 {
                     throw new ArgumentNullException("secretKeyFactory.generateSecret(pbKeySpec)");
                 }
 
-                 ISecretKey secretKeySpec = new SecretKeySpec(secretKeyFactory.GetEncoded(), "AES");
+                 ISecretKey secretKeySpec = new SecretKeySpec(derivedKey.GetEncoded(), "AES");
 
                 SecureRandom ivRandom = new SecureRandom();//not caching previous seeded instance of SecureRandom
                 byte[] ivBytes = new byte[16];
@@ -102,15 +102,15 @@ namespace aldevo.Encryption
 
                 PBEKeySpec pbKeySpec = new PBEKeySpec(password, saltBytes, 1324, 256);
 
-                ISecretKey secretKeyFactory = SecretKeyFactory.GetInstance("PBKDF2WithHmacSHA1")
+                ISecretKey derivedKey = SecretKeyFactory.GetInstance("PBKDF2WithHmacSHA1")
                         .GenerateSecret(pbKeySpec);
 
-                if (secretKeyFactory == null)
+                if (derivedKey == null)
                 {
                     throw new ArgumentNullException("secretKeyFactory.generateSecret(pbKeySpec)");
                 }
 
-                ISecretKey secretKeySpec = new SecretKeySpec(secretKeyFactory.GetEncoded(), "AES");
+                ISecretKey secretKeySpec = new SecretKeySpec(derivedKey.GetEncoded(), "AES");
 
                 Cipher aesCipherForDecryption = Cipher.GetInstance("AES/CBC/PKCS7Padding");
 
