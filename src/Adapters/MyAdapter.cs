@@ -19,7 +19,7 @@ namespace aldevo.Adapters
         /// <summary>
         /// A JavaList is indexed and counted through Java calls, so its Size is used for ItemCount.
         /// </summary>
-        readonly Android.Runtime.JavaList<string> galaxies;
+        readonly Android.Runtime.JavaList<string> names;
 
         public event EventHandler<int> ItemClick;
 
@@ -37,16 +37,16 @@ namespace aldevo.Adapters
 
         }
 
-        public MyAdapter(Android.Runtime.JavaList<string> galaxies)
+        public MyAdapter(Android.Runtime.JavaList<string> names)
         {
-            this.galaxies = galaxies;
+            this.names = names;
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var holders = holder as MyViewHolder;
 
-            holders.NameTxt.Text = galaxies[position];
+            holders.NameTxt.Text = names[position];
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -62,7 +62,7 @@ namespace aldevo.Adapters
         }
 
 
-        public override int ItemCount => galaxies.Size();
+        public override int ItemCount => names.Size();
 
         void OnClick(int position)
         {

@@ -16,7 +16,7 @@ namespace aldevo.Adapters
     /// </summary>
     class MyAdapter2 : RecyclerView.Adapter
     {
-        readonly Android.Runtime.JavaList<string> galaxies;
+        readonly Android.Runtime.JavaList<string> names;
 
         public event EventHandler<int> ItemClick;
 
@@ -34,16 +34,16 @@ namespace aldevo.Adapters
 
         }
 
-        public MyAdapter2(Android.Runtime.JavaList<string> galaxies)
+        public MyAdapter2(Android.Runtime.JavaList<string> names)
         {
-            this.galaxies = galaxies;
+            this.names = names;
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var holders = holder as MyViewHolder;
 
-            holders.NameTxt.Text = galaxies[position];
+            holders.NameTxt.Text = names[position];
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -59,7 +59,7 @@ namespace aldevo.Adapters
         }
 
 
-        public override int ItemCount => galaxies.Size();
+        public override int ItemCount => names.Size();
 
         void OnClick(int position)
         {

@@ -19,21 +19,21 @@ namespace aldevo.Adapters
     /// </summary>
     class MyAdapter3 : RecyclerView.Adapter
     {
-        readonly JavaList<string> galaxies;
+        readonly JavaList<string> ranks;
 
         public event EventHandler<int> ItemClick;
 
 
-        public MyAdapter3(JavaList<string> galaxies)
+        public MyAdapter3(JavaList<string> ranks)
         {
-            this.galaxies = galaxies;
+            this.ranks = ranks;
         }
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var myHolder = holder as MyViewHolder;
             // Position indexes the list directly, so the list must not shrink without the adapter
             // being notified.
-            myHolder.NameTxt.Text = galaxies[position];
+            myHolder.NameTxt.Text = ranks[position];
         }
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
@@ -46,7 +46,7 @@ namespace aldevo.Adapters
         /// <summary>
         /// The row count is read live from the list on every layout pass.
         /// </summary>
-        public override int ItemCount => galaxies.Size();
+        public override int ItemCount => ranks.Size();
 
         void OnClick(int position)
         {

@@ -113,7 +113,7 @@ namespace aldevo.Adapters
         void OnClick(int position)
         {
             ItemClick?.Invoke(this, position);
-            Intent OsserverViewer;
+            Intent viewerIntent;
             repositorySqlTBConn = new RepositorySqlTBConn();
 
             
@@ -126,42 +126,42 @@ namespace aldevo.Adapters
             {
                 // Both branches send the same extras and differ only in the target activity, so a
                 // key added to one should be added to the other.
-                OsserverViewer = new Intent(activity, typeof(functionsActivities.NotificationViewerURL));
-                OsserverViewer.PutExtra("IsTitle", notificationHistorylst[position].IsTitle);
-                OsserverViewer.PutExtra("IsBody", notificationHistorylst[position].IsBody);
-                OsserverViewer.PutExtra("IsUrl", notificationHistorylst[position].IsUrl);
-                OsserverViewer.PutExtra("IsPictureUrl", notificationHistorylst[position].IsPictureUrl);
-                OsserverViewer.PutExtra("IsIndivadual", notificationHistorylst[position].IsIndivadual);
-                OsserverViewer.PutExtra("IsGroup", notificationHistorylst[position].IsGroup);
-                OsserverViewer.PutExtra("Type", notificationHistorylst[position].Type);
-                OsserverViewer.PutExtra("Createdt", notificationHistorylst[position].Createdt);
-                OsserverViewer.PutExtra("Title", notificationHistorylst[position].Title);
-                OsserverViewer.PutExtra("Body", notificationHistorylst[position].Body);
-                OsserverViewer.PutExtra("Url", notificationHistorylst[position].Url);
-                OsserverViewer.PutExtra("PictureUrl", notificationHistorylst[position].PictureUrl);
-                OsserverViewer.PutExtra("UserCode", notificationHistorylst[position].UserCode);
-                OsserverViewer.PutExtra("NSCode", notificationHistorylst[position].NSCode);
-                activity.StartActivity(OsserverViewer);
+                viewerIntent = new Intent(activity, typeof(functionsActivities.NotificationViewerURL));
+                viewerIntent.PutExtra("IsTitle", notificationHistorylst[position].IsTitle);
+                viewerIntent.PutExtra("IsBody", notificationHistorylst[position].IsBody);
+                viewerIntent.PutExtra("IsUrl", notificationHistorylst[position].IsUrl);
+                viewerIntent.PutExtra("IsPictureUrl", notificationHistorylst[position].IsPictureUrl);
+                viewerIntent.PutExtra("IsIndivadual", notificationHistorylst[position].IsIndivadual);
+                viewerIntent.PutExtra("IsGroup", notificationHistorylst[position].IsGroup);
+                viewerIntent.PutExtra("Type", notificationHistorylst[position].Type);
+                viewerIntent.PutExtra("Createdt", notificationHistorylst[position].Createdt);
+                viewerIntent.PutExtra("Title", notificationHistorylst[position].Title);
+                viewerIntent.PutExtra("Body", notificationHistorylst[position].Body);
+                viewerIntent.PutExtra("Url", notificationHistorylst[position].Url);
+                viewerIntent.PutExtra("PictureUrl", notificationHistorylst[position].PictureUrl);
+                viewerIntent.PutExtra("UserCode", notificationHistorylst[position].UserCode);
+                viewerIntent.PutExtra("NSCode", notificationHistorylst[position].NSCode);
+                activity.StartActivity(viewerIntent);
 
             }
             else
             {
-                OsserverViewer = new Intent(activity, typeof(NotificationViewer));
-                OsserverViewer.PutExtra("IsTitle", notificationHistorylst[position].IsTitle);
-                OsserverViewer.PutExtra("IsBody", notificationHistorylst[position].IsBody);
-                OsserverViewer.PutExtra("IsUrl", notificationHistorylst[position].IsUrl);
-                OsserverViewer.PutExtra("IsPictureUrl", notificationHistorylst[position].IsPictureUrl);
-                OsserverViewer.PutExtra("IsIndivadual", notificationHistorylst[position].IsIndivadual);
-                OsserverViewer.PutExtra("IsGroup", notificationHistorylst[position].IsGroup);
-                OsserverViewer.PutExtra("Type", notificationHistorylst[position].Type);
-                OsserverViewer.PutExtra("Createdt", notificationHistorylst[position].Createdt);
-                OsserverViewer.PutExtra("Title", notificationHistorylst[position].Title);
-                OsserverViewer.PutExtra("Body", notificationHistorylst[position].Body);
-                OsserverViewer.PutExtra("Url", notificationHistorylst[position].Url);
-                OsserverViewer.PutExtra("PictureUrl", notificationHistorylst[position].PictureUrl);
-                OsserverViewer.PutExtra("UserCode", notificationHistorylst[position].UserCode);
-                OsserverViewer.PutExtra("NSCode", notificationHistorylst[position].NSCode);
-                activity.StartActivity(OsserverViewer);
+                viewerIntent = new Intent(activity, typeof(NotificationViewer));
+                viewerIntent.PutExtra("IsTitle", notificationHistorylst[position].IsTitle);
+                viewerIntent.PutExtra("IsBody", notificationHistorylst[position].IsBody);
+                viewerIntent.PutExtra("IsUrl", notificationHistorylst[position].IsUrl);
+                viewerIntent.PutExtra("IsPictureUrl", notificationHistorylst[position].IsPictureUrl);
+                viewerIntent.PutExtra("IsIndivadual", notificationHistorylst[position].IsIndivadual);
+                viewerIntent.PutExtra("IsGroup", notificationHistorylst[position].IsGroup);
+                viewerIntent.PutExtra("Type", notificationHistorylst[position].Type);
+                viewerIntent.PutExtra("Createdt", notificationHistorylst[position].Createdt);
+                viewerIntent.PutExtra("Title", notificationHistorylst[position].Title);
+                viewerIntent.PutExtra("Body", notificationHistorylst[position].Body);
+                viewerIntent.PutExtra("Url", notificationHistorylst[position].Url);
+                viewerIntent.PutExtra("PictureUrl", notificationHistorylst[position].PictureUrl);
+                viewerIntent.PutExtra("UserCode", notificationHistorylst[position].UserCode);
+                viewerIntent.PutExtra("NSCode", notificationHistorylst[position].NSCode);
+                activity.StartActivity(viewerIntent);
             }
         }
         
