@@ -179,9 +179,9 @@ namespace aldevo.Pos
             TransferResult result = null;
             try
             {
-                TransferPara foo = new TransferPara { SellerCode = SellerCode, BuyerCode = BuyerCode, BuyerType = BuyerType, Serials = ticked.Select(SerialOf).ToList() };
+                TransferPara transfer = new TransferPara { SellerCode = SellerCode, BuyerCode = BuyerCode, BuyerType = BuyerType, Serials = ticked.Select(SerialOf).ToList() };
                 HttpClient client = new HttpClient();
-                var response = await client.PostAsync(MainActivity_MVVM.URLSource.Api("https://agent-portal.example/agent_ws/api/ProductSerial/TransferSerials"), new StringContent(JsonConvert.SerializeObject(foo), Encoding.UTF8, "application/json"));
+                var response = await client.PostAsync(MainActivity_MVVM.URLSource.Api("https://agent-portal.example/agent_ws/api/ProductSerial/TransferSerials"), new StringContent(JsonConvert.SerializeObject(transfer), Encoding.UTF8, "application/json"));
                 result = JsonConvert.DeserializeObject<TransferResult>(await response.Content.ReadAsStringAsync());
             }
             catch (Exception)
